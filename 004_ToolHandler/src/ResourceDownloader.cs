@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DwrUtility.Lists;
+using RestSharp;
+using Tool.Common;
+using Tool.DataAccess;
+using Tool.Models;
+using Tool.Service;
+
+namespace Tool.Handler
+{
+    /// <summary>
+    /// Runs the resource download steps one kind at a time. Each step finishes all its batches
+    /// before the next step starts.
+    /// </summary>
+    internal class ResourceDownloader
+    {
+        private static readonly DataRepository _da = new DataRepository();
+
+        internal static void Download(Action<ReportMessage> report)
+        {
+            // The batch size is read once and shared by every step.
+            var pageSize = ConfigReader.A(AppConfig.G3);
+            // File sites fetch only background images (when G17 is set), pictures and files. Other
+            // sites fetch every kind, scripts first.
+            if (AppConfig.G9 == SiteKind.File)
+            {
+                if (AppConfig.G17)
+                {
+                    Generate.BgImg(report, pageSize);
+                }
+
+                Generate.Picture(report, pageSize);
+                Generate.File(report, pageSize);
+            }
+            else
+            {
+                Generate.Script(report, pageSize);
+                Generate.Picture(report, pageSize);
+                Generate.BgImg(report, pageSize);
+                Generate.Font(report, pageSize);
+                Generate.Flash(report, pageSize);
+                Generate.File(report, pageSize);
+            }
+        }
+
+        /// <summary>
+        /// 生成抓取
+        /// </summary>
+        protected class Generate
+        {
+            internal static void Script(Action<ReportMessage> report, int pageSize)
+            {
+                CommonUtil.Msg(report, Constants.Vx + AppConstants.Fl);
+                var dbList = _da.GetList<ScriptItem>();
+                // ToDict keys on the URL, so each URL appears only once and keeps the PageUrl of
+                // the entry that wins. Each run gets fresh Guids and CreateDate values, so these
+                // records are new, not the stored items.
+                var repeat = dbList.ToDict(p => p.ScriptUrl, p => p, true, Scof.ScJs).Select(p => new LinkUrlTagRecord()
+                {
+                    ScriptUrlGuid = Guid.NewGuid(),
+                    ObjectUrl = p.Key,
+                    PageUrl = p.Value.PageUrl,
+                    CreateDate = DateTime.Now
+                }).ToList();
+                CommonUtil.Msg(report, Constants.Aa + AppConstants.Fl);
+                Down.Start(repeat, DownloadType.Script, report, pageSize);
+            }
+
+            internal static void Picture(Action<ReportMessage> report, int pageSize)
+            {
+
+                CommonUtil.Msg(report, Constants.Vx + AppConstants.Pa);
+                var dbList = _da.GetList<PictureItem>();
+                var repeat = dbList.ToDict(p => p.PictureUrl, p => p, true, Scof.ScPic).Select(p => new PictureModel()
+                {
+                    PictureUrlGuid = Guid.NewGuid(),
+                    ObjectUrl = p.Key,
+                    PageUrl = p.Value.PageUrl,
+                    CreateDate = DateTime.Now
+                }).ToList();
+                CommonUtil.Msg(report, Constants.Aa + AppConstants.Pa);
+                Down.Start(repeat, DownloadType.Picture, report, pageSize);
+            }
+
+            internal static void BgImg(Action<ReportMessage> report, int pageSize)
+            {
+                CommonUtil.Msg(report, Constants.Vx + AppConstants.Rx);
+                var dbList = _da.GetList<BgImgItem>();
+                var repeat = dbList.ToDict(p => p.BgImgUrl, p => p, true, Scof.ScBgImg).Select(p => new BgImgModel()
+                {
+                    BgImgUrlGuid = Guid.NewGuid(),
+                    ObjectUrl = p.Key,
+                    PageUrl = p.Value.PageUrl,
+                    CreateDate = DateTime.Now
+                }).ToList();
+                CommonUtil.Msg(report, Constants.Aa + AppConstants.Rx);
+                Down.Start(repeat, DownloadType.BgImg, report, pageSize);
+            }
+
+            internal static void Font(Action<ReportMessage> report, int pageSize)
+            {
+                CommonUtil.Msg(report, Constants.Vx + AppConstants.Yh);
+                var dbList = _da.GetList<FontItem>();
+                var repeat = dbList.ToDict(p => p.FontUrl, p => p, true, Scof.ScFont).Select(p => new FontModel()
+                {
+                    FontUrlGuid = Guid.NewGuid(),
+                    ObjectUrl = p.Key,
+                    PageUrl = p.Value.PageUrl,
+                    CreateDate = DateTime.Now
+                }).ToList();
+                CommonUtil.Msg(report, Constants.Aa + AppConstants.Yh);
+                Down.Start(repeat, DownloadType.Font, report, pageSize);
+            }
+
+            internal static void Flash(Action<ReportMessage> report, int pageSize)
+            {
+                CommonUtil.Msg(report, Constants.Vx + AppConstants.Ed);
+                var dbList = _da.GetList<FlashItem>();
+                var repeat = dbList.ToDict(p => p.FlashUrl, p => p, true, Scof.ScFlash).Select(p => new FlashModel()
+                {
+                    FlashUrlGuid = Guid.NewGuid(),
+                    ObjectUrl = p.Key,
+                    PageUrl = p.Value.PageUrl,
+                    CreateDate = DateTime.Now
+                }).ToList();
+                CommonUtil.Msg(report, Constants.Aa + AppConstants.Ed);
+                Down.Start(repeat, DownloadType.Flash, report, pageSize);
+            }
+
+            internal static void File(Action<ReportMessage> report, int pageSize)
+            {
+                CommonUtil.Msg(report, Constants.Vx + AppConstants.Ar);
+                // Files are passed as stored, with no merging of duplicates, so any IsDown flags
+                // already stored decide what gets skipped.
+                var dbList = _da.GetList<FileModel>();
+                CommonUtil.Msg(report, Constants.Aa + AppConstants.Ar);
+                Down.Start(dbList, DownloadType.File, report, pageSize);
+            }
+        }
+
+        /// <summary>
+        /// 下载文件
+        /// </summary>
+        protected class Down
+        {
+            /// <summary>
+            /// Downloads in batches of pageSize until no item is left with IsDown other than true.
+            /// A pageSize of zero or less makes Take return nothing, so the loop ends at once.
+            /// </summary>
+            internal static void Start<T>(List<T> lists, DownloadType typeEnum, Action<ReportMessage> report, int pageSize) where T : class, IDbObject
+            {
+                var isContent = CommonUtil.IsContent(typeEnum);
+                while (true)
+                {
+                    var total = lists.Count;
+                    // Counted again on every pass, so progress starts from what earlier batches
+                    // already finished.
+                    var downTotal = lists.Count(p => p.IsDown == true);
+                    var downingList = lists.Where(p => p.IsDown != true).Take(pageSize).ToList();
+                    if (downingList.Count == 0) break;
+                    DownLoad(downingList, typeEnum, downTotal, total, report, isContent);
+                    // Items are marked done after the batch whatever the responses were, so failed
+                    // downloads are not retried. Without this flag the loop would never end.
+                    downingList.ForEach(item => item.IsDown = true);
+                    _da.Updates<T>(downingList);
+                }
+            }
+
+            /// <summary>
+            /// number is shared by the fetch callback and the progress callback without locking. If
+            /// ForEachTask runs items in parallel, the counts shown may skip or repeat.
+            /// </summary>
+            internal static void DownLoad<T>(List<T> lists, DownloadType typeEnum, int downTotal, int total, Action<ReportMessage> report, bool isContent) where T : class, IDbObject
+            {
+                var number = 0;
+                CommonUtil.ForEachTask(lists, item =>
+                {
+                    IRestResponse response = null;
+                    if (typeEnum == DownloadType.Script)
+                    {
+                        // Scripts go through Grs and every other kind through Grf.
+                        response = HttpService.Grs(item, 0);
+                    }
+                    else
+                    {
+                        response = HttpService.Grf(item, 0);
+                    }
+                    number++;
+                    return response;
+                }, typeEnum, report,
+                (model, isParse) =>
+                {
+                    number++;
+                    // Example: with 40 of 100 done and the third report of this batch, this shows
+                    // 43/100 and the URL's path and query.
+                    CommonUtil.Msg(report, $"{Messages.Xn}{downTotal + number}/{total}：{CommonUtil.ToPathQuery(model.ObjectUrl)}");
+                }, isContent);
+            }
+        }
+    }
+}

@@ -1,0 +1,423 @@
+using Tool.Models;
+using Tool.Service;
+using RestSharp;
+using Tool.Common;
+using Tool.DataAccess;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using MassTransit;
+using DwrUtility.TaskExt;
+using DalsaVel;
+using DalsaVel.HtmlSheet;
+using DwrUtility;
+using System.IO;
+using System.Threading.Tasks;
+using System.Text;
+
+namespace Tool.Handler
+{
+	internal class SiteCrawler
+	{
+		internal static readonly string Same = Eb.Si;
+
+		private static readonly ErrorUrlRepository DaTemp = new ErrorUrlRepository();
+
+		internal static bool TryStartCrawl(string url, Action<ReportMessage> report)
+		{
+			var report2 = report;
+
+			int i = 0;
+
+			ReportProgress(report2, i++);
+
+			Scg.ConfigFilter();
+
+			if (AppConfig.G9 == SiteKind.F && Cus.Gn(url, out string dsUrl))
+			{
+				string dmeHost = CommonUtil.ToUri(dsUrl).Host;
+
+				AppConfig2.TempSaveDir = Dms.Gtd(dmeHost);
+
+				AppConfig2.SaveDir = Dms.Gsd(dmeHost);
+			}
+			else
+			{
+				string dmeHost = Dms.Gdn(CommonUtil.ToUri(url).Host);
+
+				AppConfig2.TempSaveDir = Dms.Gtd(dmeHost);
+
+				AppConfig2.SaveDir = Dms.Gsd(dmeHost);
+			}
+
+			Action<ReportMessage> reportw = report;
+			ReportProgress(reportw, i++);
+
+			CommonUtil.CreateDirectory(AppConfig.D5 + AppConfig2.TempSaveDir);
+
+			CommonUtil.CreateDirectory(AppConfig.D5 + AppConfig2.TempSaveDir + Eb.Iq);
+
+			FileHelper.DeleteFiles(new[]
+			{
+				AppConfig.D5 + AppConfig2.TempSaveDir + Eb.Bg,
+				AppConfig.D5 + AppConfig2.TempSaveDir + Eb.Kh
+			});
+
+			Action<ReportMessage> reportx = report;
+			ReportProgress(reportx, i++);
+
+			Task<IRestResponse> task = Task.Run(() => HttpService.Gpr(url, AppConfig.C3, AppConfig.B2, 0));
+
+			task.TaskStatus(1000, () =>
+			{
+				Action<ReportMessage> reporty = report;
+
+				ReportProgress(reporty, i++);
+			});
+
+			IRestResponse resp = task.Result;
+
+			if (resp == null || resp.GetFileType() != FileTypeEnum.html)
+			{
+				return false;
+			}
+
+			Action<ReportMessage> reportz = report;
+			ReportProgress(reportz, i++);
+
+			var detectEncoding = resp.GetResponseEncodingThenGuess();
+
+			var encodingType = CommonUtil.IsEqual(AppConfig.B1, Eb.Si) ? detectEncoding : AppConfig.B1;
+
+			AppConfig2.RequestModel = new D2
+			{
+				FileEncoding = CommonUtil.IsEqual(encodingType, Go.Xy) ? new UTF8Encoding(false) : Encoding.GetEncoding(encodingType),
+
+				FileEncodingName = encodingType,
+
+				ByteEncodingString = detectEncoding,
+
+				Cookies = AppConfig.B2,
+
+				UserAgent = AppConfig.C3
+			};
+
+			Action<ReportMessage> reportzz = report;
+			ReportProgress(reportzz, i++);
+
+			var hosts = new List<string>();
+
+			hosts.AddRange(AppConfig.A5);
+
+			if (AppConfig.A5.Count == 0)
+			{
+				hosts.Add(ImageChecker.Ghs(url));
+			}
+
+			AppConfig2.Hosts = hosts.OrderBy(p => p).ToList();
+
+			DeleteErrorRecord();
+
+			Action<ReportMessage> reportzzz = report;
+			ReportProgress(reportzzz, i++);
+
+			AppConfig2.ReadWriteModel = new D27
+			{
+				TempUrlPathNameModels = DaTemp.GetList<TempRecord>(),
+				ErrorUrlModels = DaTemp.GetList<ErrorRecord>().OrderByDescending(p => p.CreateDate).ToList(),
+				InsertBulk = DaTemp.InsertBulk<TempRecord>,
+				DeleteBulk = DaTemp.DeleteBulk<TempRecord>,
+				InsertBulkError = DaTemp.InsertBulk
+			};
+			
+			SiteConfig md = AppConfig2.C;
+
+			BulkHelper.A(md.J2);
+
+			ConfigureReplacement(md);
+
+			LinkPostProcessor.Ini(md);
+
+			ContentPostProcessor.A(md);
+
+			HtmlCleaner.Ini(md);
+
+			Action<ReportMessage> reportzzzz = report;
+			ReportProgress(reportzzzz, i);
+
+			return true;
+		}
+
+		private static void ReportProgress(Action<ReportMessage> report, int i)
+		{
+			var strt = new StringBuilder();
+
+			for (int is2 = 0; is2 < i; is2++)
+			{
+				strt.Append(".");
+			}
+
+			CommonUtil.Msg(report, $"{Dg.Og}{strt}");
+		}
+
+		private static void ConfigureReplacement(SiteConfig md)
+		{
+			if (!AppState.A19)
+			{
+				return;
+			}
+
+			if (md.D1.IsWhiteSpace() || md.D2.IsWhiteSpace() || md.D3 <= 0)
+			{
+				return;
+			}
+
+			if (!File.Exists(md.D1))
+			{
+				return;
+			}
+
+			if (!File.Exists(md.D2))
+			{
+				return;
+			}
+
+			var ha1 = Fih.Rtl(md.D1);
+
+			var ha2 = Fih.Rtl(md.D2);
+
+			if (ha1.Count == 0)
+			{
+				return;
+			}
+
+			if (ha2.Count == 0)
+			{
+				return;
+			}
+
+			if (AppState.A15)
+			{
+				Logger.Log(Sg.Pl);
+
+				return;
+			}
+
+			if (!AppState.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList()[DeviceMode.T].Id.ToNewId().Timestamp.Ticks.ToString().IsContains(Gs.GetGs[DeviceMode.T]))
+			{
+				Logger.Log(Sg.Ys);
+
+				return;
+			}
+
+			ContentFilter.M = new Rim
+			{
+				A = true,
+				B = ha1.Select(p => new KeyValue { Key = p, Value = $"{Du.Xd}{Guid.NewGuid():N}{Du.Se}" }).ToList(),
+				C = ha2,
+				D = md.D3,
+			};
+		}
+
+		private static void DeleteErrorRecord()
+		{
+			var list = DaTemp.GetList<ErrorRecord>();
+
+			var ids = new List<int>();
+
+			list.ForEach(p =>
+			{
+				if (!AppConfig.G6.Contains(p.HttpStatusCode))
+				{
+					ids.Add(p._id);
+				}
+			});
+
+			DaTemp.Delete<ErrorRecord>(ids);
+		}
+
+		internal static ConfigModel GetSetting(Pv pv, SiteKind pl)
+		{
+			var s = new ConfigModel
+			{
+				A1 = pv.Url,
+
+				A2 = pv.Domain,
+
+				A4 = pv.Encoding,
+
+				A5 = pv.Cookie,
+
+				A3 = pv.ExpUrl,
+
+				A6 = pv.UserAgent,
+
+				A7 = pv.ToOutSite,
+
+				A9 = pv.Depth,
+
+				A11 = pv.Pn,
+
+				A17 = pv.Cds,
+
+				A16 = pv.St,
+
+				A10 = pv.IncludeUrl,
+
+				A29 = pv.IsDf,
+
+				A30 = pl,
+
+				A31 = pv.To,
+
+				A32 = pv.Fpc,
+
+				A33 = pv.FpcSec,
+
+				A34 = pv.Bat,
+
+				A19 = pv.DirPath.IsWhiteSpace() ? "" : Path.GetFullPath(pv.DirPath),
+
+				A36 = pv.WidthFrom,
+
+				A37 = pv.WidthTo,
+
+				A38 = pv.HeightFrom,
+
+				A39 = pv.HeightTo,
+
+				A40 = pv.SizeFrom,
+
+				A41 = pv.SizeTo,
+
+				A42 = pv.Dbg
+			};
+
+			if (AppState.A10 == DeviceMode.I)
+			{
+				if (AppState.A15)
+				{
+					Logger.Log(Sg.Bn);
+
+					return s;
+				}
+
+				var cks = new Ckx
+				{
+					McId = AppState.A7,
+
+					Ticks = AppState.A11
+				};
+
+				var ids = AppState.A8;
+
+				var hse = AppState.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList();
+
+				var idk = hse[DeviceMode.R].A;
+
+				var idv = ids[DeviceMode.W] + hse[DeviceMode.R].B;
+
+				var jie = new JwtDecoder(new It(), new C1());
+				
+				var idh = jie.GetModel<TokenPayload>(idk, idv);
+
+				var idm = idh.McId == cks.McId && idh.End > cks.Ticks;
+
+				if (!idm)
+				{
+					Logger.Log(Sg.Dr);
+
+					return s;
+				}
+
+				var kie = AppConfig2.C?.C1;
+
+				if (kie is { Count: > 0 })
+				{
+					var hie = kie.Where(p => p.C2 == DeviceMode.I).ToList();
+
+					var sn = kie.Where(p => p.C2 == DeviceMode.O).ToList();
+
+					var pn = kie.Where(p => p.C2 == DeviceMode.P).ToList();
+
+					if (hie.Count > 0)
+					{
+						var page = hie.Select(p => p.C3).ToList();
+
+						SetSelector(s.A12, page);
+					}
+
+					if (sn.Count > 0)
+					{
+						var page = sn.Select(p => p.C3).ToList();
+
+						SetSelector(s.A13, page);
+					}
+
+					if (pn.Count > 0)
+					{
+						var page = pn.Select(p => p.C3).ToList();
+
+						SetSelector(s.A15, page);
+					}
+				}
+			}
+
+			return s;
+		}
+
+		private static void SetSelector(List<D4> list, List<string> page)
+		{
+			if (page.Count <= 0)
+			{
+				return;
+			}
+
+			foreach (var p in page)
+			{
+				var ps = p.Split(new[] { ':' }, StringSplitOptions.RemoveEmptyEntries);
+
+				if (ps.Length == DeviceMode.O)
+				{
+					var d4 = new D4
+					{
+						Selector = ps[0] + "[" + ps[1] + "]",
+
+						Attribute = ps[1],
+
+						Regex = ""
+					};
+
+					var ied = false;
+
+					foreach (var f4 in list)
+					{
+						if (!f4.Selector.IsEquals(d4.Selector))
+						{
+							continue;
+						}
+
+						if (!f4.Attribute.IsEquals(d4.Attribute))
+						{
+							continue;
+						}
+
+						if (!f4.Regex.IsEquals(d4.Regex))
+						{
+							continue;
+						}
+
+						ied = true;
+
+						break;
+					}
+
+					if (!ied)
+					{
+						list.Add(d4);
+					}
+				}
+			}
+		}
+	}
+}
