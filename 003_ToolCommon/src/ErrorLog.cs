@@ -2,6 +2,9 @@ using log4net;
 using System;
 using System.Collections.Generic;
 
+// 日志配置：程序目录下的 log4net.config
+[assembly: log4net.Config.XmlConfigurator(ConfigFile = "log4net.config")]
+
 namespace Tool.Common
 {
     internal class ErrorLog

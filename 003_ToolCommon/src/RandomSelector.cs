@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Tool.Models;
+using ConfigModel = Tool.Models.SpecialTagSet;
 using DwrUtility;
 
 namespace Tool.Common
@@ -48,7 +49,7 @@ namespace Tool.Common
             }
             // Each line is split on '|' with empty parts dropped; a line without '|' uses its only
             // part in both slots of the format.
-            List<string> line = FileTextReader.Rtl(a.F1).Select((string p) =>
+            List<string> line = FileTextReader.ReadLines(a.F1).Select((string p) =>
             {
                 string[] p1 = p.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
                 string vi = a.F3 ? " " + TextCache.Text02 : "";

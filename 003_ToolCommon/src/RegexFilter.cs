@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using DwrUtility;
 using Tool.Models;
+using ConfigModel = Tool.Models.SpecialTagSet;
 
 namespace Tool.Common
 {

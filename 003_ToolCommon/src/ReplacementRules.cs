@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using DwrUtility;
 using Tool.Models;
+using ConfigModel = Tool.Models.SpecialTagSet;
 
 namespace Tool.Common
 {
@@ -25,7 +26,7 @@ namespace Tool.Common
             }
             // Lines without '|' are skipped; text after a second '|' is ignored, and keys and
             // values are trimmed.
-            var line = FileTextReader.Rtl(a.E1).Select((string p) =>
+            var line = FileTextReader.ReadLines(a.E1).Select((string p) =>
             {
                 var p1 = p.Split('|');
                 return p1.Length <= 1 ? null : new KeyValue() { Key = p1[0].Trim(), Value = p1[1].Trim() };

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Tool.Models;
+using ConfigModel = Tool.Models.SpecialTagSet;
 
 namespace Tool.Common
 {

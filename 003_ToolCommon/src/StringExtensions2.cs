@@ -120,16 +120,16 @@ namespace Tool.Common
             if (!IsR.HasValue)
             {
                 IsR = true;
-                if (GlobalValues.Edition == IndexedNumbers.NumberSlot7)
+                if (GlobalValues.A10 == IndexedNumbers.NumberSlot7)
                 {
-                    if (GlobalValues.IsLicenseRevoked)
+                    if (GlobalValues.A15)
                     {
                         IsR = false;
                     }
                     else
                     {
-                        var qs = GlobalValues.LicenseCodes;
-                        var bs = GlobalValues.Clients.OrderBy(p => p.Id.ToSqlGuid()).ToList();
+                        var qs = GlobalValues.A8;
+                        var bs = GlobalValues.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList();
                         if (qs[IndexedNumbers.NumberSlot5 + IndexedNumbers.NumberSlot2].Substring(IndexedNumbers.NumberSlot6, IndexedNumbers.NumberSlot7)
                             != bs[IndexedNumbers.NumberSlot5].Id.ToString().Substring(IndexedNumbers.NumberSlot9, IndexedNumbers.NumberSlot7))
                         {
@@ -1035,7 +1035,7 @@ namespace Tool.Common
             }
             try
             {
-                var con = FileTextReader.ReadAllHtml(f, Encoding.UTF8);
+                var con = FileTextReader.ReadHtml(f, Encoding.UTF8);
                 // Excluded terms are masked only when both the global flag and the per-run flag
                 // are on.
                 if (GlobalValues.HandleSpecialCharacterForOld && RuntimeState.AppConfig.IsMaskExcludedTerms)
@@ -1061,7 +1061,7 @@ namespace Tool.Common
 
             try
             {
-                return FileTextReader.ReadAllCss(f, Encoding.UTF8);
+                return FileTextReader.ReadCss(f, Encoding.UTF8);
             }
             catch (Exception)
             {

@@ -1,0 +1,58 @@
+using System;
+using System.Text.RegularExpressions;
+using DwrUtility;
+
+namespace Tool.Common
+{
+    /// <summary>
+    /// 比较器与正则选项（Co、TextComparers 为其别名）
+    /// </summary>
+    internal static class ComparerOptions
+    {
+        internal static readonly StringComparer IgnoreCaseComparer = StringComparer.OrdinalIgnoreCase;
+        internal const RegexOptions IgnoreCaseOptions = RegexOptions.IgnoreCase;
+        internal const RegexOptions IgnoreCaseSinglelineOptions = RegexOptions.IgnoreCase | RegexOptions.Singleline;
+    }
+
+    /// <summary>
+    /// 编号常量（DeviceMode、TagKind、Ns 为其别名）
+    /// </summary>
+    internal static class IndexedNumbers
+    {
+        internal const int NumberSlot0 = 4;
+        internal const int NumberSlot2 = 6;
+        internal const int NumberSlot3 = 7;
+        internal const int NumberSlot5 = 9;
+        internal const int NumberSlot6 = 0;
+        internal const int NumberSlot7 = 1;
+        internal const int NumberSlot8 = 2;
+        internal const int NumberSlot9 = 3;
+    }
+
+    internal static class FileExtensions
+    {
+        /// <summary>
+        /// 页面扩展名
+        /// </summary>
+        internal const string Html = ".html";
+    }
+
+    /// <summary>
+    /// 网页批量下载的分批方式
+    /// </summary>
+    internal static class PathConstants
+    {
+        internal const string FirstPath = "全部网址一批";
+        internal const string SecondPath = "同一域名一批";
+        internal const string ThirdPath = "每个网址一批";
+    }
+
+    /// <summary>
+    /// 批量下载报告的位置：保存目录下，按时间命名
+    /// </summary>
+    internal static class PathBuilder
+    {
+        internal static string BasePath => AppSettings2.ActiveTheme.IsWhiteSpace() ? ReportUtils.GetOutputPath() : AppSettings2.ActiveTheme.TrimTrailingSlash();
+        internal static string FullPath => System.IO.Path.Combine(BasePath, "下载报告_" + DateTime.Now.ToString("yyyyMMddHHmmss") + FileExtensions.Html);
+    }
+}

@@ -1,0 +1,33 @@
+namespace Tool.Models
+{
+    /// <summary>
+    /// 资源类型（值存入记录的 TypeEnum）；同值的成员是同一类型的不同名字
+    /// </summary>
+    internal enum ResourceType
+    {
+        Page = 1,
+        Css = 2,
+        Script = 3,
+        Picture = 4,
+        BgImg = 5,
+        Font = 6,
+        Flash = 7,
+        File = 8,
+
+        Html = Page,
+        Style = Css,
+        Img = Picture,
+        Media = BgImg,
+        Video = Flash,
+        Other = File,
+
+        a = Page,
+        b = Css,
+        c = Script,
+        d = Picture,
+        e = BgImg,
+        f = Font,
+        g = Flash,
+        h = File
+    }
+}
