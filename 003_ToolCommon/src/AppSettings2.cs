@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Tool.Models;
 
 namespace Tool.Common
 {
@@ -58,5 +59,33 @@ namespace Tool.Common
         /// 路径中不能有的字符
         /// </summary>
         internal static char[] TrimChars { get; set; } = ":*?\"<>|".ToCharArray();
+        /// <summary>
+        /// 超链接、图片、图片 srcset、脚本的选择器
+        /// </summary>
+        internal static List<TagSelector> B3 { get; set; }
+        internal static List<TagSelector> B4 { get; set; }
+        internal static List<TagSelector> B5 { get; set; } = new List<TagSelector>
+        {
+            new TagSelector { Selector = "img[srcset]", Attribute = "srcset" },
+            new TagSelector { Selector = "source[srcset]", Attribute = "srcset" }
+        };
+        internal static List<TagSelector> C1 { get; set; }
+        /// <summary>
+        /// 超链接须包含其一（空为不限）、须不包含的地址片段
+        /// </summary>
+        internal static List<string> A2 { get; set; } = new List<string>();
+        internal static List<string> E5 { get; set; } = new List<string>();
+        /// <summary>
+        /// 不下载的图片地址片段
+        /// </summary>
+        internal static List<string> A3 { get; set; } = new List<string>();
+        /// <summary>
+        /// 不是网址的超链接开头
+        /// </summary>
+        internal static List<string> G4 { get; set; } = new List<string> { "javascript:", "mailto:", "tel:", "data:", "#" };
+        /// <summary>
+        /// 预加载 link 的 rel 值
+        /// </summary>
+        internal static List<string> G7 { get; set; } = new List<string> { "preload", "prefetch", "preconnect", "dns-prefetch", "prerender" };
     }
 }

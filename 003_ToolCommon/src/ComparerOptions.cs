@@ -20,8 +20,10 @@ namespace Tool.Common
     internal static class IndexedNumbers
     {
         internal const int NumberSlot0 = 4;
+        internal const int NumberSlot1 = 5;
         internal const int NumberSlot2 = 6;
         internal const int NumberSlot3 = 7;
+        internal const int NumberSlot4 = 8;
         internal const int NumberSlot5 = 9;
         internal const int NumberSlot6 = 0;
         internal const int NumberSlot7 = 1;

@@ -11,6 +11,7 @@ using Tool.Common;
 using Tool.Models;
 using DalsaVel;
 using DalsaVel.HtmlSheet;
+using DalsaVel.CssSheet;
 using RestSharp;
 using DwrUtility;
 using DwrUtility.Lists;
@@ -49,7 +50,7 @@ namespace Tool.Parse
                     // True is the default, so the token is only examined when A10 equals Ns.I; any
                     // other value skips the check.
                     IsR = true;
-                    if (Gv.A10 == Ns.I)
+                    if (Gv.A10 == Ns.NumberSlot7)
                     {
                         if (Gv.A15)
                         {
@@ -62,11 +63,11 @@ namespace Tool.Parse
                             // Sorting by SqlGuid order makes the indexes Ns.E and Ns.U pick the
                             // same Kls entries on every run, whatever order A9 holds them in.
                             var dicLinkModels = Gv.A9.OrderBy<Kls, SqlGuid>(p => p.Id.ToSqlGuid()).ToList();
-                            var ty = dicLinkModels[Ns.E].A;
-                            var mk = aartShow[Ns.Q] + dicLinkModels[Ns.U].B;
+                            var ty = dicLinkModels[Ns.NumberSlot2].A;
+                            var mk = aartShow[Ns.NumberSlot0] + dicLinkModels[Ns.NumberSlot6].B;
                             // The token key comes from a slice of the MD5 of the machine code Y,
                             // so a token issued for one machine will not validate on another.
-                            var jwt = new Dej(new Uk(), new B2(actModel.McId.ToMd5()[Ns.W + Ns.T]));
+                            var jwt = new Dej(new Uk(), new B2(actModel.McId.ToMd5()[Ns.NumberSlot1 + Ns.NumberSlot4]));
                             var tmp = jwt.GetModel<Rif>(ty, mk);
                             // The token must name this machine and have an End later than A11;
                             // otherwise IsR is set to false.
@@ -143,7 +144,7 @@ namespace Tool.Parse
                     var restResponse = getRequest(item);
                     // Re-decoding is attempted only when there is text, or when the response is
                     // detected as content.
-                    if (!restResponse.Content.IsWhiteSpace() || restResponse.GetFileType() == FileTypeEnum.Content)
+                    if (!restResponse.Content.IsWhiteSpace() || restResponse.GetFileType() == FileTypeEnum.Css)
                     {
                         var model = restResponse.GetResponseEncoding();
                         // When the detected encoding is empty or equals Go.Xy, the content is left
@@ -163,7 +164,7 @@ namespace Tool.Parse
                             }
                         }
 
-                        restResponse.Content = restResponse.Content.Rcc();
+                        restResponse.Content = restResponse.Content.DeleteCssSheetCharset();
                         // RawBytes is rewritten as UTF-8 so the stored bytes match the converted
                         // text.
                         restResponse.RawBytes = System.Text.Encoding.UTF8.GetBytes(restResponse.Content);
@@ -241,9 +242,9 @@ namespace Tool.Parse
                 // F.A5 is used as the fallback when the hardware hash is empty.
                 if (tyl.IsWhiteSpace())
                 {
-                    tyl = F.A5();
+                    tyl = F.DecodeRepeatedChar();
                 }
-                C = F.A3() + tyl + F.A4();
+                C = F.DecodeGamma() + tyl + F.DecodeFirstChar();
                 return C;
             }
         }

@@ -73,7 +73,7 @@ namespace Tool.Parse
                 PageGuid = param.Guid,
                 PageUrl = param.Url,
                 FontHref = href,
-                FontUrl = param.Uri.Tru(href),
+                FontUrl = param.Uri.ResolveAbsoluteUrl(href),
                 CreateDate = DateTime.Now
             }).ToList();
 
@@ -114,7 +114,7 @@ namespace Tool.Parse
             // 去重
             foreach (var href in results.Distinct(Scof.ScCss).ToList())
             {
-                var url = param.Uri.Tru(href);
+                var url = param.Uri.ResolveAbsoluteUrl(href);
                 // An href that cannot be resolved to an absolute address is skipped.
                 if (string.IsNullOrWhiteSpace(url))
                 {
@@ -172,7 +172,7 @@ namespace Tool.Parse
 
                         // The path passes through Rq before it is stored, as it does for top-level
                         // rules.
-                        var path = primitiveTerm.Value.ToString().Rq();
+                        var path = primitiveTerm.Value.ToString().RemoveMatches();
                         paths.Add(path);
                     }
                 }
@@ -191,7 +191,7 @@ namespace Tool.Parse
                     if (term.PrimitiveType == UnitType.Uri)
                     {
                         var url = term.Value;
-                        paths.Add(url.ToString().Rq());
+                        paths.Add(url.ToString().RemoveMatches());
                     }
 
                 }
@@ -202,7 +202,7 @@ namespace Tool.Parse
                         .Select(term => term)
                         .Where(item => item != null && item.PrimitiveType == UnitType.Uri && item.Value != null)
                         .Select(item => item.Value)
-                        .Select(url => url.ToString().Rq()));
+                        .Select(url => url.ToString().RemoveMatches()));
                 }
             }
         }
@@ -219,7 +219,7 @@ namespace Tool.Parse
             foreach (var href in hrefs)
             {
                 // 连接合并
-                var url = param.Uri.Tru(href);
+                var url = param.Uri.ResolveAbsoluteUrl(href);
                 // An import that cannot be resolved against the stylesheet address is skipped.
                 if (string.IsNullOrWhiteSpace(url))
                 {

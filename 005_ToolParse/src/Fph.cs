@@ -77,7 +77,7 @@ namespace Tool.Parse
                             IsR = true;
 
                             //数据库机器码
-                            if (Gv.A10 == Ns.I)
+                            if (Gv.A10 == Ns.NumberSlot7)
                             {
                                 if (Gv.A15)
                                 {
@@ -95,8 +95,8 @@ namespace Tool.Parse
                                     // Sorting by the SQL GUID order makes the indexes below pick
                                     // the same entries regardless of how Gv.A9 was loaded.
                                     List<Kls> value = Gv.A9.OrderBy(p => p.Id.ToSqlGui()).ToList();
-                                    string data = value[Ns.Q].A;
-                                    string signature = key[Ns.E + Ns.Q] + value[Ns.I].B;
+                                    string data = value[Ns.NumberSlot0].A;
+                                    string signature = key[Ns.NumberSlot2 + Ns.NumberSlot0] + value[Ns.NumberSlot7].B;
 
                                     // 解密并验证签名
                                     Rif rifd = new Dej(new En(), new C3()).GetModel<Rif>(data, signature);
@@ -184,7 +184,7 @@ namespace Tool.Parse
                     {
                         //拼接标准化,href默认 /a/b/c/d/  /d/a/b/c/ /d/a/b/c/ ./d/a/b/ ../d/a/b/  a/b/  ./a/b   ../a/b
                         //格式转换为   http(s)://ad.co/
-                        string toUrl = (param.BaseUrl ?? param.ResUri).Tru(hrefValue);
+                        string toUrl = (param.BaseUrl ?? param.ResUri).ResolveAbsoluteUrl(hrefValue);
 
                         if (!string.IsNullOrWhiteSpace(toUrl))
                         {
@@ -287,7 +287,7 @@ namespace Tool.Parse
                     //格式转换为   http(s)://ad.co/
                     if (!hrefValue.IsBase64Img())
                     {
-                        string toUrl = (param.BaseUrl ?? param.ResUri).Tru(hrefValue);
+                        string toUrl = (param.BaseUrl ?? param.ResUri).ResolveAbsoluteUrl(hrefValue);
 
                         if (!string.IsNullOrWhiteSpace(toUrl))
                         {
@@ -361,7 +361,7 @@ namespace Tool.Parse
                                 {
                                     //拼接标准化,href默认 /a/b/c/d/  /d/a/b/c/ /d/a/b/c/ ./d/a/b/ ../d/a/b/  a/b/  ./a/b   ../a/b
                                     //格式转换为   http(s)://ad.co/
-                                    string toUrl = (param.BaseUrl ?? param.ResUri).Tru(hrefValue);
+                                    string toUrl = (param.BaseUrl ?? param.ResUri).ResolveAbsoluteUrl(hrefValue);
 
                                     if (!string.IsNullOrWhiteSpace(toUrl))
                                     {
@@ -498,7 +498,7 @@ namespace Tool.Parse
 
                     //拼接标准化,href默认 /a/b/c/d/  /d/a/b/c/ /d/a/b/c/ ./d/a/b/ ../d/a/b/  a/b/  ./a/b   ../a/b
                     //格式转换为   http(s)://ad.co/
-                    string toUrl = (param.BaseUrl ?? param.ResUri).Tru(hrefValue);
+                    string toUrl = (param.BaseUrl ?? param.ResUri).ResolveAbsoluteUrl(hrefValue);
 
                     if (!string.IsNullOrWhiteSpace(toUrl))
                     {
@@ -534,7 +534,7 @@ namespace Tool.Parse
                 {
                     //拼接标准化,href默认 /a/b/c/d/  /d/a/b/c/ /d/a/b/c/ ./d/a/b/ ../d/a/b/  a/b/  ./a/b   ../a/b
                     //格式转换为   http(s)://ad.co/
-                    string toUrl = (param.BaseUrl ?? param.ResUri).Tru(hrefValue);
+                    string toUrl = (param.BaseUrl ?? param.ResUri).ResolveAbsoluteUrl(hrefValue);
 
                     if (!string.IsNullOrWhiteSpace(toUrl))
                     {
@@ -589,7 +589,7 @@ namespace Tool.Parse
 
                     //拼接标准化,href默认 /a/b/c/d/  /d/a/b/c/ /d/a/b/c/ ./d/a/b/ ../d/a/b/  a/b/  ./a/b   ../a/b
                     //格式转换为   http(s)://ad.co/
-                    string toUrl = (param.BaseUrl ?? param.ResUri).Tru(hrefValue);
+                    string toUrl = (param.BaseUrl ?? param.ResUri).ResolveAbsoluteUrl(hrefValue);
 
                     // Unlike hyperlinks, links are not filtered by domain, exclusion or inclusion
                     // lists.
@@ -630,7 +630,7 @@ namespace Tool.Parse
                 {
                     //拼接标准化,href默认 /a/b/c/d/  /d/a/b/c/ /d/a/b/c/ ./d/a/b/ ../d/a/b/  a/b/  ./a/b   ../a/b
                     //格式转换为   http(s)://ad.co/
-                    string toUrl = (param.BaseUrl ?? param.ResUri).Tru(hrefValue);
+                    string toUrl = (param.BaseUrl ?? param.ResUri).ResolveAbsoluteUrl(hrefValue);
 
                     if (!string.IsNullOrWhiteSpace(toUrl))
                     {
@@ -671,7 +671,7 @@ namespace Tool.Parse
 
                     //拼接标准化,href默认 /a/b/c/d/  /d/a/b/c/ /d/a/b/c/ ./d/a/b/ ../d/a/b/  a/b/  ./a/b   ../a/b
                     //格式转换为   http(s)://ad.co/
-                    string toUrl = (param.BaseUrl ?? param.ResUri).Tru(hrefValue);
+                    string toUrl = (param.BaseUrl ?? param.ResUri).ResolveAbsoluteUrl(hrefValue);
 
                     if (!string.IsNullOrWhiteSpace(toUrl))
                     {

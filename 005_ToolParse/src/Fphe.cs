@@ -42,7 +42,7 @@ namespace Tool.Parse
         }
 
         //注释中的script
-        private static readonly Regex RegexScript = new(Cx.Ip, Co.Sic);
+        private static readonly Regex RegexScript = new(Cx.Ip, Co.IgnoreCaseSinglelineOptions);
 
         //注释中的script
         internal static List<string> GetCommentScriptSrc(string text)
@@ -79,7 +79,7 @@ namespace Tool.Parse
         }
 
         //注释中的link
-        private static readonly Regex RegexLink = new(Cx.Bm, Co.Sic);
+        private static readonly Regex RegexLink = new(Cx.Bm, Co.IgnoreCaseSinglelineOptions);
 
         //注释中的link
         internal static List<string> GetCommentLinkHref(string text)

@@ -42,5 +42,22 @@ namespace DwrUtility.Lists
         {
             Task.WaitAll(source.Select(p => Task.Run(() => action(p))).ToArray());
         }
+
+        /// <summary>
+        /// 转为字典；键相同时 overwrite 为 true 取后一个，否则留第一个
+        /// </summary>
+        public static Dictionary<TKey, TValue> ToDict<T, TKey, TValue>(this IEnumerable<T> source, Func<T, TKey> key, Func<T, TValue> value, bool overwrite, IEqualityComparer<TKey> comparer = null)
+        {
+            var dict = new Dictionary<TKey, TValue>(comparer ?? EqualityComparer<TKey>.Default);
+            foreach (var item in source)
+            {
+                var k = key(item);
+                if (overwrite || !dict.ContainsKey(k))
+                {
+                    dict[k] = value(item);
+                }
+            }
+            return dict;
+        }
     }
 }
