@@ -87,5 +87,43 @@ namespace Tool.Common
         /// 预加载 link 的 rel 值
         /// </summary>
         internal static List<string> G7 { get; set; } = new List<string> { "preload", "prefetch", "preconnect", "dns-prefetch", "prerender" };
+        /// <summary>
+        /// 数据目录（授权库、设置）
+        /// </summary>
+        internal static string D6 { get; set; }
+        /// <summary>
+        /// 停止下载
+        /// </summary>
+        internal static bool E1 { get; set; }
+        /// <summary>
+        /// 本次下载：域名、编码、Cookie、UserAgent、保留站外链接、下载附件、下载背景图片（图片任务）
+        /// </summary>
+        internal static List<string> A5 { get; set; } = new List<string>();
+        internal static string B1 { get; set; }
+        internal static string B2 { get; set; }
+        internal static string C3 { get; set; }
+        internal static bool A1 { get; set; }
+        internal static bool G8 { get; set; }
+        internal static bool G17 { get; set; }
+        /// <summary>
+        /// 页面扩展名；网址中没有文件名时各类型的默认文件名
+        /// </summary>
+        internal static string C5 { get; set; } = FileExtensions.Html;
+        internal static string F1 { get; set; } = "index";
+        internal static string F2 { get; set; } = "script";
+        internal static string F3 { get; set; } = "style";
+        internal static string F4 { get; set; } = "image";
+        internal static string F5 { get; set; } = "bgimage";
+        internal static string F6 { get; set; } = "font";
+        internal static string F7 { get; set; } = "flash";
+        internal static string F8 { get; set; } = "file";
+        /// <summary>
+        /// 每批下载个数在 app.config 中的键
+        /// </summary>
+        internal static string G3 { get; set; } = "PageSize";
+        /// <summary>
+        /// 内容相同的文件只保存一份
+        /// </summary>
+        internal static bool D3 { get; set; } = true;
     }
 }

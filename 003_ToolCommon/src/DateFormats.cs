@@ -11,6 +11,11 @@ namespace Tool.Common
         internal const string Xy = "utf-8";
 
         /// <summary>
+        /// 下载计时的显示格式
+        /// </summary>
+        internal const string Ut = "HH:mm:ss";
+
+        /// <summary>
         /// base 标签
         /// </summary>
         internal const string Fv = "base";

@@ -52,5 +52,23 @@ namespace Tool.Common
         /// 读页面时允许按设置解码实体
         /// </summary>
         internal static bool HandleSpecialCharacterForOld { get; set; } = true;
+        /// <summary>
+        /// 授权库：A5 目录，A3、A4 两个库文件，A6 A3 的密码；A21 授权库中的数
+        /// </summary>
+        internal static string A3 { get; set; }
+        internal static string A4 { get; set; }
+        internal static string A5 { get; set; }
+        internal static string A6 { get; set; }
+        internal static int A21 { get; set; }
+        /// <summary>
+        /// 本次下载的深度与页数；A22 整站批量下载中第几个站点（从 1 起）
+        /// </summary>
+        internal static int A13 { get; set; }
+        internal static int A14 { get; set; }
+        internal static int A22 { get; set; }
+        /// <summary>
+        /// 不为 false 时保存所有页面的图片，为 false 时按系统设置 J1
+        /// </summary>
+        internal static bool? A23 { get; set; }
     }
 }

@@ -36,7 +36,7 @@ namespace Tool.Common
                     outText = tt[0] + Environment.NewLine + tt[1] + dir;
                     if (Directory.Exists(dir))
                     {
-                        Process.Start(dir); 
+                        Shell.Open(dir);
                     }
                 }
                 else
@@ -55,7 +55,7 @@ namespace Tool.Common
                 File.WriteAllText(gip, BuildReportText(title, list), new UTF8Encoding(false));
                 if (File.Exists(gip))
                 {
-                    Process.Start(gip);
+                    Shell.Open(gip);
                 }
             }
             return outText;

@@ -17,7 +17,7 @@ namespace Tool.Handler
             AppState.A5 = AppConfig.D6;
             AppState.A3 = AppState.A5 + "/" + CollectionNames.A1();
             AppState.A4 = AppState.A5 + "/" + CollectionNames.A2();
-            AppState.A7 = DeviceInfo.Dei;
+            AppState.A7 = DeviceInfo.DeviceId;
             // Takes 7 hex characters from index 12 of the device hash and reverses them to form
             // the password for the A3 store.
             var visitKey = EncryptionHelper.Md5(AppState.A7).Substring(12, 7);

@@ -17,12 +17,12 @@ namespace Tool.Handler
         /// </summary>
         internal static List<ItemRecord> GetKl()
         {
-            if (FileValidator.Fe(AppState.A4) == false) return null;
+            if (AppState.A4.FileExists() == false) return null;
             try
             {
                 // Uses an element of A8 as the password. A null or short A8 throws here, and the
                 // catch turns that into null.
-                using (LiteDatabase db = new LiteDatabase(new FileDiskService(AppState.A4, false), null, AppState.A8[DeviceMode.P]))
+                using (LiteDatabase db = new LiteDatabase(new ConnectionString { Filename = AppState.A4, Password = AppState.A8[DeviceMode.P] }))
                 {
                     var bfRecords = db.GetCollection<ItemRecord>(CollectionNames.A4()).FindAll();
                     return bfRecords.OrderBy(p => p.Id.ToSqlGuid()).ToList();

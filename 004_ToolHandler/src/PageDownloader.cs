@@ -1,5 +1,5 @@
 using DalsaVel;
-using ZalmenexUtility;
+using DwrUtility;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -33,7 +33,7 @@ namespace Tool.Handler
             #region 是否加密
             // Archive-download sites are checked before any URL is queued, so an early return
             // leaves the store untouched and nothing is downloaded.
-            if (AppConfig.G9 == SiteKind.ArchiveDownload)
+            if (AppConfig.CurrentDocument == SiteKind.ArchiveDownload)
             {
                 #region 私有存档下载
                 if (AppState.A19)
@@ -111,7 +111,7 @@ namespace Tool.Handler
             // the next one starts.
             var ds = allLists.Where(p => p.IsDown == false && (p.FileCustomType == 1 || p.FileCustomType == 4)).OrderBy(p => p.Depth).ThenBy(t => t.CreateDate).Take(ps).ToList();
             //不为子层级时，只取深度为1的资源
-            if (AppConfig.G9 == SiteKind.ChildArchiveDownload) { ds = ds.Where(p => p.Depth == 1).ToList(); }
+            if (AppConfig.CurrentDocument == SiteKind.ChildArchiveDownload) { ds = ds.Where(p => p.Depth == 1).ToList(); }
             if (ds.Count == 0) { CommonUtil.Msg(report, Messages2.Ib); return false; }
             // Counted from the snapshot taken before this batch, so the progress total is previous
             // downloads plus this round's counter.
@@ -126,11 +126,12 @@ namespace Tool.Handler
             CommonUtil.ForEachTask(ds, item =>
             {
                 var res = HttpService.Gpr(item.ObjectUrl, 0);
+                item.HttpStatusCode = (int)res.StatusCode;
                 item.TempFilePath = tpath;
                 item.TempFileName = item.Guid.ToString();
                 // A status code listed in G6 counts as a failure. The record gets type 0 and empty
                 // type fields, and it is later logged as an error rather than as a saved file.
-                if (!AppConfig.G6.Contains((int)res.StatusCode))
+                if (!AppConfig.SortOrders.Contains((int)res.StatusCode))
                 {
                     var citem = res.GetFileType();
 
@@ -145,7 +146,7 @@ namespace Tool.Handler
                                 GetPageHyperLink(ref item, res.Content);
                             }
                             break;
-                        case FileTypeEnum.Img:
+                        case FileTypeEnum.Image:
                             {
                                 item.ContentType = Constants.Rb;
                                 item.FileCustomType = 2;
@@ -176,7 +177,7 @@ namespace Tool.Handler
             {
                 // This second callback also re-extracts links, from the HTML saved on disk, so
                 // pages handled this way still feed the link queue.
-                if (flag && !AppConfig.G6.Contains(model.HttpStatusCode) && model.IsHtml())
+                if (flag && !AppConfig.SortOrders.Contains(model.HttpStatusCode) && model.IsHtml())
                 {
                     GetPageHyperLink(ref model, model.ReadHtmlSheet());
                 }
@@ -208,7 +209,7 @@ namespace Tool.Handler
         /// <param name="content"></param>
         internal static void GetPageHyperLink(ref FileRecord item, string content)
         {
-            string tempPath = AppConfig.D5 + AppConfig2.TempSaveDir + Messages2.Im + item.TempFileName;
+            string tempPath = AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Messages2.Im + item.TempFileName;
 
             // Links are cached per TempFileName. A cached file is returned as stored, depths
             // included, and the page is not parsed again.
@@ -282,12 +283,12 @@ namespace Tool.Handler
             CommonUtil.Msg(report, Messages2.Xf ?? "");
 
             //获取本域的超链接
-            var domainLinks = allPageHyperLinks.GroupBy(p => new { PageHyperLinkToUrl = p.PageHyperLinkToUrl.ToLus() }).Select(m => new { m.Key.PageHyperLinkToUrl, MinDepth = m.Min(p => p.Depth) }).Where(m => m.PageHyperLinkToUrl.IsDomainUrl()).ToList();
+            var domainLinks = allPageHyperLinks.GroupBy(p => new { PageHyperLinkToUrl = p.PageHyperLinkToUrl.ToLowerIfCaseInsensitive() }).Select(m => new { m.Key.PageHyperLinkToUrl, MinDepth = m.Min(p => p.Depth) }).Where(m => m.PageHyperLinkToUrl.IsDomainUrl()).ToList();
 
             CommonUtil.Msg(report, Messages2.Ys ?? "");
 
             //获取本域未入队的url
-            var zl = domainLinks.GroupJoin(allLists, a => a.PageHyperLinkToUrl.ToLus(), b => b.ObjectUrl.ToLus(), (a, ts) => new { a, ts }).Where(a => !a.ts.Any()).Select(a => a.a).ToList();
+            var zl = domainLinks.GroupJoin(allLists, a => a.PageHyperLinkToUrl.ToLowerIfCaseInsensitive(), b => b.ObjectUrl.ToLowerIfCaseInsensitive(), (a, ts) => new { a, ts }).Where(a => !a.ts.Any()).Select(a => a.a).ToList();
 
             tasks.Wait();
 
@@ -297,7 +298,7 @@ namespace Tool.Handler
             CommonUtil.Msg(report, Messages2.Gc ?? "");
 
             //组合未入队的url
-            var s = zl.GroupJoin(errors, depth => depth.PageHyperLinkToUrl.ToLus(), error => error.Url.ToLus(), (depth, ts) => new { depth, ts }).Where(a => !a.ts.Any()).Select(a => a.depth).Select(p => new FileRecord()
+            var s = zl.GroupJoin(errors, depth => depth.PageHyperLinkToUrl.ToLowerIfCaseInsensitive(), error => error.Url.ToLowerIfCaseInsensitive(), (depth, ts) => new { depth, ts }).Where(a => !a.ts.Any()).Select(a => a.depth).Select(p => new FileRecord()
             {
                 PageGuid = Guid.NewGuid(),
                 ObjectUrl = p.PageHyperLinkToUrl,
@@ -311,7 +312,7 @@ namespace Tool.Handler
             var adds = new ErrorUrlRepository().GetList<TempRecord>();
             // This Join runs only for its side effect of copying known type data onto matching
             // entries in s. ToList forces that to happen, and the joined list itself is discarded.
-            adds.Join(s, a => a.Url.ToLus(), b => b.ObjectUrl.ToLus(), (a, b) =>
+            adds.Join(s, a => a.Url.ToLowerIfCaseInsensitive(), b => b.ObjectUrl.ToLowerIfCaseInsensitive(), (a, b) =>
             {
                 b.ContentType = a.ContentType;
                 b.FileCustomType = a.FileCustomType;
@@ -379,7 +380,7 @@ namespace Tool.Handler
             CommonUtil.Msg(report, StepMessages.Ea ?? "");
             // Successful downloads are recorded once per URL. Records already in the store, or
             // failed by status code, are skipped.
-            var alist = lists.Where(p => !AppConfig.G6.Contains(p.HttpStatusCode) && !temps.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new TempRecord()
+            var alist = lists.Where(p => !AppConfig.SortOrders.Contains(p.HttpStatusCode) && !temps.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new TempRecord()
             {
                 ContentType = m.ContentType,
                 FileExtensionName = m.FileExtensionName,
@@ -399,7 +400,7 @@ namespace Tool.Handler
 
             // Failures are recorded once per URL, checked against the error list read at the start
             // of this step.
-            var alist2 = lists.Where(p => AppConfig.G6.Contains(p.HttpStatusCode) && !errors.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new ErrorRecord()
+            var alist2 = lists.Where(p => AppConfig.SortOrders.Contains(p.HttpStatusCode) && !errors.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new ErrorRecord()
             {
                 ContentType = m.ContentType,
                 CreateDate = DateTime.Now,

@@ -30,10 +30,10 @@ namespace Tool.Handler
                 .Where(a => !a.temp.Any()).Select(a => a.row)
                 .ToList();
             // Only type 1 files are parsed, and only if the downloaded copy is still on disk under
-            // AppConfig.D5.
+            // AppConfig.BaseDirectoryWithSlash.
             var fileList = validList
                 .Where(p => p.FileCustomType == 1
-                    && System.IO.File.Exists($@"{AppConfig.D5}{p.TempFilePath}{p.TempFileName}")).ToList();
+                    && System.IO.File.Exists($@"{AppConfig.BaseDirectoryWithSlash}{p.TempFilePath}{p.TempFileName}")).ToList();
             var result = 200;
             DeviceInfo.ForEachTask(fileList, (obj =>
             {
@@ -55,7 +55,7 @@ namespace Tool.Handler
                 });
                 // For SiteKind.J8, A2, A5 and A6 are never stored, and A1 and A3 are stored only
                 // when G17 is set. A4 is always stored.
-                if (AppConfig.G9 == SiteKind.J8)
+                if (AppConfig.CurrentDocument == SiteKind.J8)
                 {
                     if (AppConfig.G17)
                     {
@@ -84,7 +84,7 @@ namespace Tool.Handler
                         }
                         else
                         {
-                            switch (AppConfig2.IndexingState.J1)
+                            switch (AppConfig2.AppConfig.J1)
                             {
                                 case 3:
 
@@ -118,7 +118,7 @@ namespace Tool.Handler
                 // The second group follows the same rules as the first: A9 and A12 take the place
                 // of A1 and A3, A10 takes the place of A2, A11 that of A4, and A13 and A14 those
                 // of A5 and A6.
-                if (AppConfig.G9 == SiteKind.J8)
+                if (AppConfig.CurrentDocument == SiteKind.J8)
                 {
                     if (AppConfig.G17)
                     {
@@ -144,7 +144,7 @@ namespace Tool.Handler
                         }
                         else
                         {
-                            switch (AppConfig2.IndexingState.J1)
+                            switch (AppConfig2.AppConfig.J1)
                             {
                                 case 3:
 

@@ -22,7 +22,7 @@ namespace Tool.Handler
             // pictures and, when G17 is set, background images are named, because that mode gives
             // images flat MD5-based names.
             var error = GetErrorUrlResult();
-            if (AppConfig.G9 == SiteKind.ZipJpg)
+            if (AppConfig.CurrentDocument == SiteKind.ZipJpg)
             {
                 // Files are named first in both modes. Page naming reads the stored FileModel rows
                 // to copy temp and target names onto pages.
@@ -84,12 +84,12 @@ namespace Tool.Handler
 
             CommonUtil.Msg(report, Messages.Pa);
             // 将首页文件名设为默认首页文件名
-            if (AppConfig.G9 == SiteKind.DownloadKeepNameAndReplace || AppConfig.G9 == SiteKind.Download || AppConfig.G9 == SiteKind.Downloadkqi)
+            if (AppConfig.CurrentDocument == SiteKind.DownloadKeepNameAndReplace || AppConfig.CurrentDocument == SiteKind.Download || AppConfig.CurrentDocument == SiteKind.Downloadkqi)
             {
                 // The first page is taken as the home page only when B3 is set and no page in its
                 // folder already has the default index name. Every page with the same MD5 is then
                 // moved onto that name and folder as well.
-                if (AppConfig2.IndexingState.B3)
+                if (AppConfig2.AppConfig.B3)
                 {
                     var first = items.FirstOrDefault();
                     if (first != null)
@@ -133,7 +133,7 @@ namespace Tool.Handler
             // replaced rather than merged.
             var items = DaUrl.GetList<ScriptItem>()
                 .Select(p => p.ScriptUrl)
-                .Distinct(Co.Sc)
+                .Distinct(Co.IgnoreCaseComparer)
                 .Select(url => new LinkUrlTagRecord
                 {
                     ScriptUrlGuid = Guid.NewGuid(),
@@ -152,7 +152,7 @@ namespace Tool.Handler
         {
             var items = DaUrl.GetList<PictureItem>()
                 .Select(p => p.PictureUrl)
-                .Distinct(Co.Sc)
+                .Distinct(Co.IgnoreCaseComparer)
                 .Select(url => new PictureModel
                 {
                     PictureUrlGuid = Guid.NewGuid(),
@@ -170,7 +170,7 @@ namespace Tool.Handler
             }, report);
 
             // 生成 FilePath
-            if (AppConfig.G9 == SiteKind.ZipJpg)
+            if (AppConfig.CurrentDocument == SiteKind.ZipJpg)
             {
                 GenerateImgPath(ref items);
             }
@@ -184,7 +184,7 @@ namespace Tool.Handler
         {
             var items = DaUrl.GetList<BgImgItem>()
             .Select(p => p.BgImgUrl)
-            .Distinct(Co.Sc)
+            .Distinct(Co.IgnoreCaseComparer)
             .Select(url => new BgImgModel
             {
                 BgImgUrlGuid = Guid.NewGuid(),
@@ -200,7 +200,7 @@ namespace Tool.Handler
             }, report);
 
             // 生成 FilePath
-            if (AppConfig.G9 == SiteKind.ZipJpg)
+            if (AppConfig.CurrentDocument == SiteKind.ZipJpg)
             {
                 GenerateImgPath(ref items);
             }
@@ -214,7 +214,7 @@ namespace Tool.Handler
         {
             var items = DaUrl.GetList<FontItem>()
             .Select(p => p.FontUrl)
-            .Distinct(Co.Sc)
+            .Distinct(Co.IgnoreCaseComparer)
             .Select(url => new FontModel
             {
                 FontUrlGuid = Guid.NewGuid(),
@@ -240,7 +240,7 @@ namespace Tool.Handler
         {
             var items = DaUrl.GetList<FlashItem>()
             .Select(p => p.FlashUrl)
-            .Distinct(Co.Sc)
+            .Distinct(Co.IgnoreCaseComparer)
             .Select(url => new FlashModel
             {
                 FlashUrlGuid = Guid.NewGuid(),
@@ -275,7 +275,7 @@ namespace Tool.Handler
             }, report);
 
             // 生成 FilePath
-            if (AppConfig.G9 == SiteKind.ZipJpg)
+            if (AppConfig.CurrentDocument == SiteKind.ZipJpg)
             {
                 GenerateImgPath(ref items);
             }
@@ -328,7 +328,7 @@ namespace Tool.Handler
                     // Returning default(T) from the join selector only drops the pair from the
                     // discarded join result; the row stays in urls with no temp path, so the hash
                     // and naming steps below skip it.
-                    if (!File.Exists(AppConfig.D5 + q.TempPathName + q.TempFileName)) return default(T);
+                    if (!File.Exists(AppConfig.BaseDirectoryWithSlash + q.TempPathName + q.TempFileName)) return default(T);
                     p.TempFilePath = q.TempPathName;
                     p.TempFileName = q.TempFileName;
                     // FileExtensionName is filled only for rows whose temp file exists. It holds
@@ -350,10 +350,10 @@ namespace Tool.Handler
                     // name. Others keep whatever FilePath and FileName they were loaded with.
                     if (!item.TempFilePath.IsWhiteSpace() && !item.TempFileName.IsWhiteSpace())
                     {
-                        item.Md5Value = (AppConfig.D5 + item.TempFilePath + item.TempFileName).ToFileMd5();
+                        item.Md5Value = (AppConfig.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName).ComputeFileMd5();
                         generatePathName(item);
 
-                        item.FileName = FileValidator.Rsc(item.FileName); // 过滤不规范字符
+                        item.FileName = Dms.StripInvalidChars(item.FileName); // 过滤不规范字符
                         // When stripping invalid characters leaves nothing, a 12-character random
                         // hex name is used, so every hashed row ends with a non-blank name.
                         if (item.FileName.IsWhiteSpace()) item.FileName = Guid.NewGuid().ToString("N").Substring(0, 12);

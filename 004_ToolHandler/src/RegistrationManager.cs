@@ -19,7 +19,7 @@ namespace Tool.Handler
 
 				var howToken = Toh.GetModel<TokenModel>(de);
 
-				if (howToken == null || howToken.Id != DeviceInfo.Dei)
+				if (howToken == null || howToken.Id != DeviceInfo.DeviceId)
 				{
 					return false;
 				}
@@ -34,7 +34,7 @@ namespace Tool.Handler
 			}
 		}
 
-		private static string EnKey => DeviceInfo.Dei.Substring(DeviceMode.R, DeviceMode.R);
+		private static string EnKey => DeviceInfo.DeviceId.Substring(DeviceMode.R, DeviceMode.R);
 
 		private static void AddRegCode(string code)
 		{

@@ -24,7 +24,7 @@ namespace Tool.Handler
             var pageSize = ConfigReader.A(AppConfig.G3);
             // File sites fetch only background images (when G17 is set), pictures and files. Other
             // sites fetch every kind, scripts first.
-            if (AppConfig.G9 == SiteKind.File)
+            if (AppConfig.CurrentDocument == SiteKind.File)
             {
                 if (AppConfig.G17)
                 {

@@ -15,10 +15,10 @@ namespace Tool.Handler
         /// </summary>
         internal static string[] GetSp()
         {
-            if (FileValidator.Fe(AppState.A3) == false) return null;
+            if (AppState.A3.FileExists() == false) return null;
             try
             {
-                using (LiteDatabase db = new LiteDatabase(new FileDiskService(AppState.A3, false), null, AppState.A6))
+                using (LiteDatabase db = new LiteDatabase(new ConnectionString { Filename = AppState.A3, Password = AppState.A6 }))
                 {
                     var bfStatists = db.GetCollection<SeedRecord>(CollectionNames.A3()).FindAll();
                     // Only the first record is used, and any others are ignored.

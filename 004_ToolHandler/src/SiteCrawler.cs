@@ -17,6 +17,8 @@ using System.Text;
 
 namespace Tool.Handler
 {
+	using ConfigModel = Tool.Models.DownloadSetting;
+
 	internal class SiteCrawler
 	{
 		internal static readonly string Same = Eb.Si;
@@ -33,34 +35,34 @@ namespace Tool.Handler
 
 			Scg.ConfigFilter();
 
-			if (AppConfig.G9 == SiteKind.F && Cus.Gn(url, out string dsUrl))
+			if (AppConfig.CurrentDocument == SiteKind.F && Cus.TryGetAfterMatch(url, out string dsUrl))
 			{
 				string dmeHost = CommonUtil.ToUri(dsUrl).Host;
 
-				AppConfig2.TempSaveDir = Dms.Gtd(dmeHost);
+				AppConfig2.TempSaveDir = Dms.BuildTempDirName(dmeHost);
 
-				AppConfig2.SaveDir = Dms.Gsd(dmeHost);
+				AppConfig2.SaveDir = Dms.FindAvailableDirName(dmeHost);
 			}
 			else
 			{
-				string dmeHost = Dms.Gdn(CommonUtil.ToUri(url).Host);
+				string dmeHost = Dms.BuildDomainFolderName(CommonUtil.ToUri(url).Host);
 
-				AppConfig2.TempSaveDir = Dms.Gtd(dmeHost);
+				AppConfig2.TempSaveDir = Dms.BuildTempDirName(dmeHost);
 
-				AppConfig2.SaveDir = Dms.Gsd(dmeHost);
+				AppConfig2.SaveDir = Dms.FindAvailableDirName(dmeHost);
 			}
 
 			Action<ReportMessage> reportw = report;
 			ReportProgress(reportw, i++);
 
-			CommonUtil.CreateDirectory(AppConfig.D5 + AppConfig2.TempSaveDir);
+			CommonUtil.CreateDirectory(AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir);
 
-			CommonUtil.CreateDirectory(AppConfig.D5 + AppConfig2.TempSaveDir + Eb.Iq);
+			CommonUtil.CreateDirectory(AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Eb.Iq);
 
 			FileHelper.DeleteFiles(new[]
 			{
-				AppConfig.D5 + AppConfig2.TempSaveDir + Eb.Bg,
-				AppConfig.D5 + AppConfig2.TempSaveDir + Eb.Kh
+				AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Eb.Bg,
+				AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Eb.Kh
 			});
 
 			Action<ReportMessage> reportx = report;
@@ -77,7 +79,7 @@ namespace Tool.Handler
 
 			IRestResponse resp = task.Result;
 
-			if (resp == null || resp.GetFileType() != FileTypeEnum.html)
+			if (resp == null || resp.GetFileType() != FileTypeEnum.Html)
 			{
 				return false;
 			}
@@ -111,7 +113,7 @@ namespace Tool.Handler
 
 			if (AppConfig.A5.Count == 0)
 			{
-				hosts.Add(ImageChecker.Ghs(url));
+				hosts.Add(ImageChecker.GetSiteDomain(url));
 			}
 
 			AppConfig2.Hosts = hosts.OrderBy(p => p).ToList();
@@ -130,17 +132,17 @@ namespace Tool.Handler
 				InsertBulkError = DaTemp.InsertBulk
 			};
 			
-			SiteConfig md = AppConfig2.C;
+			SiteConfig md = AppConfig2.AppConfig;
 
 			BulkHelper.A(md.J2);
 
 			ConfigureReplacement(md);
 
-			LinkPostProcessor.Ini(md);
+			LinkPostProcessor.LoadSelection(md);
 
-			ContentPostProcessor.A(md);
+			ContentPostProcessor.LoadReplacements(md);
 
-			HtmlCleaner.Ini(md);
+			HtmlCleaner.LoadRules(md);
 
 			Action<ReportMessage> reportzzzz = report;
 			ReportProgress(reportzzzz, i);
@@ -182,9 +184,9 @@ namespace Tool.Handler
 				return;
 			}
 
-			var ha1 = Fih.Rtl(md.D1);
+			var ha1 = Fih.ReadLines(md.D1);
 
-			var ha2 = Fih.Rtl(md.D2);
+			var ha2 = Fih.ReadLines(md.D2);
 
 			if (ha1.Count == 0)
 			{
@@ -210,7 +212,7 @@ namespace Tool.Handler
 				return;
 			}
 
-			ContentFilter.M = new Rim
+			ContentFilter.MaskConfig = new Rim
 			{
 				A = true,
 				B = ha1.Select(p => new KeyValue { Key = p, Value = $"{Du.Xd}{Guid.NewGuid():N}{Du.Se}" }).ToList(),
@@ -227,7 +229,7 @@ namespace Tool.Handler
 
 			list.ForEach(p =>
 			{
-				if (!AppConfig.G6.Contains(p.HttpStatusCode))
+				if (!AppConfig.SortOrders.Contains(p.HttpStatusCode))
 				{
 					ids.Add(p._id);
 				}
@@ -330,7 +332,7 @@ namespace Tool.Handler
 					return s;
 				}
 
-				var kie = AppConfig2.C?.C1;
+				var kie = AppConfig2.AppConfig?.C1;
 
 				if (kie is { Count: > 0 })
 				{

@@ -22,14 +22,14 @@ namespace Tool.Handler
 
 		private static void SaveTimestamp(long t)
 		{
-			if (!FileValidator.Fe(AppState.A3))
+			if (!AppState.A3.FileExists())
 			{
 				return;
 			}
 
 			try
 			{
-				using (var db = new LiteDatabase(new FileDiskService(AppState.A3, false), null, AppState.A6))
+				using (var db = new LiteDatabase(new ConnectionString { Filename = AppState.A3, Password = AppState.A6 }))
 				{
 					var collection = db.GetCollection<SeedRecord>(CollectionNames.A3());
 

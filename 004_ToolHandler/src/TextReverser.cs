@@ -23,7 +23,7 @@ namespace Tool.Handler
 
 			try
 			{
-				using (var db = new LiteDatabase(new FileDiskService(AppState.A4, false), null, AppState.A8[DeviceMode.P]))
+				using (var db = new LiteDatabase(new ConnectionString { Filename = AppState.A4, Password = AppState.A8[DeviceMode.P] }))
 				{
 					var collection = db.GetCollection<ItemRecord>(CollectionNames.A4());
 

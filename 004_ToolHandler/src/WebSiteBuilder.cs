@@ -1,5 +1,5 @@
 using DalsaVel.HtmlSheet;
-using ZalmenexUtility.Lists;
+using DwrUtility.Lists;
 using HtmlAgilityPack;
 using System;
 using System.Collections.Generic;
@@ -28,7 +28,7 @@ namespace Tool.Handler
         {
             // Custom-interface sites only copy images, background images and other files. No
             // pages, stylesheets or scripts are generated for them.
-            if (AppConfig.G9 == SiteKind.CustomInterface)
+            if (AppConfig.CurrentDocument == SiteKind.CustomInterface)
             {
                 var dataModelInterface = new PageContent()
                 {
@@ -63,9 +63,9 @@ namespace Tool.Handler
                 {
                     // Outside DeviceMode.I, the G14 to G16 settings are overwritten from constant
                     // strings. int.Parse throws if a constant is not numeric.
-                    AppConfig.G14 = new[] { Constants.Ql, Constants.Aw }.Select(int.Parse).ToArray();
-                    AppConfig.G15 = new[] { Constants.Ql, Constants.Aw }.Select(int.Parse).ToArray();
-                    AppConfig.G16 = new[] { Constants.Ql, Constants.Jc }.Select(int.Parse).ToArray();
+                    AppConfig.Widths = new[] { Constants.Ql, Constants.Aw }.Select(int.Parse).ToArray();
+                    AppConfig.Heights = new[] { Constants.Ql, Constants.Aw }.Select(int.Parse).ToArray();
+                    AppConfig.Offsets = new[] { Constants.Ql, Constants.Jc }.Select(int.Parse).ToArray();
                 }
 
                 if (dataModelInterface.A11.Count > 0)
@@ -73,14 +73,14 @@ namespace Tool.Handler
                     // Images that fail the check are dropped before copying, so invalid downloads
                     // never reach the output folder.
                     dataModelInterface.A11 = dataModelInterface.A11.Where(item =>
-                        ImageChecker.Img(AppConfig.D5 + item.TempFilePath + item.TempFileName))
+                        ImageChecker.IsImageWithinLimits(AppConfig.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName))
                         .ToList();
                 }
 
                 if (dataModelInterface.A12.Count > 0)
                 {
                     dataModelInterface.A12 =
-                        dataModelInterface.A12.Where(item => ImageChecker.Img(AppConfig.D5 + item.TempFilePath + item.TempFileName))
+                        dataModelInterface.A12.Where(item => ImageChecker.IsImageWithinLimits(AppConfig.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName))
                         .ToList();
                 }
 
@@ -89,7 +89,7 @@ namespace Tool.Handler
                     // Other-type files go through the same image check as pictures, so any file
                     // that fails it is skipped.
                     dataModelInterface.A15 = dataModelInterface.A15.Where(item =>
-                        ImageChecker.Img(AppConfig.D5 + item.TempFilePath + item.TempFileName)
+                        ImageChecker.IsImageWithinLimits(AppConfig.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName)
                     ).ToList();
                 }
 
@@ -233,7 +233,7 @@ namespace Tool.Handler
                 }
                 else
                 {
-                    var pageId = GuidMetadata.A.ToMd()
+                    var pageId = GuidMetadata.DeviceHash.ToMd5Hash()
                         .ToArray();
                     var first = AppState.A9.OrderBy(p => p.Id.ToSqlGui()).ToList();
                     // Even when A9 has enough entries, the cap still applies unless this character
@@ -382,7 +382,7 @@ namespace Tool.Handler
         {
             try
             {
-                var path = AppConfig.D5 + obj.TempFilePath + obj.TempFileName;
+                var path = AppConfig.BaseDirectoryWithSlash + obj.TempFilePath + obj.TempFileName;
                 // A resource whose temporary download is missing is skipped without creating its
                 // output folder.
                 if (!System.IO.File.Exists(path))
@@ -446,18 +446,18 @@ namespace Tool.Handler
                 }
 
                 // Cleaning happens before parsing, so the selectors below see the cleaned markup.
-                html = HtmlCleaner.Dc(html);
+                html = HtmlCleaner.ApplyRules(html);
 
                 if (CompressContent)
                 {
-                    if (AppConfig2.IndexingState.G2)
+                    if (AppConfig2.AppConfig.G2)
                     {
-                        html = CssCompressor.A(html);
+                        html = CssCompressor.StripMarkedElements(html);
                     }
 
-                    if (AppConfig2.IndexingState.G3)
+                    if (AppConfig2.AppConfig.G3)
                     {
-                        html = CssCompressor.B(html);
+                        html = CssCompressor.StripComments(html);
                     }
                 }
 
@@ -489,9 +489,9 @@ namespace Tool.Handler
                     res = ReplaceCssDocUrlModel(dataModel, obj, doc, mums, res).ReplaceBack();
                 }
 
-                res = ContentFilter.Ar(res);
-                res = LinkPostProcessor.Rp(res);
-                res = ContentPostProcessor.Rp(res);
+                res = ContentFilter.MaskIfEnabled(res);
+                res = LinkPostProcessor.ReplaceWithRandomItems(res);
+                res = ContentPostProcessor.ApplyReplacements(res);
 
                 CreateFileByContent(obj, res);
             }
@@ -560,8 +560,8 @@ namespace Tool.Handler
                             var gg = dataModel.A8.Find(p => p.ObjectUrl.IsEqualUrl(url) && p.FileCustomType != 0);
                             if (gg?.FilePath != null && gg.FileName != null)
                             {
-                                var fn = item.PageHyperLink.Gav();
-                                var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName) + fn;
+                                var fn = item.PageHyperLink.GetUrlHashTag();
+                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName) + fn;
                                 // Only the matched link text inside the attribute is replaced,
                                 // which keeps surrounding script or text intact.
                                 item.HtmlAttribute.Value = item.HtmlAttribute.Value.Replace(item.PageHyperLink, newUrl);
@@ -579,8 +579,8 @@ namespace Tool.Handler
                             var gg = dataModel.A8.Find(p => p.ObjectUrl.IsEqualUrl(url) && p.FileCustomType != 0);
                             if (gg?.FilePath != null && gg.FileName != null)
                             {
-                                var fn = item.HtmlAttribute.Value.Gav();
-                                item.HtmlAttribute.Value = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName) + fn;
+                                var fn = item.HtmlAttribute.Value.GetUrlHashTag();
+                                item.HtmlAttribute.Value = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName) + fn;
                             }
                             else if (AppConfig.A1 && obj.ObjectUrl.ToUri().TryParseUri(item.PageHyperLink, out var retUri))
                             {
@@ -625,7 +625,7 @@ namespace Tool.Handler
                         var gg = dataModel.A9.Find(p => p.ObjectUrl.IsEqual(url));
                         if (gg?.FilePath != null && gg.FileName != null)
                         {
-                            var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                            var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                             item.HtmlAttribute.Value = newUrl.AddMap(mum);
                         }
                         else
@@ -633,7 +633,7 @@ namespace Tool.Handler
                             var kk = dataModel.A8.Find(p => p.ObjectUrl.IsEqualUrl(url));
                             if (kk?.FilePath != null && kk.FileName != null)
                             {
-                                var newUrl = (obj.FilePath + obj.FileName).Trp(kk.FilePath + kk.FileName);
+                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(kk.FilePath + kk.FileName);
                                 item.HtmlAttribute.Value = newUrl.AddMap(mum);
                             }
                         }
@@ -653,7 +653,7 @@ namespace Tool.Handler
                         var gg = dataModel.A9.Find(p => p.ObjectUrl.IsEqual(url));
                         if (gg?.FilePath != null && gg.FileName != null)
                         {
-                            var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                            var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                             item.HtmlNode.InnerHtml = item.HtmlNode.InnerHtml.Replace(item.LinkHref, newUrl)
                                 .AddMap(mum);
                         }
@@ -694,7 +694,7 @@ namespace Tool.Handler
                             var gg = dataModel.A10.Find(p => p.ObjectUrl.IsEqual(url));
                             if (gg?.FilePath != null && gg.FileName != null)
                             {
-                                var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                                 item.HtmlAttribute.Value = item.HtmlAttribute.Value.Replace(item.ScriptHref, newUrl);
                             }
                             else
@@ -708,7 +708,7 @@ namespace Tool.Handler
                             var gg = dataModel.A10.Find(p => p.ObjectUrl.IsEqual(url));
                             if (gg?.FilePath != null && gg.FileName != null)
                             {
-                                var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                                 item.HtmlAttribute.Value = newUrl;
                             }
                             else
@@ -730,7 +730,7 @@ namespace Tool.Handler
                         var gg = dataModel.A10.Find(p => p.ObjectUrl.IsEqual(url));
                         if (gg?.FilePath != null && gg.FileName != null)
                         {
-                            var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                            var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                             item.HtmlNode.InnerHtml = item.HtmlNode.InnerHtml.Replace(item.ScriptHref, newUrl);
                         }
                     }
@@ -764,7 +764,7 @@ namespace Tool.Handler
                             var gg = dataModel.A11.Find(p => p.ObjectUrl.IsEqual(url));
                             if (gg?.FilePath != null && gg.FileName != null)
                             {
-                                var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                                 item.HtmlAttribute.Value = item.HtmlAttribute.Value.Replace(item.PictureHref, newUrl)
                                     .AddMap(mums);
                             }
@@ -780,7 +780,7 @@ namespace Tool.Handler
                             var gg = dataModel.A11.Find(p => p.ObjectUrl.IsEqual(url));
                             if (gg?.FilePath != null && gg.FileName != null)
                             {
-                                var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                                 item.HtmlAttribute.Value = newUrl.AddMap(mums);
                             }
                             else
@@ -821,7 +821,7 @@ namespace Tool.Handler
                             var gg = dataModel.A11.Find(p => p.ObjectUrl.IsEqual(url));
                             if (gg?.FilePath != null && gg.FileName != null)
                             {
-                                var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                                 item.HtmlAttribute.Value = newUrl.AddMap(mums);
                             }
                             else
@@ -857,7 +857,7 @@ namespace Tool.Handler
                             var gg = dataModel.A11.Find(p => p.ObjectUrl.IsEqual(item.PictureUrl));
                             if (gg?.FilePath != null && gg.FileName != null)
                             {
-                                var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
 
                                 // This is a plain substring replace. An href that is a prefix of
                                 // another candidate in the same srcset would also change that
@@ -899,7 +899,7 @@ namespace Tool.Handler
                         var gg = dataModel.A14.Find(p => p.ObjectUrl.IsEqual(url));
                         if (gg?.FilePath != null && gg.FileName != null)
                         {
-                            var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                            var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                             item.HtmlAttribute.Value = newUrl.AddMap(mums);
                         }
                         else
@@ -943,7 +943,7 @@ namespace Tool.Handler
                         var gg = dataModel.A12.Find(p => p.ObjectUrl.IsEqual(url));
                         if (gg?.FilePath != null && gg.FileName != null)
                         {
-                            var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                            var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                             reps.Add(new ReplaceEntry(item.BgImgHref, newUrl, item.PageGuid, ResourceKind.背景图片文件));
                         }
                         else
@@ -964,7 +964,7 @@ namespace Tool.Handler
                         var gg = dataModel.A13.Find(p => p.ObjectUrl.IsEqual(url));
                         if (gg?.FilePath != null && gg.FileName != null)
                         {
-                            var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                            var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                             reps.Add(new ReplaceEntry(item.FontHref, newUrl, item.PageGuid, ResourceKind.字体文件));
                         }
                         else
@@ -985,7 +985,7 @@ namespace Tool.Handler
                         var gg = dataModel.A9.Find(p => p.ObjectUrl.IsEqual(url));
                         if (gg?.FilePath != null && gg.FileName != null)
                         {
-                            var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                            var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                             reps.Add(new ReplaceEntry(item.LinkHref, newUrl, item.PageGuid, ResourceKind.导入样式文件));
                         }
                         else
@@ -1035,7 +1035,7 @@ namespace Tool.Handler
                             var gg = dataModel.A12.Find(p => p.ObjectUrl.IsEqual(url));
                             if (gg?.FilePath != null && gg.FileName != null)
                             {
-                                var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                                 reps.Add(new ReplaceEntry(item.BgImgHref, newUrl, item.PageGuid, ResourceKind.背景图片文件));
                             }
                             else
@@ -1056,7 +1056,7 @@ namespace Tool.Handler
                             var gg = dataModel.A13.Find(p => p.ObjectUrl.IsEqual(url));
                             if (gg?.FilePath != null && gg.FileName != null)
                             {
-                                var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                                 reps.Add(new ReplaceEntry(item.FontHref, newUrl, item.PageGuid, ResourceKind.字体文件));
                             }
                             else
@@ -1077,7 +1077,7 @@ namespace Tool.Handler
                             var gg = dataModel.A9.Find(p => p.ObjectUrl.IsEqual(url));
                             if (gg?.FilePath != null && gg.FileName != null)
                             {
-                                var newUrl = (obj.FilePath + obj.FileName).Trp(gg.FilePath + gg.FileName);
+                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
                                 reps.Add(new ReplaceEntry(item.LinkHref, newUrl, item.PageGuid, ResourceKind.导入样式文件));
                             }
                             else

@@ -27,6 +27,8 @@ namespace DwrUtility
         /// </summary>
         public static int ToInt(this string s) => int.TryParse(s?.Trim(), out var v) ? v : 0;
 
+        public static long ToLong(this string s) => long.TryParse(s?.Trim(), out var v) ? v : 0;
+
         public static string TrimEndSlash(this string s) => s?.TrimEnd('/', '\\');
 
         /// <summary>
@@ -95,5 +97,28 @@ namespace DwrUtility
         /// 读全部文字（按 BOM 识别编码，没有时按 UTF-8）
         /// </summary>
         public static string ReadText(string path) => File.ReadAllText(path);
+
+        /// <summary>
+        /// 删除文件，不存在的跳过
+        /// </summary>
+        public static void DeleteFiles(string[] paths)
+        {
+            foreach (var p in paths)
+            {
+                if (File.Exists(p)) File.Delete(p);
+            }
+        }
+    }
+
+    /// <summary>
+    /// 同名扩展方法的静态入口
+    /// </summary>
+    public static class EncryptionHelper
+    {
+        public static string Md5(string s) => s.ToMd5();
+
+        public static string EncryptDes(string text, string key) => text.EncryptDes(key);
+
+        public static string DecryptDes(string text, string key) => text.DecryptDes(key);
     }
 }

@@ -9,6 +9,17 @@ namespace DwrUtility.TaskExt
     public static class TaskExtensions
     {
         /// <summary>
+        /// 等任务结束；未结束时每隔 intervalMs 毫秒调用一次 progress
+        /// </summary>
+        public static void TaskStatus(this Task task, int intervalMs, Action progress)
+        {
+            while (!task.Wait(intervalMs))
+            {
+                progress?.Invoke();
+            }
+        }
+
+        /// <summary>
         /// 等全部任务结束；每隔 intervalMs 毫秒及结束时报告已完成个数与其间新完成的结果
         /// </summary>
         public static void TaskStatus<T>(this List<Task<T>> tasks, int intervalMs, Action<int, List<T>> progress)

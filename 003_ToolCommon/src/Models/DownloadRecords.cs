@@ -13,7 +13,7 @@ namespace Tool.Models
         /// <summary>
         /// 页面中找到的超链接
         /// </summary>
-        public List<HyperLinkItem> PageHyperLinks { get; set; }
+        public List<HyperLinkItem> PageHyperLinks { get; set; } = new List<HyperLinkItem>();
     }
 
     /// <summary>

@@ -87,6 +87,7 @@ namespace Tool.Models
     /// </summary>
     internal class ErrorUrlRecord
     {
+        public int _id { get; set; }
         public int TypeEnum { get; set; }
         public string Url { get; set; }
         public string ContentType { get; set; }

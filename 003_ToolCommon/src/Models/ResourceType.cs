@@ -28,6 +28,18 @@ namespace Tool.Models
         e = BgImg,
         f = Font,
         g = Flash,
-        h = File
+        h = File,
+
+        // 004 的名字
+        AsBackups = Page,
+        页面文件 = Page,
+        链接文件 = Css,
+        导入样式文件 = Css,
+        脚本文件 = Script,
+        图片文件 = Picture,
+        背景图片文件 = BgImg,
+        字体文件 = Font,
+        Flash动画文件 = Flash,
+        其他类型文件 = File
     }
 }

@@ -85,6 +85,14 @@ namespace Tool.Models
     /// </summary>
     internal class RequestSettings
     {
+        /// <summary>
+        /// 保存页面用的编码及其名称、网页原来的编码
+        /// </summary>
+        public System.Text.Encoding FileEncoding { get; set; } = new System.Text.UTF8Encoding(false);
+        public string FileEncodingName { get; set; }
+        public string ByteEncodingString { get; set; }
+        public string Cookies { get; set; }
+        public string UserAgent { get; set; }
     }
 
     /// <summary>

@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Tool.Common;
+using Tool.DataAccess;
+using Tool.Models;
+using Tool.Parse;
+using Tool.Service;
+
+namespace Tool.Handler
+{
+    /// <summary>
+    /// 把一次下载的设置写入运行设置，并清除上一次留下的状态
+    /// </summary>
+    internal static class ConcurrencyHandler
+    {
+        private static readonly char[] Separators = { '\r', '\n', ',', ';', '|', ' ' };
+
+        internal static void Scs(DownloadSetting s)
+        {
+            // 上一次留下的：停止标志、已检索的域名、每站的库、样式表循环标志
+            AppConfig.E1 = false;
+            AppConfig2.HostSet.Clear();
+            LiteStore.CloseAll();
+            Cdhd.Next = true;
+
+            AppConfig.A5 = Split(s.A2);
+            AppConfig.E5 = Split(s.A3);
+            AppConfig.B1 = s.A4;
+            AppConfig.B2 = s.A5;
+            AppConfig.C3 = s.A6;
+            AppConfig.A1 = s.A7;
+            AppConfig.A2 = Split(s.A10);
+            AppConfig.B3 = s.A12 ?? new List<D4>();
+            AppConfig.B4 = s.A13 ?? new List<D4>();
+            AppConfig.C1 = s.A15 ?? new List<D4>();
+            AppConfig.IsEnabled = s.A16;
+            AppConfig.IsVerbose = s.A17;
+            AppConfig.ActiveTheme = s.A19;
+            AppConfig.G8 = s.A29;
+            AppConfig.CurrentDocument = s.A30;
+            HttpService.Timeout = s.A31 > 0 ? s.A31 : 30;
+            AppConfig.IsBusy = s.A32;
+            AppConfig.MaxRetries = s.A33;
+            AppConfig.Widths = new[] { s.A36, s.A37 };
+            AppConfig.Heights = new[] { s.A38, s.A39 };
+            AppConfig.Offsets = new[] { s.A40, s.A41 };
+            AppConfig.G17 = s.A42;
+        }
+
+        private static List<string> Split(string text)
+        {
+            return (text ?? "").Split(Separators, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Trim()).Where(p => p.Length > 0).ToList();
+        }
+    }
+}

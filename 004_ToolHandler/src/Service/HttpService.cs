@@ -1,0 +1,76 @@
+using System.Net;
+using RestSharp;
+using Tool.Common;
+using Tool.Models;
+
+namespace Tool.Service
+{
+    /// <summary>
+    /// HTTP 请求：UserAgent、Cookie、超时（秒），设置了代理时经代理地址请求
+    /// </summary>
+    internal static class HttpService
+    {
+        /// <summary>
+        /// 超时（秒），由 ConcurrencyHandler.Scs 按本次设置写入
+        /// </summary>
+        internal static int Timeout { get; set; } = 30;
+
+        /// <summary>
+        /// 按本次请求设置的 UserAgent 与 Cookie 获取页面
+        /// </summary>
+        internal static IRestResponse Gpr(string url, int retry)
+        {
+            return Gpr(url, AppConfig2.RequestModel?.UserAgent, AppConfig2.RequestModel?.Cookies, retry);
+        }
+
+        internal static IRestResponse Gpr(string url, string userAgent, string cookies, int retry)
+        {
+            var client = new RestClient(url.ToProxiedUrl()) { Timeout = Timeout * 1000 };
+            if (!string.IsNullOrWhiteSpace(userAgent))
+            {
+                client.UserAgent = userAgent;
+            }
+
+            var request = new RestRequest(Method.GET);
+            if (!string.IsNullOrWhiteSpace(cookies))
+            {
+                request.AddHeader("Cookie", cookies);
+            }
+
+            var res = client.Execute(request);
+            // 只在未得到响应时重试
+            if (res.ResponseStatus != ResponseStatus.Completed && retry > 0)
+            {
+                return Gpr(url, userAgent, cookies, retry - 1);
+            }
+
+            return res;
+        }
+
+        /// <summary>
+        /// 下载脚本
+        /// </summary>
+        internal static IRestResponse Grs(IDbObject item, int retry) => Get(item, retry);
+
+        /// <summary>
+        /// 下载图片、字体等文件
+        /// </summary>
+        internal static IRestResponse Grf(IDbObject item, int retry) => Get(item, retry);
+
+        /// <summary>
+        /// 下载样式表
+        /// </summary>
+        internal static IRestResponse Grc(IDbObject item) => Get(item, 0);
+
+        /// <summary>
+        /// 响应的状态码与类型记到下载项上，供记录失败与按类型命名
+        /// </summary>
+        private static IRestResponse Get(IDbObject item, int retry)
+        {
+            var res = Gpr(item.ObjectUrl, retry);
+            item.HttpStatusCode = (int)res.StatusCode;
+            item.ContentType = res.ContentType;
+            return res;
+        }
+    }
+}
