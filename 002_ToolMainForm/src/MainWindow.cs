@@ -20,15 +20,19 @@ namespace Tool.MainForm
             MaximizeBox = false;
             StartPosition = FormStartPosition.CenterScreen;
 
-            Menu.Items.Add(new ToolStripMenuItem("选项"));
-            Menu.Items.Add(new ToolStripMenuItem("注册"));
-            Menu.Items.Add(new ToolStripMenuItem("清除数据"));
+            Menu.Items.Add(new ToolStripMenuItem("选项", null, (s, e) => new SysSetting().ShowDialog(this)));
+            Menu.Items.Add(new ToolStripMenuItem("注册", null, (s, e) => new Registration().ShowDialog(this)));
+            Menu.Items.Add(new ToolStripMenuItem("清除数据", null, (s, e) => new ClearData(() => Tool.Handler.RunState.Running).ShowDialog(this)));
 
             Jobs.Location = new Point(0, Menu.Height);
             Jobs.Size = new Size(784, 548);
-            foreach (var title in new[] { "整站下载", "网页批量下载", "整站批量下载", "整站图片下载" })
+            var titles = new[] { "整站下载", "网页批量下载", "整站批量下载", "整站图片下载" };
+            var steps = new Control[] { new Main(), new PageBatch(), new SiteBatch(), new SiteImage() };
+            for (var i = 0; i < titles.Length; i++)
             {
-                Jobs.TabPages.Add(new TabPage(title) { Size = new Size(776, 520) });
+                var page = new TabPage(titles[i]) { Size = new Size(776, 520) };
+                page.Controls.Add(steps[i]);
+                Jobs.TabPages.Add(page);
             }
 
             Controls.Add(Jobs);

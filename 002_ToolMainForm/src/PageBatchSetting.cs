@@ -31,7 +31,7 @@ namespace Tool.MainForm
             InitializeComponent();
 
             // Defaults are set first, and LoadSetting then overwrites whatever was saved.
-            txtPath.Text = CmsHelper.Sdd();
+            txtPath.Text = ReportUtils.GetOutputPath();
             // Index 1 is "utf-8" in the item list.
             this.cbEncoding.SelectedIndex = 1;
             ComboBoxExtensions.SetCb(this.cbSimulation, this.tbUserAgent);
@@ -189,7 +189,7 @@ namespace Tool.MainForm
             {
                 var setting = (DownloadSetting) p.Argument;
                 // Splits the URL list into batches according to A34.
-                var split = CmsHelper.Gbus(setting.A1, setting.A34);
+                var split = ReportUtils.GetUrlBatches(setting.A1, setting.A34);
                 for (var i = 0; i < split.Count; i++)
                 {
                     // Called before every batch, including the first.
@@ -217,7 +217,7 @@ namespace Tool.MainForm
                 
                     // Overall progress is computed from batches done and batch count, then
                     // reported as Type 2 for progressBar2.
-                    var schedule = CmsHelper.Gpv(i + 1, split.Count);
+                    var schedule = ReportUtils.GetPercent(i + 1, split.Count);
                     Bgw.ReportProgress(schedule, new ProgressReport{Type = 2});
                 }
                 Crawler.Pl();
@@ -268,7 +268,7 @@ namespace Tool.MainForm
             // Results are read and removed in one call, so each run summarises only its own
             // records, oldest first.
             var resList = DaRes.GetListAndDelete().OrderBy(p => p.CreateDate).ToList();
-            this.txtMsg.Text = CmsHelper.Tm(Hints.Dr, resList);
+            this.txtMsg.Text = ReportUtils.ShowResultMessage(Hints.Dr, resList);
             Cleanup.A();
 
         }
@@ -424,7 +424,7 @@ namespace Tool.MainForm
         private void btnFoeld_Click(object sender, EventArgs e)
         {
             // An empty path box falls back to D5 as the starting folder.
-            var defaultPath = string.IsNullOrWhiteSpace(this.txtPath.Text.Trim()) ? AppEnvironment.D5 : this.txtPath.Text.Trim();
+            var defaultPath = string.IsNullOrWhiteSpace(this.txtPath.Text.Trim()) ? AppEnvironment.BaseDirectoryWithSlash : this.txtPath.Text.Trim();
             var folder = new BetterFolderBrowser {Title = FolderNames.Mi, Multiselect = false, RootFolder = defaultPath};
             if (folder.ShowDialog() == DialogResult.OK)
             {

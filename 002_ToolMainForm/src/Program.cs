@@ -1,5 +1,9 @@
 using System;
 using System.Windows.Forms;
+using Tool.Common;
+using Tool.DataAccess;
+using Tool.Handler;
+using Tool.Models;
 
 namespace Tool.MainForm
 {
@@ -13,6 +17,13 @@ namespace Tool.MainForm
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // 授权状态：读程序目录下的两个授权库，再校验
+            AppSettings2.D6 = AppSettings2.BaseDirectory;
+            AppStateInitializer.Initialize();
+            KeyLoader.All();
+            LicenseGate.Validate();
+            // 载入保存的选项，下载时读取
+            RuntimeState.AppConfig = new SettingsDataAccess<SpecialTagSet>().Get();
             Application.Run(new MainWindow());
         }
     }

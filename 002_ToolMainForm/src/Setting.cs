@@ -38,13 +38,13 @@ namespace Tool.MainForm
 
             // Defaults are set first so that Rs, which runs after the combo boxes are filled, can
             // overwrite them with the settings saved for this URL.
-            txtPath.Text = CmsHelper.Sdd();
+            txtPath.Text = ReportUtils.GetOutputPath();
             tbDepth.ReadOnly = true;
             tbPn.ReadOnly = true;
             cbEncoding.SelectedIndex = 0;
             Url = url;
             tbUrl.Text = url;
-            tbDomain.Text = CmsHelper.Ghs(url);
+            tbDomain.Text = ReportUtils.GetSiteDomain(url);
             ComboBoxExtensions.SetCb(cbSimulation, tbUserAgent);
             ComboBoxExtensions.SetCds(cbCds);
             ComboBoxExtensions.SetSt(cbSt);
@@ -318,11 +318,11 @@ namespace Tool.MainForm
             if (Flag)
             {
                 var msg = StringLiterals.Wp.Split('|');
-                var dd = UrlHelper.Tes(AppEnvironment.D4) + @"\" + SaveDirInfo.SaveDir;
+                var dd = UrlHelper.GetSaveDirPath();
                 txtMsg.Text = msg[0] + Environment.NewLine + msg[1] + dd;
                 if (Directory.Exists(dd))
                 {
-                    Process.Start(dd);
+                    Shell.Open(dd);
                 }
             }
             else
@@ -371,7 +371,7 @@ namespace Tool.MainForm
             var setting = new DownloadSetting2
             {
                 Url = new List<string> { si },
-                Domain = string.IsNullOrWhiteSpace(tbDomain.Text) ? CmsHelper.Ghs(si) : tbDomain.Text.Trim(),
+                Domain = string.IsNullOrWhiteSpace(tbDomain.Text) ? ReportUtils.GetSiteDomain(si) : tbDomain.Text.Trim(),
                 Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? DateFormats.Xy : cbEncoding.Text.Trim(),
                 Cookie = tbCookie.Text.Trim(),
                 ExpUrl = tbExpUrl.Text.Trim(),
@@ -505,7 +505,7 @@ namespace Tool.MainForm
         private void btnFoeld_Click(object sender, EventArgs e)
         {
             // The folder browser opens at the current path, or at D5 when the path is empty.
-            var path = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppEnvironment.D5 : txtPath.Text.Trim();
+            var path = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppEnvironment.BaseDirectoryWithSlash : txtPath.Text.Trim();
 
             var fbd = new BetterFolderBrowser
             {

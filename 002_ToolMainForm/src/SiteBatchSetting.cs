@@ -31,7 +31,7 @@ namespace Tool.MainForm
         internal SiteBatchSetting(List<string> urls)
         {
             InitializeComponent();
-            txtPath.Text = CmsHelper.Sdd();
+            txtPath.Text = ReportUtils.GetOutputPath();
             // Index 1 is "utf-8" in the designer list. This default is used when no saved settings
             // exist.
             cbEncoding.SelectedIndex = 1;
@@ -280,7 +280,7 @@ namespace Tool.MainForm
                     AppState.A22 = i + 1;
                     // mod is shared across the whole loop, so when Gl fails, A10 keeps the value
                     // set for an earlier site.
-                    if (ContentLoader.Gl(list[i], out var cu))
+                    if (UrlMatcher.TryGetHostRoot(list[i], out var cu))
                     {
                         mod.A10 = cu;
                     }
@@ -307,7 +307,7 @@ namespace Tool.MainForm
                     {
                         DaRes.Add(new Res { SiteUrls = new List<string> { list[i] }, Dir = path, IsSuccess = false, Reason = Hints.Bd, CreateDate = DateTime.Now });
                     }
-                    var t = CmsHelper.Gpv(i + 1, list.Count);
+                    var t = ReportUtils.GetPercent(i + 1, list.Count);
                     Bgw.ReportProgress(t, new ProgressReport { Type = 2 });
                 }
                 Crawler.Pl();
@@ -358,7 +358,7 @@ namespace Tool.MainForm
             // Draining clears the store for the next run. Sorting by CreateDate keeps the summary
             // in processing order.
             var resList = DaRes.GetListAndDelete().OrderBy(p => p.CreateDate).ToList();
-            txtMsg.Text = CmsHelper.Tm(Hints.Cr, resList);
+            txtMsg.Text = ReportUtils.ShowResultMessage(Hints.Cr, resList);
             Cleanup.A();
         }
 
@@ -511,8 +511,8 @@ namespace Tool.MainForm
         /// <param name="e"></param>
         private void btnFoeld_Click(object sender, EventArgs e)
         {
-            // A blank path falls back to AppEnvironment.D5 as the starting folder.
-            var oldDirPath = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppEnvironment.D5 : txtPath.Text.Trim();
+            // A blank path falls back to AppEnvironment.BaseDirectoryWithSlash as the starting folder.
+            var oldDirPath = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppEnvironment.BaseDirectoryWithSlash : txtPath.Text.Trim();
             var fbd = new BetterFolderBrowser
             {
                 Title = FolderNames.Mi,

@@ -33,14 +33,14 @@ namespace Tool.MainForm
             // one.
             Flag = false;
 
-            txtPath.Text = Common.CmsHelper.Sdd();
+            txtPath.Text = ReportUtils.GetOutputPath();
             tbDepth.ReadOnly = true;
             tbPn.ReadOnly = true;
 
             Url = url;
             tbUrl.Text = url;
             //绑定域名
-            tbDomain.Text = CmsHelper.Ghs(url);
+            tbDomain.Text = ReportUtils.GetSiteDomain(url);
             //绑定下载完整UA
             Entity.ComboBoxExtensions.SetCb(cbSimulation, tbUserAgent);
             Entity.ComboBoxExtensions.SetTo(cbTo);
@@ -310,7 +310,7 @@ namespace Tool.MainForm
             var d = new DownloadSetting2()
             {
                 Url = new List<string>() { url },
-                Domain = string.IsNullOrWhiteSpace(tbDomain.Text) ? CmsHelper.Ghs(url) : tbDomain.Text.Trim(),
+                Domain = string.IsNullOrWhiteSpace(tbDomain.Text) ? ReportUtils.GetSiteDomain(url) : tbDomain.Text.Trim(),
                 Cookie = tbCookie.Text.Trim(),
                 ExpUrl = tbExpUrl.Text.Trim(),
                 UserAgent = tbUserAgent.Text.Trim(),
@@ -464,11 +464,11 @@ namespace Tool.MainForm
                 // Wp needs at least two '|'-separated parts.
                 var msgs = StringLiterals.Wp.Split('|');
                 // The folder shown and opened comes from D4 and SaveDir, not from txtPath.
-                var dr = UrlHelper.Tes(AppEnvironment.D4) + @"\" + SaveDirInfo.SaveDir;
+                var dr = UrlHelper.GetSaveDirPath();
                 txtMsg.Text = msgs[0] + Environment.NewLine + msgs[1] + dr;
                 if (Directory.Exists(dr))
                 {
-                    Process.Start(dr);
+                    Shell.Open(dr);
                 }
             }
             else
@@ -522,7 +522,7 @@ namespace Tool.MainForm
         private void btnFoeld_Click(object sender, EventArgs e)
         {
             // Falls back to D5 when no path has been typed.
-            var currentFolder = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppEnvironment.D5 : txtPath.Text.Trim();
+            var currentFolder = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppEnvironment.BaseDirectoryWithSlash : txtPath.Text.Trim();
             var fbd = new BetterFolderBrowser
             {
                 Title = Alerts.Yq,

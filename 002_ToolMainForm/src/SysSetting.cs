@@ -254,7 +254,7 @@ namespace Tool.MainForm
 
             SettingsStore.Upone(con);
             Toast.MakeText(this, Alerts.Tx, 500).ShowDialog();
-            // Reload so every section and SaveDirInfo.C reflect the stored settings.
+            // Reload so every section and RuntimeState.AppConfig reflect the stored settings.
             Reload(false);
         }
 
@@ -298,7 +298,7 @@ namespace Tool.MainForm
             {
                 uc.InitData(uc, con, first);
             }
-            SaveDirInfo.C = con;
+            RuntimeState.AppConfig = con;
         }
         #endregion
 

@@ -112,7 +112,8 @@ namespace Tool.Common
             // Unreadable or non-image files throw from Bitmap and count as outside limits.
             try
             {
-                var bitmap = new Bitmap(p);
+                // Read through managed IO, which maps backslash paths under MONO_IOMAP; GDI+ opens the path as given.
+                var bitmap = new Bitmap(new MemoryStream(File.ReadAllBytes(p)));
                 var ww = bitmap.Width;
                 var hh = bitmap.Height;
                 var ds = GetFileSizeKb(p);

@@ -16,9 +16,15 @@ namespace Tool.Handler
     /// </summary>
     internal static class RunState
     {
+        /// <summary>
+        /// 有下载在进行
+        /// </summary>
+        internal static bool Running { get; private set; }
+
         internal static void R(Action<DoWorkEventArgs> work, DoWorkEventArgs e, SiteKind kind)
         {
             AppConfig.E1 = false;
+            Running = true;
             try
             {
                 work(e);
@@ -26,6 +32,10 @@ namespace Tool.Handler
             catch (Exception ex)
             {
                 Logger.Log(kind.ToString(), ex);
+            }
+            finally
+            {
+                Running = false;
             }
         }
     }

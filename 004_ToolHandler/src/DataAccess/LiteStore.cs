@@ -64,7 +64,20 @@ namespace Tool.DataAccess
             }
         }
 
-        protected ILiteCollection<T> Col<T>() => Db.GetCollection<T>(typeof(T).Name);
+        private static readonly HashSet<Type> Mapped = new HashSet<Type>();
+
+        protected ILiteCollection<T> Col<T>()
+        {
+            // BsonMapper 首次映射一个类型时不是线程安全的（并行下载时会存入缺字段的记录），先在锁内映射
+            lock (Mapped)
+            {
+                if (Mapped.Add(typeof(T)) && typeof(T).GetConstructor(Type.EmptyTypes) != null)
+                {
+                    Mapper.ToDocument(typeof(T), Activator.CreateInstance(typeof(T)));
+                }
+            }
+            return Db.GetCollection<T>(typeof(T).Name);
+        }
 
         internal static void CloseAll()
         {
