@@ -173,7 +173,7 @@ namespace Tool.Tests
             Run(Forward<SiteImageSetting>(3, Site), dir);
             var images = Files(UrlHelper.GetSaveDirPath(), "*.png");
             Assert.Single(images);
-            using (var b = new Bitmap(images[0])) Assert.Equal(300, b.Width);
+            using (var b = new Bitmap(new MemoryStream(File.ReadAllBytes(images[0])))) Assert.Equal(300, b.Width);
         }
 
         [Fact]
