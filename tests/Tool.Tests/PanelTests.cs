@@ -177,6 +177,28 @@ namespace Tool.Tests
         }
 
         [Fact]
+        public void BrowserCallbackFillsTheBoxesThatTheDownloadSends()
+        {
+            var panel = Forward<Setting>(0, Site);
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var browser = Application.OpenForms.OfType<CustomBrowser>().FirstOrDefault();
+                if (browser == null) return;
+                timer.Stop();
+                Field<Action<string, string>>(browser, "onDone")("sid=1", "UA/1");
+                browser.Close();
+            };
+            timer.Start();
+            typeof(Setting).GetMethod("btnCu_Click", flags).Invoke(panel, new object[] { null, EventArgs.Empty });
+
+            Assert.Equal(Alerts.Ao, Field<ComboBox>(panel, "cbSimulation").Text);
+            var setting = (DownloadSetting)typeof(Setting).GetMethod("GetSetting", flags).Invoke(panel, null);
+            Assert.Equal(new[] { "sid=1", "UA/1" }, new[] { setting.A5, setting.A6 });
+        }
+
+        [Fact]
         public void ChecksRefuseBadUrlsAndAnEmptySaveFolderAndStopEndsARun()
         {
             var main = new Main();
