@@ -62,7 +62,10 @@ namespace Tool.Handler
 			FileHelper.DeleteFiles(new[]
 			{
 				AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Eb.Bg,
-				AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Eb.Kh
+				AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Eb.Kh,
+				// LiteDB 5 keeps unmerged writes beside each store; left behind, they bring the last run's records back
+				AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Eb.Bg.Replace(".db", "-log.db"),
+				AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Eb.Kh.Replace(".db", "-log.db")
 			});
 
 			Action<ReportMessage> reportx = report;

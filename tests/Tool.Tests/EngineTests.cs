@@ -117,6 +117,9 @@ namespace Tool.Tests
             // 404 的页面记为失败，不保存
             Assert.False(File.Exists(Saved("missing.html")));
             Assert.Contains(new ErrorUrlRepository().GetList<ErrorUrlRecord>(), p => p.Url == _host + "/missing.html" && p.HttpStatusCode == 404);
+
+            // 同一站点再下载一次：上次的记录不会带进这次
+            Assert.True(Crawl(new HashSet<int>()));
         }
 
         [Fact]
@@ -124,14 +127,15 @@ namespace Tool.Tests
         {
             // 免费版深度固定为 3：d4 不下载
             for (var i = 1; i <= 4; i++) Page(i == 1 ? "/index.html" : "/d" + i + ".html", "<a href=\"d" + (i + 1) + ".html\">next</a>");
-            Assert.True(Crawl(new HashSet<int>()));
-            Assert.True(File.Exists(Saved("d3.html")));
-            Assert.False(File.Exists(Saved("d4.html")));
 
-            // 第一轮中按下停止：只保存首页
+            // 第一轮中按下停止：只保存首页（先于完整下载，下载过的页面会从缓存取用）
             Crawl(new HashSet<int>(), k => { if (k == 1) AppSettings2.E1 = true; });
             Assert.True(File.Exists(Saved("index.html")));
             Assert.False(File.Exists(Saved("d2.html")));
+
+            Assert.True(Crawl(new HashSet<int>()));
+            Assert.True(File.Exists(Saved("d3.html")));
+            Assert.False(File.Exists(Saved("d4.html")));
         }
 
         [Fact]
