@@ -39,6 +39,8 @@ namespace Tool.Handler
             AppConfig.ActiveTheme = s.A19;
             AppConfig.G8 = s.A29;
             AppConfig.CurrentDocument = s.A30;
+            // 整站图片下载保存全部图片；其余任务按系统设置的图片下载方式 J1
+            AppState.A23 = s.A30 == SiteKind.A;
             HttpService.Timeout = s.A31 > 0 ? s.A31 : 30;
             AppConfig.IsBusy = s.A32;
             AppConfig.MaxRetries = s.A33;

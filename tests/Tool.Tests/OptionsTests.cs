@@ -46,7 +46,7 @@ namespace Tool.Tests
                         var c = _http.GetContext();
                         var ok = _site.TryGetValue(c.Request.Url.AbsolutePath, out var body);
                         c.Response.StatusCode = ok ? 200 : 404;
-                        c.Response.ContentType = "text/html; charset=utf-8";
+                        c.Response.ContentType = c.Request.Url.AbsolutePath.EndsWith(".png") ? "image/png" : "text/html; charset=utf-8";
                         var b = Encoding.UTF8.GetBytes(body ?? "");
                         c.Response.OutputStream.Write(b, 0, b.Length);
                         c.Response.Close();
@@ -140,11 +140,14 @@ namespace Tool.Tests
             var prog = Path.Combine(_root, "done.sh");
             File.WriteAllText(prog, "#!/bin/sh\ntouch " + ran + "\n");
             Process("chmod", "+x " + prog);
-            _site["/index.html"] = "<html><body>简体<a href=\"b/c.html\">c</a><a href=\"gone.html\">x</a><a href=\"f.zip\">z</a></body></html>";
-            _site["/b/c.html"] = "<html><body><a href=\"../index.html\">home</a></body></html>";
-            _site["/f.zip"] = "zip";
+            _site["/index.html"] = "<html><body>简体<a href=\"b/c.html\">c</a><a href=\"gone.html\">x</a><a href=\"f.zip\">z</a><img src=\"i.png\"></body></html>";
+            _site["/b/c.html"] = "<html><body><a href=\"../index.html\">home</a><img src=\"j.png\"></body></html>";
+            _site["/f.zip"] = _site["/i.png"] = _site["/b/j.png"] = "zip";
 
-            Crawl(new SpecialTagSet { A9 = 1, IsOld = true, J2 = ".zip", H1 = 2, I1 = prog });
+            Crawl(new SpecialTagSet { A9 = 1, IsOld = true, J2 = ".zip", H1 = 2, I1 = prog, J1 = 1 });
+            string[] Image(string name) => Directory.GetFiles(UrlHelper.GetSaveDirPath(), name, SearchOption.AllDirectories);
+            Assert.Empty(Image("i.png"));                                    // J1：首页图片不下载
+            Assert.Single(Image("j.png"));
             var index = File.ReadAllText(Saved("index.html"));
             Assert.Contains("簡體", index);                                  // H1：整站简转繁
             Assert.Contains("href=\"/\"", index);                            // A9：未下载的链接填 “/”
