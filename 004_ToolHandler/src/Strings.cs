@@ -183,7 +183,7 @@ namespace Tool.Common
 
     internal static class Fns
     {
-        /// <summary>首页文件名（不含扩展名）</summary>
-        internal const string Idn = "index";
+        /// <summary>默认首页文件名</summary>
+        internal const string Idn = "index.html";
     }
 }

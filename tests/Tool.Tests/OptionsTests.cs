@@ -73,11 +73,11 @@ namespace Tool.Tests
 
         string Saved(string file) => UrlHelper.GetSaveDirPath() + "/" + file;
 
-        void Crawl(SpecialTagSet options)
+        void Crawl(SpecialTagSet options, string start = "/index.html")
         {
             new SettingsDataAccess<SpecialTagSet>().Upone(options);
             RuntimeState.AppConfig = new SettingsDataAccess<SpecialTagSet>().Get();
-            var pv = new DownloadSetting2 { Url = new List<string> { _host + "/index.html" }, Domain = "127.0.0.1", Depth = 3, Pn = 100, To = 10, Encoding = Eb.Si, DirPath = Path.Combine(_root, "out") };
+            var pv = new DownloadSetting2 { Url = new List<string> { _host + start }, Domain = "127.0.0.1", Depth = 3, Pn = 100, To = 10, Encoding = Eb.Si, DirPath = Path.Combine(_root, "out") };
             var setting = SiteCrawler.GetSetting(pv, SiteKind.Download);
             ConcurrencyHandler.Scs(setting);
             try
@@ -155,6 +155,10 @@ namespace Tool.Tests
             Assert.DoesNotContain("../", File.ReadAllText(Saved("b/c.html"))); // IsOld：不用相对路径
             Thread.Sleep(500);
             Assert.True(File.Exists(ran));                                   // I1：完成后运行程序
+
+            _site["/home.html"] = "<html><body>home</body></html>";
+            Crawl(new SpecialTagSet { B3 = true }, "/home.html");
+            Assert.True(File.Exists(Saved("index.html")));                   // B3：首页文件名改为 index
         }
 
         [Fact]
