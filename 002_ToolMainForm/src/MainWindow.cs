@@ -35,6 +35,8 @@ namespace Tool.MainForm
                 Jobs.TabPages.Add(page);
             }
 
+            // 运行状态是全局的：下载进行中不能换到另一个任务
+            Jobs.Selecting += (s, e) => e.Cancel = Tool.Handler.RunState.Running;
             Controls.Add(Jobs);
             Controls.Add(Menu);
             MainMenuStrip = Menu;
