@@ -50,7 +50,7 @@ namespace Tool.Parse
                     // True is the default, so the token is only examined when A10 equals Ns.I; any
                     // other value skips the check.
                     IsR = true;
-                    if (Gv.A10 == Ns.NumberSlot7)
+                    if (Gv.A10 == Ns.I)
                     {
                         if (Gv.A15)
                         {
@@ -63,11 +63,11 @@ namespace Tool.Parse
                             // Sorting by SqlGuid order makes the indexes Ns.E and Ns.U pick the
                             // same Kls entries on every run, whatever order A9 holds them in.
                             var dicLinkModels = Gv.A9.OrderBy<Kls, SqlGuid>(p => p.Id.ToSqlGuid()).ToList();
-                            var ty = dicLinkModels[Ns.NumberSlot2].A;
-                            var mk = aartShow[Ns.NumberSlot0] + dicLinkModels[Ns.NumberSlot6].B;
+                            var ty = dicLinkModels[Ns.E].A;
+                            var mk = aartShow[Ns.Q] + dicLinkModels[Ns.U].B;
                             // The token key comes from a slice of the MD5 of the machine code Y,
                             // so a token issued for one machine will not validate on another.
-                            var jwt = new Dej(new Uk(), new B2(actModel.McId.ToMd5()[Ns.NumberSlot1 + Ns.NumberSlot4]));
+                            var jwt = new Dej(new Uk(), new B2(actModel.McId.ToMd5()[Ns.W + Ns.T]));
                             var tmp = jwt.GetModel<Rif>(ty, mk);
                             // The token must name this machine and have an End later than A11;
                             // otherwise IsR is set to false.

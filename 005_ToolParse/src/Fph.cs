@@ -77,7 +77,7 @@ namespace Tool.Parse
                             IsR = true;
 
                             //数据库机器码
-                            if (Gv.A10 == Ns.NumberSlot7)
+                            if (Gv.A10 == Ns.I)
                             {
                                 if (Gv.A15)
                                 {
@@ -95,8 +95,8 @@ namespace Tool.Parse
                                     // Sorting by the SQL GUID order makes the indexes below pick
                                     // the same entries regardless of how Gv.A9 was loaded.
                                     List<Kls> value = Gv.A9.OrderBy(p => p.Id.ToSqlGui()).ToList();
-                                    string data = value[Ns.NumberSlot0].A;
-                                    string signature = key[Ns.NumberSlot2 + Ns.NumberSlot0] + value[Ns.NumberSlot7].B;
+                                    string data = value[Ns.Q].A;
+                                    string signature = key[Ns.E + Ns.Q] + value[Ns.I].B;
 
                                     // 解密并验证签名
                                     Rif rifd = new Dej(new En(), new C3()).GetModel<Rif>(data, signature);

@@ -66,7 +66,7 @@ namespace Tool.Parse
                 IsR = true;
 
                 //数据库机器码
-                if (Gv.A10 == Ns.NumberSlot7)
+                if (Gv.A10 == Ns.I)
                 {
                     if (Gv.A15)
                     {
@@ -84,11 +84,11 @@ namespace Tool.Parse
                         // Sorted by SQL GUID order so that the indexed entries are the same on
                         // every run.
                         List<Kls> value = Gv.A9.OrderBy(p => p.Id.ToSqlGui()).ToList();
-                        string data = value[Ns.NumberSlot8].A;
-                        string signature = key[Ns.NumberSlot4] + value[Ns.NumberSlot4].B;
+                        string data = value[Ns.O].A;
+                        string signature = key[Ns.T] + value[Ns.T].B;
 
                         // 解密并验证签名
-                        Rif rifd = new Dej(new Fg(ckx.McId.ToMd5()[Ns.NumberSlot3] % (Ns.NumberSlot7 + Ns.NumberSlot1)), new F6()).GetModel<Rif>(data, signature);
+                        Rif rifd = new Dej(new Fg(ckx.McId.ToMd5()[Ns.R] % (Ns.I + Ns.W)), new F6()).GetModel<Rif>(data, signature);
 
                         // Availability requires an equal McId and an End strictly after Ticks.
                         if (!(rifd.McId == ckx.McId && rifd.End > ckx.Ticks))
