@@ -63,6 +63,7 @@ namespace Tool.Tests
             Assert.Equal("gb2312", Response("text/html; charset=gb2312", meta).GetResponseEncodingThenGuess());
             Assert.Equal("utf-8", Response("text/html", new byte[] { 0xEF, 0xBB, 0xBF, 0x41 }).GetResponseEncoding().ByteEncoding);
             Assert.Equal("big5", Response("text/html", meta).GetResponseEncodingThenGuess());
+            Assert.Equal("gbk", Response("text/css", Encoding.ASCII.GetBytes("@charset \"gbk\";a{}")).GetResponseEncoding().ByteEncoding);
             Assert.Equal("utf-8", Response("text/html", Encoding.UTF8.GetBytes("<p>中文</p>")).GetResponseEncodingThenGuess());
             Assert.Equal("gbk", Response("text/html", new byte[] { 0xD6, 0xD0, 0xCE, 0xC4 }, "?").GetResponseEncodingThenGuess());
         }

@@ -29,13 +29,13 @@ namespace DalsaVel.HtmlSheet
 
 
         /// <summary>
-        /// 从响应中获取网页编码: header, then BOM, then the page's charset meta
+        /// 从响应中获取编码: header, then BOM, then the page's charset meta (or a stylesheet's @charset)
         /// </summary>
         public static HtmlSheetEncodingModel GetResponseEncoding(this IRestResponse response)
         {
             var headerEncoding = HtmlSheetUtility.GetEncodingByResponseContentType(response.ContentType);
             var bomEncoding = CssSheetUtility.GetEncodingByByte(response.RawBytes);
-            var charsetEncoding = HtmlSheetUtility.GetEncodingByHtml(response.Content);
+            var charsetEncoding = HtmlSheetUtility.GetEncodingByHtml(response.Content) ?? CssSheetUtility.GetEncodingByCssContentCharset(response.Content ?? "");
 
             return new HtmlSheetEncodingModel()
             {
