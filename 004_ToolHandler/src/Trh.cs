@@ -31,7 +31,9 @@ namespace Tool.Handler
 
         internal static void To(List<FileRecord> pages, Action<StatusMessage> report)
         {
-            var rate = Rate(RuntimeState.AppConfig?.H2 ?? 0);
+            // 标准版[免费] 每秒 1 个；高级版、尊享版的速度要注册
+            var tier = RuntimeState.AppConfig?.H2 ?? 0;
+            var rate = Rate(AppState.A19 ? tier : Math.Min(tier, 1));
             if (rate == 0 || pages == null)
             {
                 return;

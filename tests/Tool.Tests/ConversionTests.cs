@@ -139,6 +139,13 @@ namespace Tool.Tests
                 RuntimeState.AppConfig.H2 = 0;
                 Trh.To(pages, null);
                 Assert.Equal(page, Read(pages[0]));
+                // 未注册时高级版、尊享版按标准版每秒 1 个
+                pages = Save("<p>text a</p><p>text b</p><p>text c</p>");
+                RuntimeState.AppConfig.H2 = 3;
+                var unlicensed = Stopwatch.StartNew();
+                Trh.To(pages, null);
+                Assert.InRange(unlicensed.Elapsed.TotalSeconds, 1.9, 4.5);
+                GlobalValues.A19 = true;
                 for (var tier = 1; tier <= 3; tier++)
                 {
                     var n = 2 * Trh.Rate(tier) + 1;
@@ -154,6 +161,7 @@ namespace Tool.Tests
             finally
             {
                 service.Close();
+                GlobalValues.A19 = false;
                 RuntimeState.AppConfig.H2 = 0;
             }
         }
