@@ -21,9 +21,9 @@ namespace Tool.MainForm
     internal static class Alerts
     {
         internal const string Ao = "自定义UserAgent";
-        internal const string Ql = "0";
-        internal const string Aw = "1000";
-        internal const string Jc = "200";
+        internal const string Ql = Tool.Handler.Constants.Ql;
+        internal const string Aw = Tool.Handler.Constants.Aw;
+        internal const string Jc = Tool.Handler.Constants.Jc;
         internal const string Is = "请选择保存地址";
         internal const string Ph = "保存地址无法创建，请重新选择";
         internal const string Ep = "下载失败，详情请查看日志";

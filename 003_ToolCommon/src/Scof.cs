@@ -8,11 +8,11 @@ namespace Tool.Common
     /// </summary>
     internal static class Scof
     {
-        internal static readonly IEqualityComparer<string> ScCss = StringComparer.OrdinalIgnoreCase;
-        internal static readonly IEqualityComparer<string> ScJs = StringComparer.OrdinalIgnoreCase;
-        internal static readonly IEqualityComparer<string> ScPic = StringComparer.OrdinalIgnoreCase;
-        internal static readonly IEqualityComparer<string> ScBgImg = StringComparer.OrdinalIgnoreCase;
-        internal static readonly IEqualityComparer<string> ScFont = StringComparer.OrdinalIgnoreCase;
-        internal static readonly IEqualityComparer<string> ScFlash = StringComparer.OrdinalIgnoreCase;
+        internal static readonly IEqualityComparer<string> ScCss = ComparerOptions.IgnoreCaseComparer;
+        internal static readonly IEqualityComparer<string> ScJs = ComparerOptions.IgnoreCaseComparer;
+        internal static readonly IEqualityComparer<string> ScPic = ComparerOptions.IgnoreCaseComparer;
+        internal static readonly IEqualityComparer<string> ScBgImg = ComparerOptions.IgnoreCaseComparer;
+        internal static readonly IEqualityComparer<string> ScFont = ComparerOptions.IgnoreCaseComparer;
+        internal static readonly IEqualityComparer<string> ScFlash = ComparerOptions.IgnoreCaseComparer;
     }
 }
