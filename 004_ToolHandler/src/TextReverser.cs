@@ -51,6 +51,8 @@ namespace Tool.Handler
 			AppState.A8 = null;
 
 			AppState.A9 = null;
+
+			AppState.A15 = true;
 		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using Tool.Common;
+using Tool.Handler;
 using Tool.MainForm;
 using Tool.Models;
 using Xunit;
@@ -34,6 +35,21 @@ namespace Tool.Tests
             {
                 server.Close();
                 GlobalValues.A19 = false;
+            }
+        }
+
+        [Fact]
+        public void ARevokedLicenceSetsTheFlagThatThePanelsAndTheEngineRead()
+        {
+            try
+            {
+                // 此前已注册，服务器答复不再有效
+                new ReportResult { B = false }.ApplyState(new StatusSnapshot { B = true });
+                Assert.True(GlobalValues.A15);
+            }
+            finally
+            {
+                GlobalValues.A15 = false;
             }
         }
     }
