@@ -1,4 +1,5 @@
 using DalsaVel;
+using DalsaVel.HtmlSheet;
 using DwrUtility;
 using Newtonsoft.Json;
 using System;
@@ -139,6 +140,9 @@ namespace Tool.Handler
                     {
                         case FileTypeEnum.Html:
                             {
+                                // 页面按自身编码解码，缓存为UTF-8（与样式表下载相同）
+                                try { res.Content = Encoding.GetEncoding(res.GetResponseEncodingThenGuess()).GetString(res.RawBytes); } catch (Exception e) { ErrorLog.Log(item.ObjectUrl, e); }
+                                res.RawBytes = Encoding.UTF8.GetBytes(res.Content);
                                 item.ContentType = AppConstants.Jg;
                                 item.FileCustomType = 1;
                                 item.ResUrl = res.ResponseUri.ToString();

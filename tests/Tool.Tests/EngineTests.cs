@@ -10,6 +10,7 @@ using Tool.Common;
 using Tool.DataAccess;
 using Tool.Handler;
 using Tool.Models;
+using Tool.Service;
 using Xunit;
 
 namespace Tool.Tests
@@ -25,6 +26,7 @@ namespace Tool.Tests
         readonly Dictionary<string, (string Type, byte[] Body)> _site = new Dictionary<string, (string, byte[])>();
         readonly string _root = Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid().ToString("N"));
         readonly string _host;
+        string _cookie;
         readonly string _base = AppSettings2.BaseDirectory, _data = AppSettings2.D6;
 
         public EngineTests()
@@ -47,6 +49,7 @@ namespace Tool.Tests
                 try
                 {
                     var c = _http.GetContext();
+                    _cookie = c.Request.Headers["Cookie"];
                     if (_site.TryGetValue(c.Request.Url.AbsolutePath, out var r))
                     {
                         c.Response.ContentType = r.Type;
@@ -120,6 +123,28 @@ namespace Tool.Tests
 
             // 同一站点再下载一次：上次的记录不会带进这次
             Assert.True(Crawl(new HashSet<int>()));
+        }
+
+        [Fact]
+        public void PagesAreReadInTheirOwnEncodingAndSavedInTheHomePages()
+        {
+            var gb = Encoding.GetEncoding("gb2312");
+            _site["/index.html"] = ("text/html", gb.GetBytes("<html><head><meta charset=\"gb2312\"><title>中文网站</title></head><body><a href=\"a.html\">关于</a></body></html>"));
+            Page("/a.html", "<html><head><meta charset=\"utf-8\"></head><body>内页</body></html>");
+            Assert.True(Crawl(new HashSet<int>()));
+            Assert.Contains("<title>中文网站</title>", File.ReadAllText(Saved("index.html"), gb));
+            Assert.Contains("内页", File.ReadAllText(Saved("a.html"), gb));
+        }
+
+        [Fact]
+        public void TheCookieIsSentOnlyWhenGiven()
+        {
+            Page("/index.html", "x");
+            HttpService.Gpr(_host + "/index.html", "ua", "sid=abc123; lang=zh", 0);
+            Assert.Contains("sid=abc123", _cookie);
+            Assert.Contains("lang=zh", _cookie);
+            HttpService.Gpr(_host + "/index.html", "ua", "", 0);
+            Assert.Null(_cookie);
         }
 
         [Fact]

@@ -32,9 +32,14 @@ namespace Tool.Service
             }
 
             var request = new RestRequest(Method.GET);
-            if (!string.IsNullOrWhiteSpace(cookies))
+            // RestSharp 会丢掉手设的 Cookie 头，按 "名=值; 名2=值2" 逐个加入请求的 Cookie
+            foreach (var pair in (cookies ?? "").Split(';'))
             {
-                request.AddHeader("Cookie", cookies);
+                var i = pair.IndexOf('=');
+                if (i > 0)
+                {
+                    request.AddCookie(pair.Substring(0, i).Trim(), pair.Substring(i + 1).Trim());
+                }
             }
 
             var res = client.Execute(request);
