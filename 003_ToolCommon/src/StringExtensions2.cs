@@ -159,9 +159,9 @@ namespace Tool.Common
             try
             {
                 var md5 = new MD5CryptoServiceProvider();
-                var fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read);
-                var retVal = md5.ComputeHash(fs);
-                fs.Close();
+                byte[] retVal;
+                using (var fs = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+                    retVal = md5.ComputeHash(fs);
                 var sb = new StringBuilder();
                 foreach (var t in retVal)
                 {
@@ -243,11 +243,11 @@ namespace Tool.Common
                 return new HtmlWithLinks { Html = content, Mums = new List<LinkPlaceholder>() };
             // Duplicate pairs are dropped, ignoring case. Hrefs of four characters or fewer are
             // skipped so that very short strings do not match inside unrelated text. The list is
-            // sorted in descending ordinal order, so a href that extends another is replaced
-            // first. For example, "a.css?v=1" is handled before "a.css", and the shorter match
-            // cannot cut into the longer one.
+            // sorted longest first, so a href that contains another is replaced first. For
+            // example, "../img/a.png" is handled before "img/a.png", and the shorter match cannot
+            // cut into the longer one.
             var d = list.ToDist(((p, q) => string.Equals(p.OldHref, q.OldHref, StringComparison.OrdinalIgnoreCase)
-                                          && string.Equals(p.NewHref, q.NewHref, StringComparison.OrdinalIgnoreCase))).Where(p => !p.OldHref.IsWhiteSpace() && p.OldHref.Length > 4).OrderByDescending(p => p.OldHref).ToList();
+                                          && string.Equals(p.NewHref, q.NewHref, StringComparison.OrdinalIgnoreCase))).Where(p => !p.OldHref.IsWhiteSpace() && p.OldHref.Length > 4).OrderByDescending(p => p.OldHref.Length).ToList();
             var replaceHtmlPair = new List<LinkPlaceholder>();
             foreach (var l in d)
             {
@@ -659,7 +659,7 @@ namespace Tool.Common
             var oldTempUrlPathNameModels = RuntimeState.ReadWriteModel.TempUrlPathNameModels.ToList();
             var errorUrls = RuntimeState.ReadWriteModel.ErrorUrlModels.Where(p => p.TypeEnum == typeEnum.GetHashCode()).ToList();
             var tasks = new List<T>();
-            var deletes = new List<T>();
+            var deletes = new List<TempFileRecord>();
             // When there are no cached or error records, every item is downloaded and no lookup is
             // done.
             if (oldTempUrlPathNameModels.Count == 0 && errorUrls.Count == 0)
@@ -704,7 +704,7 @@ namespace Tool.Common
                             }
                             else
                             {
-                                deletes.Add(p);
+                                deletes.Add(model);
                                 tasks.Add(p);
                             }
                         }
@@ -789,7 +789,7 @@ namespace Tool.Common
             {
                 // This deletion runs before the insert below, so the rows of re-downloaded items
                 // are replaced rather than duplicated.
-                RuntimeState.ReadWriteModel.DeleteBulk(deletes.Select(p => new TempFileRecord { _id = ((IDb)p)._id }).ToList());
+                RuntimeState.ReadWriteModel.DeleteBulk(deletes.Select(p => new TempFileRecord { _id = p._id }).ToList());
                 report.Msg(SecondaryStrings.SecondaryText13);
                 // Success and failure both depend on HttpStatusCode as set on each item. They do
                 // not depend on whether a file was written, so an item can be recorded as

@@ -82,7 +82,7 @@ namespace Tool.Common
                     });
                 }
             }
-            return rs.ToDist((p, q) => p.OriginalText.IsEquals(q.OriginalText)).ToList();
+            return rs.ToDist((p, q) => p.RepText == q.RepText).ToList();
         }
 
         private static List<TagMapping> ProtectTags(ref string s)

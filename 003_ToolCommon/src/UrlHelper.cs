@@ -232,8 +232,8 @@ namespace Tool.Common
             }
             else if (StringExtensions2.IsStartsWith(url, "://"))
             {
-                // Replace acts on every "://" in the string, not only the leading one.
-                newUrl = url.Replace("://", "//");
+                // Only the leading "://" becomes "//"; one inside the query stays.
+                newUrl = url.Substring(1);
                 return true;
             }
             newUrl = null;

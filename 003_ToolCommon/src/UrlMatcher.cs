@@ -22,10 +22,9 @@ namespace Tool.Common
             if (match.Success)
             {
                 var v = match.Value;
-                // Splitting on the matched text removes every occurrence of it, so parts[1] is the
-                // text between the first and second occurrence, not necessarily the full
-                // remainder.
-                var parts = text.Split(new[] { v }, System.StringSplitOptions.RemoveEmptyEntries);
+                // Splitting once at the matched text keeps an empty leading part, so parts[1] is
+                // the full remainder even when the text starts with the match or repeats it.
+                var parts = text.Split(new[] { v }, 2, System.StringSplitOptions.None);
                 if (parts.Length > 1)
                 {
                     var key = parts[1];
@@ -57,15 +56,14 @@ namespace Tool.Common
             if (match.Success)
             {
                 var v = match.Value;
-                var parts = text.Split(new[] { v }, System.StringSplitOptions.RemoveEmptyEntries);
+                var parts = text.Split(new[] { v }, 2, System.StringSplitOptions.None);
                 if (parts.Length > 1)
                 {
                     var key = parts[1];
-                    if (!key.IsWhiteSpace())
+                    // A remainder that is not an absolute URI gives no host root.
+                    if (!key.IsWhiteSpace() && System.Uri.TryCreate(key, System.UriKind.Absolute, out var uri))
                     {
-                        // Throws UriFormatException if the remainder is not an absolute URI;
-                        // nothing here catches it.
-                        var host = new System.Uri(key).Host;
+                        var host = uri.Host;
                         result = "//" + host + "/";
                     }
                 }

@@ -46,6 +46,10 @@ namespace Tool.Tests
             Assert.True(UrlMatcher.TryGetHostRoot("https://web.archive.org/web/20200101000000/http://example.com/a.html", out var root));
             Assert.Equal("//example.com/", root);
             Assert.False(UrlMatcher.TryGetHostRoot("http://example.com/a.html", out _));
+            Assert.False(UrlMatcher.TryGetHostRoot("https://web.archive.org/web/20200101000000/http:///x", out _));
+            var twice = "http://a.com/https://web.archive.org/web/20200101000000/http://b.com/";
+            Assert.True(UrlMatcher.TryGetAfterMatch("https://web.archive.org/web/20200101000000/" + twice, out var after));
+            Assert.Equal(twice, after);
         }
 
         [Fact]
@@ -62,6 +66,14 @@ namespace Tool.Tests
             Assert.Equal("http://b.com/c", page.ResolveAbsoluteUrl("///b.com/c"));
             Assert.Equal("http://a.com/x/q?a=1&b=2", page.ResolveAbsoluteUrl(" q?a=1&amp;b=2 "));
             Assert.Equal("", page.ResolveAbsoluteUrl("  "));
+
+            // 较短的链接包含在较长的链接里时，不会改坏较长的那个
+            var css = "url(img/a.png) url(../img/a.png)".ReplaceLinkCss(new List<LinkRewrite>
+            {
+                new LinkRewrite("img/a.png", "img/a-1.png", Guid.NewGuid(), ResourceType.BgImg),
+                new LinkRewrite("../img/a.png", "../i/a.png", Guid.NewGuid(), ResourceType.BgImg),
+            });
+            Assert.Equal("url(img/a-1.png) url(../i/a.png)", css.ReplaceBack());
         }
 
         [Fact]

@@ -60,7 +60,7 @@ namespace Tool.Tests
             var pages = new Dictionary<string, string>
             {
                 ["/index.html"] = "<html><head><meta name=\"description\" content=\"A small site\"></head><body><p>Hello 简体</p><a href=\"a.html\">网站</a></body></html>",
-                ["/a.html"] = "<html><body><p>简体网站</p></body></html>",
+                ["/a.html"] = "<html><body><p>简体网站</p><b> 简体网站 </b></body></html>",
             };
             new Thread(() =>
             {
@@ -92,7 +92,7 @@ namespace Tool.Tests
                 Assert.Contains("<p>[譯]Hello 簡體</p>", index);
                 Assert.Contains(">[譯]網站</a>", index);
                 Assert.Contains("content=\"[譯]A small site\"", index);
-                Assert.Contains("<p>[译]简体网站</p>", File.ReadAllText(dir + "a.html"));
+                Assert.Contains("<p>[译]简体网站</p><b> [译]简体网站 </b>", File.ReadAllText(dir + "a.html"));
             }
             finally
             {

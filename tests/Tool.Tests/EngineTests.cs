@@ -121,8 +121,11 @@ namespace Tool.Tests
             Assert.False(File.Exists(Saved("missing.html")));
             Assert.Contains(new ErrorUrlRepository().GetList<ErrorUrlRecord>(), p => p.Url == _host + "/missing.html" && p.HttpStatusCode == 404);
 
-            // 同一站点再下载一次：上次的记录不会带进这次
+            // 同一站点再下载一次：上次的记录不会带进这次；缓存文件没了的资源重新下载，缓存记录只留一条
+            var cached = new ErrorUrlRepository().GetList<TempFileRecord>().Single(p => p.Url == _host + "/fonts/f.woff");
+            File.Delete(AppSettings2.BaseDirectoryWithSlash + cached.TempPathName + cached.TempFileName);
             Assert.True(Crawl(new HashSet<int>()));
+            Assert.Single(new ErrorUrlRepository().GetList<TempFileRecord>(), p => p.Url == _host + "/fonts/f.woff");
         }
 
         [Fact]
