@@ -362,7 +362,7 @@ namespace Tool.Handler
             });
 
             // 对于md5相同的文件，重置调整为第一条MD5的路径与文件名
-            urls
+            urls.Where(p => p.Md5Value != null)
             .GroupBy(
                 p => new { Md5Value = p.Md5Value },
                 (p, q) => new { key = p, list = q.ToList() }
@@ -371,7 +371,7 @@ namespace Tool.Handler
             {
                 // Within each MD5 group the first row in list order is the canonical one, and
                 // every later row copies its FilePath and FileName. Rows with a null MD5 (never
-                // hashed) fall into one group and are unified the same way.
+                // hashed) keep their own.
                 if (m.list.Count <= 1) return m.list;
                 else for (var i = 1; i < m.list.Count; i++) { m.list[i].FilePath = m.list[0].FilePath; m.list[i].FileName = m.list[0].FileName; }
                 return m.list;

@@ -401,8 +401,9 @@ namespace Tool.Handler
                 // copies.
                 System.IO.File.Copy(path, savePath + obj.FileName, true);
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Logger.Log(obj.ObjectUrl, e);
             }
         }
 
