@@ -80,7 +80,7 @@ namespace DalsaVel.CssSheet
             var utf32BozBom = new byte[] { 0x00, 0x00, 0xFE, 0xFF };
             if (bt.Length >= 4 && bt[0] == utf32BozBom[0] && bt[1] == utf32BozBom[1] && bt[2] == utf32BozBom[2] && bt[3] == utf32BozBom[3])
             {
-                return "utf-32";
+                return "utf-32BE";
             }
 
             var utf32LozBom = new byte[] { 0xFF, 0xFE, 0x00, 0x00 };
@@ -104,7 +104,7 @@ namespace DalsaVel.CssSheet
             var utf16BBom = new byte[] { 0xFE, 0xFF };
             if (bt.Length >= 2 && bt[0] == utf16BBom[0] && bt[1] == utf16BBom[1])
             {
-                return "utf-16";
+                return "utf-16BE";
             }
 
             var utf16LBom = new byte[] { 0xFF, 0xFE };

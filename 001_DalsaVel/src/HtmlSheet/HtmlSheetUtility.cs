@@ -123,7 +123,7 @@ namespace DalsaVel.HtmlSheet
                 var itemarr=item.Split(new[] { '=' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 // Count == 2 rejects segments such as "charset=a=b" or "charset=" that do not
                 // split into exactly a name and a value.
-                if (itemarr[0].Trim().Equals("charset", StringComparison.OrdinalIgnoreCase) && itemarr.Count == 2)
+                if (itemarr.Count == 2 && itemarr[0].Trim().Equals("charset", StringComparison.OrdinalIgnoreCase))
                 {
                     encoding = itemarr[1].Trim();
                     break;
