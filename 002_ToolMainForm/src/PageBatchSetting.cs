@@ -103,7 +103,7 @@ namespace Tool.MainForm
         }
         private void bntBack_Click(object sender, EventArgs e)
         {
-            Controls.Clear();
+            while (Controls.Count > 0) Controls[0].Dispose();
             Controls.Add(new PageBatch());
         }
 
@@ -243,8 +243,8 @@ namespace Tool.MainForm
                 this.progressBar1.Value = value == 0 ? 0 : value * 20 - 10;
                 this.txtMsg.Text = progress.Msg;
                 // From step 2 onward the stop button is disabled, so a run can only be interrupted
-                // early in a page.
-                if (value >= 2) btnDownload.Enabled = false;
+                // early in a page; the next page's first steps offer it again.
+                btnDownload.Enabled = value < 2;
             }
             else
             {
@@ -410,6 +410,7 @@ namespace Tool.MainForm
             var browser = new CustomBrowser(firstOrDefault, f1);
             ObjExt.SetControlLocation(this, browser);
             browser.ShowDialog(Parent.Parent);
+            browser.Dispose();
             return;
             void f1(string cookie, string ua)
             {

@@ -127,7 +127,7 @@ namespace Tool.MainForm
         private void bntBack_Click(object sender, EventArgs e)
         {
             // Leaving replaces this control's children with a new Main view.
-            Controls.Clear();
+            while (Controls.Count > 0) Controls[0].Dispose();
             Controls.Add(new Main());
         }
 
@@ -500,6 +500,7 @@ namespace Tool.MainForm
             });
             ObjExt.SetControlLocation(this, nonmodal);
             nonmodal.ShowDialog(Parent.Parent);
+            nonmodal.Dispose();
         }
 
         private void btnFoeld_Click(object sender, EventArgs e)

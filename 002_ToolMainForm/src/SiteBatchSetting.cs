@@ -147,7 +147,7 @@ namespace Tool.MainForm
         private void bntBack_Click(object sender, EventArgs e)
         {
             // This control's own children are replaced by a new SiteBatch.
-            Controls.Clear();
+            while (Controls.Count > 0) Controls[0].Dispose();
             Controls.Add(new SiteBatch());
         }
 
@@ -331,11 +331,8 @@ namespace Tool.MainForm
                 // outside that range throws.
                 progressBar1.Value = m == 0 ? 0 : m * 20 - 10;
                 txtMsg.Text = model.Msg;
-                // From step 2 onward, stopping is no longer offered.
-                if (m >= 2)
-                {
-                    btnDownload.Enabled = false;
-                }
+                // From step 2 onward, stopping is no longer offered until the next site starts.
+                btnDownload.Enabled = m < 2;
             }
             else
             {
@@ -502,6 +499,7 @@ namespace Tool.MainForm
                 });
             this.SetControlLocation(customBrowser);
             customBrowser.ShowDialog(Parent.Parent);
+            customBrowser.Dispose();
         }
 
         /// <summary>

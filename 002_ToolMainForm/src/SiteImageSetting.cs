@@ -165,7 +165,7 @@ namespace Tool.MainForm
         /// </summary>
         private void bntBack_Click(object sender, EventArgs e)
         {
-            Controls.Clear();
+            while (Controls.Count > 0) Controls[0].Dispose();
             Controls.Add(new SiteImage());
         }
 
@@ -512,6 +512,7 @@ namespace Tool.MainForm
             ObjExt.SetControlLocation(this, browser);
             // Parent.Parent throws if this control is not nested at least two levels deep.
             browser.ShowDialog(Parent.Parent);
+            browser.Dispose();
         }
 
         /// <summary>

@@ -252,10 +252,13 @@ namespace Tool.MainForm
                 }
             }
 
-            SettingsStore.Upone(con);
-            Toast.MakeText(this, Alerts.Tx, 500).ShowDialog();
-            // Reload so every section and RuntimeState.AppConfig reflect the stored settings.
-            Reload(false);
+            // As with the reset, a failed store keeps the edited values and shows no success.
+            if (SettingsStore.Upone(con))
+            {
+                Toast.MakeText(this, Alerts.Tx, 500).ShowDialog();
+                // Reload so every section and RuntimeState.AppConfig reflect the stored settings.
+                Reload(false);
+            }
         }
 
         static void FocusInvalidInput(ValidationResult res)
