@@ -408,7 +408,7 @@ namespace Tool.Parse
             cssDocUris.AddRange(links);
 
             //组合style文本块
-            string cssStyle = "." + Cx.Sb + "{" + string.Join(";", links) + "}}";
+            string cssStyle = "." + Cx.Sb + "{" + string.Join(";", links) + "}";
 
             List<string> mixStyle = new();
             mixStyle.AddRange(cssStyles);
