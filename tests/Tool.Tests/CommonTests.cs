@@ -15,7 +15,7 @@ using Xunit;
 namespace Tool.Tests
 {
     /// <summary>
-    /// 003 的规则，经程序连接它们的类调用
+    /// 公共规则，经程序连接它们的类调用
     /// </summary>
     public class CommonTests
     {

@@ -13,7 +13,7 @@ using Xunit;
 namespace Tool.Tests
 {
     /// <summary>
-    /// 005: 页面与样式表中的地址
+    /// 页面与样式表中的地址
     /// </summary>
     public class ParseTests
     {

@@ -19,7 +19,7 @@ namespace Tool.Common
         /// 保存目录
         /// </summary>
         internal static string ActiveTheme { get; set; }
-        internal static DirectoryKind CurrentDocument { get; set; }
+        internal static SiteKind CurrentDocument { get; set; }
         /// <summary>
         /// 页面保存到根目录
         /// </summary>

@@ -29,7 +29,7 @@ namespace Tool.Common
         internal const int NumberSlot7 = 1;
         internal const int NumberSlot8 = 2;
         internal const int NumberSlot9 = 3;
-        // 004/002/005 的字母名：第 K 个字母（QWERTYUIOP）即 NumberSlotK
+        // 字母名：第 K 个字母（QWERTYUIOP）即 NumberSlotK
         internal const int Q = NumberSlot0, W = NumberSlot1, E = NumberSlot2, R = NumberSlot3, T = NumberSlot4,
             Y = NumberSlot5, U = NumberSlot6, I = NumberSlot7, O = NumberSlot8, P = NumberSlot9;
     }

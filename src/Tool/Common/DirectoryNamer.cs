@@ -38,16 +38,16 @@ namespace Tool.Common
             string path;
             switch (AppSettings2.CurrentDocument)
             {
-                case DirectoryKind.C:
+                case SiteKind.C:
                     path =SecondaryStrings.SecondaryText08;
                     break;
 
-                case DirectoryKind.Py:
+                case SiteKind.Py:
                     path = SecondaryStrings.SecondaryText09;
                     break;
 
-                case DirectoryKind.Dn: path = StringTable.DecodedText07; break;
-                case DirectoryKind.Df: path = StringTable.DecodedText08; break;
+                case SiteKind.Dn: path = StringTable.DecodedText07; break;
+                case SiteKind.Df: path = StringTable.DecodedText08; break;
                 default:
                     path = SecondaryStrings.SecondaryText10;
                     break;
@@ -89,13 +89,13 @@ namespace Tool.Common
             var connection = AppSettings2.CurrentDocument;
             switch (connection)
             {
-                case DirectoryKind.C:
-                case DirectoryKind.Dn:
-                case DirectoryKind.Df:
+                case SiteKind.C:
+                case SiteKind.Dn:
+                case SiteKind.Df:
                     result = sourcePath;
                     break;
 
-                case DirectoryKind.Py:
+                case SiteKind.Py:
                     var index = 1;
                     // Existence is probed under the base directory, but the returned name omits
                     // that prefix.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Tool.Models;
-using ConfigModel = Tool.Models.SpecialTagSet;
 using DwrUtility;
 
 namespace Tool.Common
@@ -28,7 +27,7 @@ namespace Tool.Common
             };
         }
         //-------------------------------------------
-        internal static void LoadSelection(ConfigModel a)
+        internal static void LoadSelection(SpecialTagSet a)
         {
             // Any failed precondition leaves an inactive selection, so later replacement calls
             // return their input unchanged.

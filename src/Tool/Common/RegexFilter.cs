@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using DwrUtility;
 using Tool.Models;
-using ConfigModel = Tool.Models.SpecialTagSet;
 
 namespace Tool.Common
 {
@@ -18,7 +17,7 @@ namespace Tool.Common
             Rules = null;
         }
         //-------------------------------------------
-        internal static void LoadRules(ConfigModel r)
+        internal static void LoadRules(SpecialTagSet r)
         {
             if (!GlobalValues.A19)
             {

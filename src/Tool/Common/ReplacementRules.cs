@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using DwrUtility;
 using Tool.Models;
-using ConfigModel = Tool.Models.SpecialTagSet;
 
 namespace Tool.Common
 {
@@ -12,7 +11,7 @@ namespace Tool.Common
         //-------------------------------------------
         internal static List<KeyValue> Replacements { get; set; }
         //-------------------------------------------
-        internal static void LoadReplacements(ConfigModel a)
+        internal static void LoadReplacements(SpecialTagSet a)
         {
             if (a == null || a.E1.IsWhiteSpace() || !File.Exists(a.E1))
             {

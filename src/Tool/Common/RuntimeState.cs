@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Tool.Models;
-using ConfigModel = Tool.Models.SpecialTagSet;
 
 namespace Tool.Common
 {
@@ -10,7 +9,7 @@ namespace Tool.Common
     /// </summary>
     internal class RuntimeState
     {
-        internal static ConfigModel AppConfig { get; set; } = new ConfigModel();
+        internal static SpecialTagSet AppConfig { get; set; } = new SpecialTagSet();
         /// <summary>
         /// 当前请求的域名是
         /// </summary>

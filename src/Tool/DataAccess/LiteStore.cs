@@ -39,12 +39,12 @@ namespace Tool.DataAccess
         /// <summary>
         /// 每站临时目录下的库
         /// </summary>
-        internal static Func<string> SiteFile(string name) => () => AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + name;
+        internal static Func<string> SiteFile(string name) => () => AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + name;
 
         /// <summary>
         /// 数据目录下的库
         /// </summary>
-        internal static Func<string> DataFile(string name) => () => Path.Combine(AppConfig.D6 ?? AppConfig.BaseDirectory, name);
+        internal static Func<string> DataFile(string name) => () => Path.Combine(AppSettings2.D6 ?? AppSettings2.BaseDirectory, name);
 
         protected LiteDatabase Db
         {
@@ -155,10 +155,10 @@ namespace Tool.DataAccess
 
         internal ErrorUrlRepository() : base(SiteFile(FileName)) { }
 
-        internal List<TempRecord> GetListByTypeEnum(DownloadType typeEnum)
+        internal List<TempFileRecord> GetListByTypeEnum(ResourceType typeEnum)
         {
             var t = (int)typeEnum;
-            return GetList<TempRecord>().Where(p => p.TypeEnum == t).ToList();
+            return GetList<TempFileRecord>().Where(p => p.TypeEnum == t).ToList();
         }
     }
 

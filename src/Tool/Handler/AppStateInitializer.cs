@@ -14,22 +14,22 @@ namespace Tool.Handler
         /// </summary>
         internal static void Initialize()
         {
-            AppState.A5 = AppConfig.D6;
-            AppState.A3 = AppState.A5 + "/" + CollectionNames.A1();
-            AppState.A4 = AppState.A5 + "/" + CollectionNames.A2();
-            AppState.A7 = DeviceInfo.DeviceId;
+            GlobalValues.A5 = AppSettings2.D6;
+            GlobalValues.A3 = GlobalValues.A5 + "/" + CollectionNames.A1();
+            GlobalValues.A4 = GlobalValues.A5 + "/" + CollectionNames.A2();
+            GlobalValues.A7 = UrlHelper.DeviceId;
             // Takes 7 hex characters from index 12 of the device hash and reverses them to form
             // the password for the A3 store.
-            var visitKey = EncryptionHelper.Md5(AppState.A7).Substring(12, 7);
-            AppState.A6 = string.Join("", visitKey.Reverse());
-            AppState.A8 = SeedStore.GetSp();
-            AppState.A9 = KeyListStore.GetKl();
+            var visitKey = EncryptionHelper.Md5(GlobalValues.A7).Substring(12, 7);
+            GlobalValues.A6 = string.Join("", visitKey.Reverse());
+            GlobalValues.A8 = SeedStore.GetSp();
+            GlobalValues.A9 = KeyListStore.GetKl();
             KeyDecoder.LoadNumericKey(AppState.A8);
             // Raises A11 only when the stored value is larger, so A11 never goes down here.
             var total = AppState.A8 != null && AppState.A8.Length > DeviceMode.O ? AppState.A8[DeviceMode.O].ToLong() : 0;
             if (AppState.A8 != null && AppState.A8.Length > DeviceMode.O && total > AppState.A11)
             {
-                AppState.A11 = total;
+                GlobalValues.A11 = total;
             }
         }
     }

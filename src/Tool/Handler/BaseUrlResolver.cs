@@ -10,7 +10,7 @@ namespace Tool.Handler
     {
         internal static bool TryGetBaseUrl(out string baseUrl)
         {
-            SiteConfig cdConfig = AppConfig2.AppConfig;
+            SpecialTagSet cdConfig = RuntimeState.AppConfig;
             // No stored state counts the same as mode 0.
             if (cdConfig == null)
             {

@@ -17,9 +17,9 @@ namespace Tool.Handler
         /// 依次执行 0 初始化、1 下载页面、2 分析链接、3 下载资源、4 生成路径、5 生成网站，
         /// 每步的提示带上步骤号；返回网站是否已写出
         /// </summary>
-        internal static bool B(List<string> urls, Action<ReportMessage, int> report)
+        internal static bool B(List<string> urls, Action<StatusMessage, int> report)
         {
-            Action<ReportMessage> Step(int k) => m => report?.Invoke(m, k);
+            Action<StatusMessage> Step(int k) => m => report?.Invoke(m, k);
 
             if (urls == null || urls.Count == 0)
             {
@@ -37,7 +37,7 @@ namespace Tool.Handler
             PathGenerator.Generate(Step(4));
             WebSiteBuilder.CreateWebSite(Step(5));
 
-            return Directory.Exists(DeviceInfo.GetSaveDirPath());
+            return Directory.Exists(UrlHelper.GetSaveDirPath());
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace Tool.Handler
         internal static void Pl()
         {
             LiteStore.CloseAll();
-            var run = AppConfig2.AppConfig?.I1;
+            var run = RuntimeState.AppConfig?.I1;
             if (string.IsNullOrWhiteSpace(run) || !File.Exists(run))
             {
                 return;
@@ -58,7 +58,7 @@ namespace Tool.Handler
             }
             catch (Exception e)
             {
-                Logger.Log(run, e);
+                ErrorLog.Log(run, e);
             }
         }
     }

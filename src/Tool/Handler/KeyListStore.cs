@@ -17,7 +17,7 @@ namespace Tool.Handler
         /// </summary>
         internal static List<ItemRecord> GetKl()
         {
-            if (AppState.A4.FileExists() == false) return null;
+            if (GlobalValues.A4.FileExists() == false) return null;
             try
             {
                 // Uses an element of A8 as the password. A null or short A8 throws here, and the

@@ -39,8 +39,8 @@ namespace Tool.Handler
                 #region 私有存档下载
                 if (AppState.A19)
                 {
-                    var hs = AppState.A8;
-                    var docs = AppState.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList();
+                    var hs = GlobalValues.A8;
+                    var docs = GlobalValues.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList();
                     var str = docs[DeviceMode.Y].A;
                     var pwd = hs[DeviceMode.R + DeviceMode.T] + docs[DeviceMode.Y].B;
                     var str2 = new JwtDecoder(new JsonSerializerAdapter(), new Base64UrlEncoder()).GetModel<TokenPayload>(str, pwd);
@@ -54,16 +54,16 @@ namespace Tool.Handler
                 else
                 {
                     // Without a private archive, any depth setting above 1 stops the download.
-                    if (AppState.A22 > 1) { return; }
+                    if (GlobalValues.A22 > 1) { return; }
                 }
                 #endregion
             }
             #endregion
 
-            CommonUtil.Msg(report, Messages2.On);
+            StringExtensions2.Msg(report, Messages2.On);
             urls.ForEach(AddUrl);
 
-            var ps = ConfigReader.A(AppConfig.G3);
+            var ps = ConfigReader.A(AppSettings2.G3);
 
             //下载流程
             while (true)
@@ -71,7 +71,7 @@ namespace Tool.Handler
                 var goOn = Handler(ps, report);
                 // E1 is checked only after a whole batch is done, so a stop request takes effect
                 // between rounds and never mid-batch.
-                if (AppConfig.E1 || goOn == false) { break; }
+                if (AppSettings2.E1 || goOn == false) { break; }
             }
         }
         /// <summary>
@@ -86,7 +86,7 @@ namespace Tool.Handler
                 PageGuid = g,//使用全局guid
                 ObjectUrl = url,
                 CreateDate = DateTime.Now,
-                TempFilePath = CommonUtil.ToTempPath(DownloadType.AsBackups),
+                TempFilePath = StringExtensions2.ToTempPath(ResourceType.AsBackups),
                 TempFileName = g.ToString(),
                 IsDown = false,
                 ContentType = null,
@@ -103,7 +103,7 @@ namespace Tool.Handler
         /// </summary>
         /// <param name="ps"></param>
         /// <param name="report"></param>
-        internal static bool Handler(int ps, Action<ReportMessage> report)
+        internal static bool Handler(int ps, Action<StatusMessage> report)
         {
             #region 提取符合下载条件的记录
             var allLists = Da.GetList<FileRecord>();
@@ -112,19 +112,19 @@ namespace Tool.Handler
             // the next one starts.
             var ds = allLists.Where(p => p.IsDown == false && (p.FileCustomType == 1 || p.FileCustomType == 4)).OrderBy(p => p.Depth).ThenBy(t => t.CreateDate).Take(ps).ToList();
             //不为子层级时，只取深度为1的资源
-            if (AppConfig.CurrentDocument == SiteKind.ChildArchiveDownload) { ds = ds.Where(p => p.Depth == 1).ToList(); }
-            if (ds.Count == 0) { CommonUtil.Msg(report, Messages2.Ib); return false; }
+            if (AppSettings2.CurrentDocument == SiteKind.ChildArchiveDownload) { ds = ds.Where(p => p.Depth == 1).ToList(); }
+            if (ds.Count == 0) { StringExtensions2.Msg(report, Messages2.Ib); return false; }
             // Counted from the snapshot taken before this batch, so the progress total is previous
             // downloads plus this round's counter.
             var downTotal = allLists.Count(p => p.IsDown);//之前已下载总数
             #endregion
 
-            var tpath = CommonUtil.ToTempPath(DownloadType.AsBackups);
-            var isC = CommonUtil.IsContent(DownloadType.AsBackups);
+            var tpath = StringExtensions2.ToTempPath(ResourceType.AsBackups);
+            var isC = StringExtensions2.IsContent(ResourceType.AsBackups);
 
             #region 下载资源
             var number = 0;
-            CommonUtil.ForEachTask(ds, item =>
+            StringExtensions2.ForEachTask(ds, item =>
             {
                 var res = HttpService.Gpr(item.ObjectUrl, 0);
                 item.HttpStatusCode = (int)res.StatusCode;
@@ -132,7 +132,7 @@ namespace Tool.Handler
                 item.TempFileName = item.Guid.ToString();
                 // A status code listed in G6 counts as a failure. The record gets type 0 and empty
                 // type fields, and it is later logged as an error rather than as a saved file.
-                if (!AppConfig.SortOrders.Contains((int)res.StatusCode))
+                if (!AppSettings2.SortOrders.Contains((int)res.StatusCode))
                 {
                     var citem = res.GetFileType();
 
@@ -177,17 +177,17 @@ namespace Tool.Handler
                 }
                 number++;
                 return res;
-            }, DownloadType.AsBackups, report, (model, flag) =>
+            }, ResourceType.AsBackups, report, (model, flag) =>
             {
                 // This second callback also re-extracts links, from the HTML saved on disk, so
                 // pages handled this way still feed the link queue.
-                if (flag && !AppConfig.SortOrders.Contains(model.HttpStatusCode) && model.IsHtml())
+                if (flag && !AppSettings2.SortOrders.Contains(model.HttpStatusCode) && model.IsHtml())
                 {
                     GetPageHyperLink(ref model, model.ReadHtmlSheet());
                 }
 
                 number++;
-                CommonUtil.Msg(report, $"{Messages2.Os}{downTotal + number}/{allLists.Count}：{model.ObjectUrl.ToPathQuery()}");
+                StringExtensions2.Msg(report, $"{Messages2.Os}{downTotal + number}/{allLists.Count}：{model.ObjectUrl.ToPathQuery()}");
 
             }, isC);
 
@@ -196,13 +196,13 @@ namespace Tool.Handler
 
             // Both limits come from the configured values when IsCustomConfig holds; otherwise the
             // built-in defaults in RandomDelay apply.
-            var taskMaxDepth = DelayPolicy.PageCountSelector(AppState.A13);
-            var taskMaxNumber = DelayPolicy.WaitTimeSelector(AppState.A14);
+            var taskMaxDepth = DelayPolicy.PageCountSelector(GlobalValues.A13);
+            var taskMaxNumber = DelayPolicy.WaitTimeSelector(GlobalValues.A14);
 
             //深度判断及筛选
             Sd(ds, allLists, report, taskMaxDepth, taskMaxNumber);
 
-            CommonUtil.Msg(report, Messages2.Nm + "\r\n");
+            StringExtensions2.Msg(report, Messages2.Nm + "\r\n");
 
             return true;
         }
@@ -213,7 +213,7 @@ namespace Tool.Handler
         /// <param name="content"></param>
         internal static void GetPageHyperLink(ref FileRecord item, string content)
         {
-            string tempPath = AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Messages2.Im + item.TempFileName;
+            string tempPath = AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Messages2.Im + item.TempFileName;
 
             // Links are cached per TempFileName. A cached file is returned as stored, depths
             // included, and the page is not parsed again.
@@ -235,7 +235,7 @@ namespace Tool.Handler
             // and later calls skip parsing.
             if (item.ObjectUrl.ToUri() != null)
             {
-                item.PageHyperLinks = FileParseHelper.GetHyperLinkUrl(
+                item.PageHyperLinks = Fph.GetHyperLinkUrl(
                     false,
                     new HtmlParseContext()
                     {
@@ -265,31 +265,31 @@ namespace Tool.Handler
         /// <param name="lists"></param>
         /// <param name="allLists"></param>
         /// <returns></returns>
-        private static void Sd(List<FileRecord> lists, List<FileRecord> allLists, Action<ReportMessage> report, int d, int n)
+        private static void Sd(List<FileRecord> lists, List<FileRecord> allLists, Action<StatusMessage> report, int d, int n)
         {
             //获取页面连接
-            Task<List<ErrorRecord>> tasks = Task.Run(() =>
+            Task<List<ErrorUrlRecord>> tasks = Task.Run(() =>
             {
-                return DaTemp.GetList<ErrorRecord>();
+                return DaTemp.GetList<ErrorUrlRecord>();
             });
-            Task<List<TempRecord>> tasks2 = Task.Run(() =>
+            Task<List<TempFileRecord>> tasks2 = Task.Run(() =>
             {
-                return DaTemp.GetList<TempRecord>();
+                return DaTemp.GetList<TempFileRecord>();
             });
 
-            CommonUtil.Msg(report, Messages2.Pk ?? "");
+            StringExtensions2.Msg(report, Messages2.Pk ?? "");
             var allPageHyperLinks = new List<HyperLinkItem>();
             lists.ForEach(item =>
             {
                 allPageHyperLinks.AddRange(item.PageHyperLinks);
             });
 
-            CommonUtil.Msg(report, Messages2.Xf ?? "");
+            StringExtensions2.Msg(report, Messages2.Xf ?? "");
 
             //获取本域的超链接
             var domainLinks = allPageHyperLinks.GroupBy(p => new { PageHyperLinkToUrl = p.PageHyperLinkToUrl.ToLowerIfCaseInsensitive() }).Select(m => new { m.Key.PageHyperLinkToUrl, MinDepth = m.Min(p => p.Depth) }).Where(m => m.PageHyperLinkToUrl.IsDomainUrl()).ToList();
 
-            CommonUtil.Msg(report, Messages2.Ys ?? "");
+            StringExtensions2.Msg(report, Messages2.Ys ?? "");
 
             //获取本域未入队的url
             var zl = domainLinks.GroupJoin(allLists, a => a.PageHyperLinkToUrl.ToLowerIfCaseInsensitive(), b => b.ObjectUrl.ToLowerIfCaseInsensitive(), (a, ts) => new { a, ts }).Where(a => !a.ts.Any()).Select(a => a.a).ToList();
@@ -299,7 +299,7 @@ namespace Tool.Handler
             //获取下载失败的url
             var errors = tasks.Result;
 
-            CommonUtil.Msg(report, Messages2.Gc ?? "");
+            StringExtensions2.Msg(report, Messages2.Gc ?? "");
 
             //组合未入队的url
             var s = zl.GroupJoin(errors, depth => depth.PageHyperLinkToUrl.ToLowerIfCaseInsensitive(), error => error.Url.ToLowerIfCaseInsensitive(), (depth, ts) => new { depth, ts }).Where(a => !a.ts.Any()).Select(a => a.depth).Select(p => new FileRecord()
@@ -313,7 +313,7 @@ namespace Tool.Handler
             }).ToList();
 
             //关联之前的数据
-            var adds = new ErrorUrlRepository().GetList<TempRecord>();
+            var adds = new ErrorUrlRepository().GetList<TempFileRecord>();
             // This Join runs only for its side effect of copying known type data onto matching
             // entries in s. ToList forces that to happen, and the joined list itself is discarded.
             adds.Join(s, a => a.Url.ToLowerIfCaseInsensitive(), b => b.ObjectUrl.ToLowerIfCaseInsensitive(), (a, b) =>
@@ -359,14 +359,14 @@ namespace Tool.Handler
             }
 
 
-            CommonUtil.Msg(report, StepMessages.Hw ?? "");
+            StringExtensions2.Msg(report, StepMessages.Hw ?? "");
             //查询出入库数量
             var add = SelectBatchToSave(allLists, d, n, s);
 
             Da.InsertBulk(BulkHelper.B(add));
 
             //清除超链
-            CommonUtil.Msg(report, StepMessages.Lh ?? "");
+            StringExtensions2.Msg(report, StepMessages.Lh ?? "");
             lists.ForEach(item =>
             {
                 item.PageHyperLinks = null;
@@ -377,14 +377,14 @@ namespace Tool.Handler
 
 
             #region 记录已下载数据
-            CommonUtil.Msg(report, StepMessages.Pc ?? "");
+            StringExtensions2.Msg(report, StepMessages.Pc ?? "");
             tasks2.Wait();
 
             var temps = tasks2.Result;
-            CommonUtil.Msg(report, StepMessages.Ea ?? "");
+            StringExtensions2.Msg(report, StepMessages.Ea ?? "");
             // Successful downloads are recorded once per URL. Records already in the store, or
             // failed by status code, are skipped.
-            var alist = lists.Where(p => !AppConfig.SortOrders.Contains(p.HttpStatusCode) && !temps.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new TempRecord()
+            var alist = lists.Where(p => !AppSettings2.SortOrders.Contains(p.HttpStatusCode) && !temps.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new TempFileRecord()
             {
                 ContentType = m.ContentType,
                 FileExtensionName = m.FileExtensionName,
@@ -400,11 +400,11 @@ namespace Tool.Handler
             //已下载文件入库
             DaTemp.InsertBulk(alist.ToList());
 
-            CommonUtil.Msg(report, StepMessages.Oj ?? "");
+            StringExtensions2.Msg(report, StepMessages.Oj ?? "");
 
             // Failures are recorded once per URL, checked against the error list read at the start
             // of this step.
-            var alist2 = lists.Where(p => AppConfig.SortOrders.Contains(p.HttpStatusCode) && !errors.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new ErrorRecord()
+            var alist2 = lists.Where(p => AppSettings2.SortOrders.Contains(p.HttpStatusCode) && !errors.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new ErrorUrlRecord()
             {
                 ContentType = m.ContentType,
                 CreateDate = DateTime.Now,

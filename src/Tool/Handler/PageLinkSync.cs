@@ -14,9 +14,9 @@ namespace Tool.Handler
         private static readonly FileDataAccess Da = new FileDataAccess();
         private static readonly DataRepository DaUrl = new DataRepository();
 
-        internal static void GetAllLinks(Action<ReportMessage> report)
+        internal static void GetAllLinks(Action<StatusMessage> report)
         {
-            CommonUtil.Msg(report, Messages.Ia);
+            StringExtensions2.Msg(report, Messages.Ia);
             // Pages already recorded in PageRecord were handled by an earlier run, so their GUIDs
             // are collected to exclude their files below.
             var validGuidList = DaUrl.GetList<PageRecord>().Select(p => p.PageGuid).Distinct()
@@ -33,11 +33,11 @@ namespace Tool.Handler
             // AppConfig.BaseDirectoryWithSlash.
             var fileList = validList
                 .Where(p => p.FileCustomType == 1
-                    && System.IO.File.Exists($@"{AppConfig.BaseDirectoryWithSlash}{p.TempFilePath}{p.TempFileName}")).ToList();
+                    && System.IO.File.Exists($@"{AppSettings2.BaseDirectoryWithSlash}{p.TempFilePath}{p.TempFileName}")).ToList();
             var result = 200;
-            DeviceInfo.ForEachTask(fileList, (obj =>
+            UrlHelper.ForEachTask(fileList, (obj =>
             {
-                var model = PageParser.GetPageUrl(obj);
+                var model = Phhr.GetPageUrl(obj);
                 model.A1.ForEach(item =>
                 {
                     // The parsed node and attribute references are dropped before storing, so
@@ -55,9 +55,9 @@ namespace Tool.Handler
                 });
                 // For SiteKind.J8, A2, A5 and A6 are never stored, and A1 and A3 are stored only
                 // when G17 is set. A4 is always stored.
-                if (AppConfig.CurrentDocument == SiteKind.J8)
+                if (AppSettings2.CurrentDocument == SiteKind.J8)
                 {
-                    if (AppConfig.G17)
+                    if (AppSettings2.G17)
                     {
                         DaUrl.InsertBulk(model.A1);
                         DaUrl.InsertBulk(model.A3);
@@ -72,19 +72,19 @@ namespace Tool.Handler
                     // A4 is stored when A23 is null or true. When A23 is false, J1 decides: 0
                     // stores all, 1 skips depth-1 pages, 2 stores only depth-1 pages, and 3 or any
                     // other value stores nothing.
-                    if (!AppState.A23.HasValue)
+                    if (!GlobalValues.A23.HasValue)
                     {
                         DaUrl.InsertBulk(model.A4);
                     }
                     else
                     {
-                        if (AppState.A23.Value)
+                        if (GlobalValues.A23.Value)
                         {
                             DaUrl.InsertBulk(model.A4);
                         }
                         else
                         {
-                            switch (AppConfig2.AppConfig.J1)
+                            switch (RuntimeState.AppConfig.J1)
                             {
                                 case 3:
 
@@ -118,9 +118,9 @@ namespace Tool.Handler
                 // The second group follows the same rules as the first: A9 and A12 take the place
                 // of A1 and A3, A10 takes the place of A2, A11 that of A4, and A13 and A14 those
                 // of A5 and A6.
-                if (AppConfig.CurrentDocument == SiteKind.J8)
+                if (AppSettings2.CurrentDocument == SiteKind.J8)
                 {
-                    if (AppConfig.G17)
+                    if (AppSettings2.G17)
                     {
                         DaUrl.InsertBulk(model.A9);
                         DaUrl.InsertBulk(model.A12);
@@ -132,19 +132,19 @@ namespace Tool.Handler
                     DaUrl.InsertBulk(model.A9);
                     DaUrl.InsertBulk(model.A10);
                     DaUrl.InsertBulk(model.A12);
-                    if (!AppState.A23.HasValue)
+                    if (!GlobalValues.A23.HasValue)
                     {
                         DaUrl.InsertBulk(model.A11);
                     }
                     else
                     {
-                        if (AppState.A23.Value)
+                        if (GlobalValues.A23.Value)
                         {
                             DaUrl.InsertBulk(model.A11);
                         }
                         else
                         {
-                            switch (AppConfig2.AppConfig.J1)
+                            switch (RuntimeState.AppConfig.J1)
                             {
                                 case 3:
 
@@ -177,7 +177,7 @@ namespace Tool.Handler
                 // The page is marked done only after all its inserts. A page that throws earlier
                 // gets no PageRecord and is picked up again on the next run.
                 DaUrl.Add(new PageRecord { _id = obj._id, PageGuid = obj.PageGuid });
-            }), msg => { CommonUtil.Msg(report, Messages.Sm + " " + msg); }, result);
+            }), msg => { StringExtensions2.Msg(report, Messages.Sm + " " + msg); }, result);
             // The stored GUIDs are snapshotted before stylesheet parsing, so links the parser adds
             // can be filtered against the items already stored.
             var allLinks = DaUrl.GetList<LinkItem>();
@@ -191,7 +191,7 @@ namespace Tool.Handler
             };
             // model1 is passed by ref, so the method may replace the instance. The lists read
             // below come from whatever it leaves in model1.
-            CssDocumentParser.GetCssLinkByDocument(ref model1, HttpService.Grc, report);
+            Cdhd.GetCssLinkByDocument(ref model1, HttpService.Grc, report);
 
             // The same anti-join as for pages: items whose GUID is already stored are not inserted
             // twice. A3 and A5 are inserted without this check.
@@ -221,7 +221,7 @@ namespace Tool.Handler
             // Type 2 files are always included; type 3 files only when G8 is set. The records are
             // keyed by ObjectUrl so each address yields one FileModel, and each FileModel gets a
             // new GUID and the current time.
-            var images = Da.GetList<FileRecord>().Where(p => p.FileCustomType == 2 || (AppConfig.G8 && p.FileCustomType == 3)).ToDict(p => new UrlKey2<string>(p.ObjectUrl),
+            var images = Da.GetList<FileRecord>().Where(p => p.FileCustomType == 2 || (AppSettings2.G8 && p.FileCustomType == 3)).ToDict(p => new UrlKey2<string>(p.ObjectUrl),
                 p => p, true).Select(
                     m => new FileModel
                     {

@@ -16,19 +16,19 @@ namespace Tool.Handler
         private static readonly DataRepository DaUrl = new DataRepository();
 
         // 入口：根据发布模式生成对应文件夹的目标路径命名
-        internal static void Generate(Action<ReportMessage> report)
+        internal static void Generate(Action<StatusMessage> report)
         {
             // Error records are loaded once and passed to every step. In ZipJpg mode only files,
             // pictures and, when G17 is set, background images are named, because that mode gives
             // images flat MD5-based names.
             var error = GetErrorUrlResult();
-            if (AppConfig.CurrentDocument == SiteKind.ZipJpg)
+            if (AppSettings2.CurrentDocument == SiteKind.ZipJpg)
             {
                 // Files are named first in both modes. Page naming reads the stored FileModel rows
                 // to copy temp and target names onto pages.
                 GenerateFilePathName(report, error);
                 GeneratePicturePathName(report, error);
-                if (AppConfig.G17) GenerateBgImgPathName(report, error);
+                if (AppSettings2.G17) GenerateBgImgPathName(report, error);
             }
             else
             {
@@ -46,24 +46,24 @@ namespace Tool.Handler
         // 获取错误信息
         private static ErrorUrlResult GetErrorUrlResult()
         {
-            var result = new ErrorUrlRepository().GetList<ErrorRecord>();
+            var result = new ErrorUrlRepository().GetList<ErrorUrlRecord>();
             return new ErrorUrlResult
             {
-                Page = result.Where(p => p.TypeEnum == (int)DownloadType.Page).ToList(),
-                Link = result.Where(p => p.TypeEnum == (int)DownloadType.Css).ToList(),
-                Scriipt = result.Where(p => p.TypeEnum == (int)DownloadType.Script).ToList(),
-                Picture = result.Where(p => p.TypeEnum == (int)DownloadType.Picture).ToList(),
-                BgImg = result.Where(p => p.TypeEnum == (int)DownloadType.BgImg).ToList(),
-                Font = result.Where(p => p.TypeEnum == (int)DownloadType.Font).ToList(),
-                Flash = result.Where(p => p.TypeEnum == (int)DownloadType.Flash).ToList(),
-                File = result.Where(p => p.TypeEnum == (int)DownloadType.File).ToList(),
+                Page = result.Where(p => p.TypeEnum == (int)ResourceType.Page).ToList(),
+                Link = result.Where(p => p.TypeEnum == (int)ResourceType.Css).ToList(),
+                Scriipt = result.Where(p => p.TypeEnum == (int)ResourceType.Script).ToList(),
+                Picture = result.Where(p => p.TypeEnum == (int)ResourceType.Picture).ToList(),
+                BgImg = result.Where(p => p.TypeEnum == (int)ResourceType.BgImg).ToList(),
+                Font = result.Where(p => p.TypeEnum == (int)ResourceType.Font).ToList(),
+                Flash = result.Where(p => p.TypeEnum == (int)ResourceType.Flash).ToList(),
+                File = result.Where(p => p.TypeEnum == (int)ResourceType.File).ToList(),
             };
         }
 
-        internal static void GeneratePagePathName(Action<ReportMessage> report, ErrorUrlResult error)
+        internal static void GeneratePagePathName(Action<StatusMessage> report, ErrorUrlResult error)
         {
             var items = DaUrl.GetList<FileRecord>();
-            GeneratePathName(ref items, GeneratePathNameCore.Page, DownloadType.Page, p => p.FileName + AppConfig.C5, report);
+            GeneratePathName(ref items, GeneratePathNameCore.Page, ResourceType.Page, p => p.FileName + AppSettings2.C5, report);
             var pages2 = DaUrl.GetList<FileModel>();
             // Pages are matched to stored file rows by ObjectUrl, and their temp and target path
             // fields are overwritten from those rows. Only pages with a match are changed, and the
@@ -82,14 +82,14 @@ namespace Tool.Handler
                 }
                 ).ToList();
 
-            CommonUtil.Msg(report, Messages.Pa);
+            StringExtensions2.Msg(report, Messages.Pa);
             // 将首页文件名设为默认首页文件名
-            if (AppConfig.CurrentDocument == SiteKind.DownloadKeepNameAndReplace || AppConfig.CurrentDocument == SiteKind.Download || AppConfig.CurrentDocument == SiteKind.Downloadkqi)
+            if (AppSettings2.CurrentDocument == SiteKind.DownloadKeepNameAndReplace || AppSettings2.CurrentDocument == SiteKind.Download || AppSettings2.CurrentDocument == SiteKind.Downloadkqi)
             {
                 // The first page is taken as the home page only when B3 is set and no page in its
                 // folder already has the default index name. Every page with the same MD5 is then
                 // moved onto that name and folder as well.
-                if (AppConfig2.AppConfig.B3)
+                if (RuntimeState.AppConfig.B3)
                 {
                     var first = items.FirstOrDefault();
                     if (first != null)
@@ -112,7 +112,7 @@ namespace Tool.Handler
             DaUrl.Upserts(items);
         }
 
-        internal static void GenerateStyleLinkPathName(Action<ReportMessage> report, ErrorUrlResult error)
+        internal static void GenerateStyleLinkPathName(Action<StatusMessage> report, ErrorUrlResult error)
         {
             var items = DaUrl.GetList<LinkUrlRecord>();
             if (items.Count == 0) return;
@@ -120,20 +120,20 @@ namespace Tool.Handler
             // Only rows whose content type contains "text/css" are named and stored. Other link
             // rows are neither renamed nor written back.
             var items_css = items.Where(p => p.ContentType.IsContains("text/css")).ToList();
-            GeneratePathName(ref items_css, GeneratePathNameCore.Css, DownloadType.Css, p => p.FileName + Tool.Common.ImageExtensions.Uy, report);
+            GeneratePathName(ref items_css, GeneratePathNameCore.Css, ResourceType.Css, p => p.FileName + Tool.Common.ImageExtensions.Uy, report);
 
-            CommonUtil.Msg(report, Messages.Gf);
+            StringExtensions2.Msg(report, Messages.Gf);
             DaUrl.Upserts(items_css);
         }
 
-        internal static void GenerateScriptPathName(Action<ReportMessage> report, ErrorUrlResult error)
+        internal static void GenerateScriptPathName(Action<StatusMessage> report, ErrorUrlResult error)
         {
             // Script URLs are de-duplicated with Co.Sc. Each survivor gets a new Guid row, and the
             // table is truncated and rebuilt afterwards, so earlier records of this type are
             // replaced rather than merged.
             var items = DaUrl.GetList<ScriptItem>()
                 .Select(p => p.ScriptUrl)
-                .Distinct(Co.IgnoreCaseComparer)
+                .Distinct(ComparerOptions.IgnoreCaseComparer)
                 .Select(url => new LinkUrlTagRecord
                 {
                     ScriptUrlGuid = Guid.NewGuid(),
@@ -141,18 +141,18 @@ namespace Tool.Handler
                     CreateDate = DateTime.Now
                 }).ToList();
 
-            GeneratePathName(ref items, GeneratePathNameCore.Script, DownloadType.Script, p => p.FileName + Tool.Common.ImageExtensions.Nq, report);
+            GeneratePathName(ref items, GeneratePathNameCore.Script, ResourceType.Script, p => p.FileName + Tool.Common.ImageExtensions.Nq, report);
 
-            CommonUtil.Msg(report, Messages.Wv);
+            StringExtensions2.Msg(report, Messages.Wv);
             DaUrl.Trancate<LinkUrlTagRecord>();
             DaUrl.InsertBulk(items);
         }
 
-        internal static void GeneratePicturePathName(Action<ReportMessage> report, ErrorUrlResult error)
+        internal static void GeneratePicturePathName(Action<StatusMessage> report, ErrorUrlResult error)
         {
             var items = DaUrl.GetList<PictureItem>()
                 .Select(p => p.PictureUrl)
-                .Distinct(Co.IgnoreCaseComparer)
+                .Distinct(ComparerOptions.IgnoreCaseComparer)
                 .Select(url => new PictureModel
                 {
                     PictureUrlGuid = Guid.NewGuid(),
@@ -160,31 +160,31 @@ namespace Tool.Handler
                     CreateDate = DateTime.Now
                 }).ToList();
 
-            GeneratePathName(ref items, GeneratePathNameCore.Picture, DownloadType.Picture, p =>
+            GeneratePathName(ref items, GeneratePathNameCore.Picture, ResourceType.Picture, p =>
             {
-                var ext = CommonUtil.GetUrlExtension(p.ObjectUrl);
+                var ext = StringExtensions2.GetUrlExtension(p.ObjectUrl);
                 // If the URL has no recognised picture extension, the fixed extension
                 // ImageExtensions.Ey is used instead.
-                if (CommonUtil.IsPicture(ext)) return p.FileName + ext;
+                if (StringExtensions2.IsPicture(ext)) return p.FileName + ext;
                 else return p.FileName + Tool.Common.ImageExtensions.Ey;
             }, report);
 
             // 生成 FilePath
-            if (AppConfig.CurrentDocument == SiteKind.ZipJpg)
+            if (AppSettings2.CurrentDocument == SiteKind.ZipJpg)
             {
                 GenerateImgPath(ref items);
             }
 
-            CommonUtil.Msg(report, Messages.Ww);
+            StringExtensions2.Msg(report, Messages.Ww);
             DaUrl.Trancate<PictureModel>();
             DaUrl.InsertBulk(items);
         }
 
-        internal static void GenerateBgImgPathName(Action<ReportMessage> report, ErrorUrlResult error)
+        internal static void GenerateBgImgPathName(Action<StatusMessage> report, ErrorUrlResult error)
         {
             var items = DaUrl.GetList<BgImgItem>()
             .Select(p => p.BgImgUrl)
-            .Distinct(Co.IgnoreCaseComparer)
+            .Distinct(ComparerOptions.IgnoreCaseComparer)
             .Select(url => new BgImgModel
             {
                 BgImgUrlGuid = Guid.NewGuid(),
@@ -192,29 +192,29 @@ namespace Tool.Handler
                 CreateDate = DateTime.Now
             }).ToList();
 
-            GeneratePathName(ref items, GeneratePathNameCore.BgImg, DownloadType.BgImg, p =>
+            GeneratePathName(ref items, GeneratePathNameCore.BgImg, ResourceType.BgImg, p =>
             {
-                var ext = CommonUtil.GetUrlExtension(p.ObjectUrl);
-                if (CommonUtil.IsPicture(ext)) return p.FileName + ext;
+                var ext = StringExtensions2.GetUrlExtension(p.ObjectUrl);
+                if (StringExtensions2.IsPicture(ext)) return p.FileName + ext;
                 else return p.FileName + Tool.Common.ImageExtensions.Ey;
             }, report);
 
             // 生成 FilePath
-            if (AppConfig.CurrentDocument == SiteKind.ZipJpg)
+            if (AppSettings2.CurrentDocument == SiteKind.ZipJpg)
             {
                 GenerateImgPath(ref items);
             }
 
-            CommonUtil.Msg(report, Messages.Jb);
+            StringExtensions2.Msg(report, Messages.Jb);
             DaUrl.Trancate<BgImgModel>();
             DaUrl.InsertBulk(items);
         }
 
-        internal static void GenerateFontPathName(Action<ReportMessage> report, ErrorUrlResult error)
+        internal static void GenerateFontPathName(Action<StatusMessage> report, ErrorUrlResult error)
         {
             var items = DaUrl.GetList<FontItem>()
             .Select(p => p.FontUrl)
-            .Distinct(Co.IgnoreCaseComparer)
+            .Distinct(ComparerOptions.IgnoreCaseComparer)
             .Select(url => new FontModel
             {
                 FontUrlGuid = Guid.NewGuid(),
@@ -222,25 +222,25 @@ namespace Tool.Handler
                 CreateDate = DateTime.Now
             }).ToList();
 
-            GeneratePathName(ref items, GeneratePathNameCore.Font, DownloadType.Font, p => 
+            GeneratePathName(ref items, GeneratePathNameCore.Font, ResourceType.Font, p => 
             {
-                var ext = CommonUtil.GetUrlExtension(p.ObjectUrl);
+                var ext = StringExtensions2.GetUrlExtension(p.ObjectUrl);
                 // A font without an extension in its URL keeps its bare name, and a null name
                 // becomes empty.
                 if (!string.IsNullOrWhiteSpace(ext)) return p.FileName + ext;
                 else return p.FileName ?? "";
             }, report);
 
-            CommonUtil.Msg(report, Messages.Ry);
+            StringExtensions2.Msg(report, Messages.Ry);
             DaUrl.Trancate<FontModel>();
             DaUrl.InsertBulk(items);
         }
 
-        internal static void GenerateFlashPathName(Action<ReportMessage> report, ErrorUrlResult error)
+        internal static void GenerateFlashPathName(Action<StatusMessage> report, ErrorUrlResult error)
         {
             var items = DaUrl.GetList<FlashItem>()
             .Select(p => p.FlashUrl)
-            .Distinct(Co.IgnoreCaseComparer)
+            .Distinct(ComparerOptions.IgnoreCaseComparer)
             .Select(url => new FlashModel
             {
                 FlashUrlGuid = Guid.NewGuid(),
@@ -248,39 +248,39 @@ namespace Tool.Handler
                 CreateDate = DateTime.Now
             }).ToList();
 
-            GeneratePathName(ref items, GeneratePathNameCore.Flash, DownloadType.Flash, p =>
+            GeneratePathName(ref items, GeneratePathNameCore.Flash, ResourceType.Flash, p =>
             {
-                var ext = CommonUtil.GetUrlExtension(p.ObjectUrl);
+                var ext = StringExtensions2.GetUrlExtension(p.ObjectUrl);
                 if (!string.IsNullOrWhiteSpace(ext)) return p.FileName + ext;
                 else return p.FileName + Tool.Common.ImageExtensions.Ce;
             }, report);
 
-            CommonUtil.Msg(report, Messages.Qj);
+            StringExtensions2.Msg(report, Messages.Qj);
             DaUrl.Trancate<FlashModel>();
             DaUrl.InsertBulk(items);
         }
 
-        internal static void GenerateFilePathName(Action<ReportMessage> report, ErrorUrlResult error)
+        internal static void GenerateFilePathName(Action<StatusMessage> report, ErrorUrlResult error)
         {
             var items = DaUrl.GetList<FileModel>();
             if (items.Count == 0) return;
 
-            GeneratePathName(ref items, GeneratePathNameCore.File, DownloadType.File, p =>
+            GeneratePathName(ref items, GeneratePathNameCore.File, ResourceType.File, p =>
             {
                 // An extension already stored on the row takes priority over one parsed from the
                 // URL.
-                var ext = !string.IsNullOrWhiteSpace(p.FileExtensionName) ? p.FileExtensionName : CommonUtil.GetUrlExtension(p.ObjectUrl);
+                var ext = !string.IsNullOrWhiteSpace(p.FileExtensionName) ? p.FileExtensionName : StringExtensions2.GetUrlExtension(p.ObjectUrl);
                 if (!string.IsNullOrWhiteSpace(ext)) return p.FileName + ext;
                 else return p.FileName ?? "";
             }, report);
 
             // 生成 FilePath
-            if (AppConfig.CurrentDocument == SiteKind.ZipJpg)
+            if (AppSettings2.CurrentDocument == SiteKind.ZipJpg)
             {
                 GenerateImgPath(ref items);
             }
 
-            CommonUtil.Msg(report, Messages.Dk);
+            StringExtensions2.Msg(report, Messages.Dk);
             DaUrl.Upserts(items);
         }
 
@@ -296,18 +296,18 @@ namespace Tool.Handler
                 if (item == null) continue;
 
                 item.FilePath = "/";
-                var ext = CommonUtil.GetUrlExtension(item.ObjectUrl);
+                var ext = StringExtensions2.GetUrlExtension(item.ObjectUrl);
                 if (ext.IsWhiteSpace()) ext = ImageExtensions.Ey;
                 item.FileName = item.Md5Value + ext;
             }
         }
 
         // 生成目标路径命名
-        private static void GeneratePathName<T>(ref List<T> urls, Action<T> generatePathName, DownloadType typeEnum, Func<T, string> setNameExt, Action<ReportMessage> report) where T : class, IDbObject, new()
+        private static void GeneratePathName<T>(ref List<T> urls, Action<T> generatePathName, ResourceType typeEnum, Func<T, string> setNameExt, Action<StatusMessage> report) where T : class, IDbObject, new()
         {
             // urls is changed in place: each step below writes into the same row objects, and
             // callers persist the list after this returns.
-            var typeEnumName = CommonUtil.ToTypeName(typeEnum);
+            var typeEnumName = StringExtensions2.ToTypeName(typeEnum);
 
             // 获取文件信息，文件MD5
             var files = Da.GetListByTypeEnum(typeEnum);
@@ -316,7 +316,7 @@ namespace Tool.Handler
             // Batches of 2000 rows only pace the progress messages; the work inside a batch is the
             // same as without batching.
             var batchSize = 2000;
-            CommonUtil.Msg(report, Constants.Xw + typeEnumName + Constants.Ec);
+            StringExtensions2.Msg(report, Constants.Xw + typeEnumName + Constants.Ec);
 
             // 对相同文件，写入临时路径与文件名
             urls.Join(
@@ -328,7 +328,7 @@ namespace Tool.Handler
                     // Returning default(T) from the join selector only drops the pair from the
                     // discarded join result; the row stays in urls with no temp path, so the hash
                     // and naming steps below skip it.
-                    if (!File.Exists(AppConfig.BaseDirectoryWithSlash + q.TempPathName + q.TempFileName)) return default(T);
+                    if (!File.Exists(AppSettings2.BaseDirectoryWithSlash + q.TempPathName + q.TempFileName)) return default(T);
                     p.TempFilePath = q.TempPathName;
                     p.TempFileName = q.TempFileName;
                     // FileExtensionName is filled only for rows whose temp file exists. It holds
@@ -341,7 +341,7 @@ namespace Tool.Handler
 
             urls.ForBatch(batchSize, (rs, start, end) =>
             {
-                CommonUtil.Msg(report, Messages.Ja + typeEnumName + ImageExtensions.Rd + ": " + start + "-" + end + "/" + total);
+                StringExtensions2.Msg(report, Messages.Ja + typeEnumName + ImageExtensions.Rd + ": " + start + "-" + end + "/" + total);
 
                 // 重组 Md5、文件与文件路径
                 foreach (var item in rs)
@@ -350,10 +350,10 @@ namespace Tool.Handler
                     // name. Others keep whatever FilePath and FileName they were loaded with.
                     if (!item.TempFilePath.IsWhiteSpace() && !item.TempFileName.IsWhiteSpace())
                     {
-                        item.Md5Value = (AppConfig.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName).ComputeFileMd5();
+                        item.Md5Value = (AppSettings2.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName).ComputeFileMd5();
                         generatePathName(item);
 
-                        item.FileName = Dms.StripInvalidChars(item.FileName); // 过滤不规范字符
+                        item.FileName = DirectoryNamer.StripInvalidChars(item.FileName); // 过滤不规范字符
                         // When stripping invalid characters leaves nothing, a 12-character random
                         // hex name is used, so every hashed row ends with a non-blank name.
                         if (item.FileName.IsWhiteSpace()) item.FileName = Guid.NewGuid().ToString("N").Substring(0, 12);
@@ -378,7 +378,7 @@ namespace Tool.Handler
             }).ToList();
 
             // 【同一格式下 FilePath FileName 重复】，FileName相同但MD5不同的处理：循环现象的处理：重新改名并且反复执行直至不存在现象停止
-            CommonUtil.Msg(report, ImageExtensions.Hj + typeEnumName + ImageExtensions.Ds);
+            StringExtensions2.Msg(report, ImageExtensions.Hj + typeEnumName + ImageExtensions.Ds);
             var totalRepeat = 0;
             // Renaming one clash can create a new one (for example "a1" already used by another
             // file). The scan therefore repeats until no clashes remain, but at most ten passes
@@ -409,11 +409,11 @@ namespace Tool.Handler
                 var num = 0;
                 foreach (var row in repeats)
                 {
-                    CommonUtil.Msg(report, ImageExtensions.Bn + typeEnumName + ImageExtensions.Ds + ": " + (++num) + "/" + repeats.Count);
+                    StringExtensions2.Msg(report, ImageExtensions.Bn + typeEnumName + ImageExtensions.Ds + ": " + (++num) + "/" + repeats.Count);
 
                     // Ordering by Depth, then by _id, makes the shallowest, earliest stored row
                     // keep the original name. Later rows with different content are renumbered.
-                    var samepath = rows.Where(p => CommonUtil.IsEqual(p.FilePath, row.FilePath) && CommonUtil.IsEqual(p.FileName, row.FileName) && p.FileExtensionName.IsEquals(row.FileExtensionName))
+                    var samepath = rows.Where(p => StringExtensions2.IsEqual(p.FilePath, row.FilePath) && StringExtensions2.IsEqual(p.FileName, row.FileName) && p.FileExtensionName.IsEquals(row.FileExtensionName))
                         .OrderBy(p => p.Depth)
                         .ThenBy(p => ((IDb)p)._id)
                         .ToList();
@@ -429,7 +429,7 @@ namespace Tool.Handler
                         {
                             // A later row whose content matches one already kept reuses that row's
                             // path and name instead of getting a suffix.
-                            var same = result.Find(p => CommonUtil.IsEqual(item.Md5Value, p.Md5Value));
+                            var same = result.Find(p => StringExtensions2.IsEqual(item.Md5Value, p.Md5Value));
                             // FilePath Md5Value 相同
                             if (same != null)
                             {
@@ -444,7 +444,7 @@ namespace Tool.Handler
                                 // "logo", "logo1", "logo2" and so on. After 100 attempts a random
                                 // 10-character name replaces it, which breaks a loop that could
                                 // otherwise run forever.
-                                while (result.Exists(path => CommonUtil.IsEqual(item.FileName, path.FileName)))
+                                while (result.Exists(path => StringExtensions2.IsEqual(item.FileName, path.FileName)))
                                 {
                                     item.FileName = nexttag + next;
                                     next++;
@@ -458,7 +458,7 @@ namespace Tool.Handler
             }
 
             //【同一格式下 FilePath FileName 相同，MD5也相同 的问题】
-            if (AppConfig.D3)
+            if (AppSettings2.D3)
             {
                 var repeats = urls.Where(p => p.FilePath != null && p.FileName != null && p.Md5Value != null)
                     .GroupBy(p => new { Md5Value = p.Md5Value }, (p, q) => new { Md5Value = p.Md5Value, Total = q.Count() }
@@ -478,9 +478,9 @@ namespace Tool.Handler
                     {
                         // Progress is reported only on every tenth group: the counter is read
                         // before the increment, so groups 1, 11, 21 and so on are reported.
-                        if (num2++ % 10 == 0) CommonUtil.Msg(report, ImageExtensions.Bn + typeEnumName + ImageExtensions.Ds + ": " + num2 + "/" + repeats.Count);
+                        if (num2++ % 10 == 0) StringExtensions2.Msg(report, ImageExtensions.Bn + typeEnumName + ImageExtensions.Ds + ": " + num2 + "/" + repeats.Count);
 
-                        var samepath = rows.Where(p => CommonUtil.IsEqual(p.Md5Value, row.Md5Value))
+                        var samepath = rows.Where(p => StringExtensions2.IsEqual(p.Md5Value, row.Md5Value))
                             .OrderBy(p => p.Depth)
                             .ThenBy(p => ((IDb)p)._id)
                             .ToList();
@@ -494,7 +494,7 @@ namespace Tool.Handler
                             }
                             else
                             {
-                                var same = result.Find(p => CommonUtil.IsEqual(item.Md5Value, p.Md5Value));
+                                var same = result.Find(p => StringExtensions2.IsEqual(item.Md5Value, p.Md5Value));
                                 // FilePath Md5Value 相同
                                 if (same != null)
                                 {
@@ -505,7 +505,7 @@ namespace Tool.Handler
                                 {
                                     var next = 1;
                                     var nexttag = item.FileName;
-                                    while (result.Exists(path => CommonUtil.IsEqual(item.FileName, path.FileName)))
+                                    while (result.Exists(path => StringExtensions2.IsEqual(item.FileName, path.FileName)))
                                     {
                                         item.FileName = nexttag + next;
                                         next++;
@@ -524,7 +524,7 @@ namespace Tool.Handler
 
             urls.ForBatch(batchSize, (items, start, end) =>
             {
-                CommonUtil.Msg(report, ImageExtensions.Qw + typeEnumName + ImageExtensions.Na + ": " + start + "-" + end + "/" + total);
+                StringExtensions2.Msg(report, ImageExtensions.Qw + typeEnumName + ImageExtensions.Na + ": " + start + "-" + end + "/" + total);
                 foreach (var item in items)
                 {
                     // The extension is appended only at the end, after all the clash checks that
@@ -540,27 +540,27 @@ namespace Tool.Handler
         {
             internal static void Page(FileRecord item)
             {
-                CommonUtil.SetPathName(item, AppConfig.F1, DownloadType.Page);
+                StringExtensions2.SetPathName(item, AppSettings2.F1, ResourceType.Page);
             }
 
             internal static void Css(LinkUrlRecord item)
             {
-                CommonUtil.SetPathName(item, AppConfig.F3, DownloadType.Css);
+                StringExtensions2.SetPathName(item, AppSettings2.F3, ResourceType.Css);
             }
 
             internal static void Script(LinkUrlTagRecord item)
             {
-                CommonUtil.SetPathName(item, AppConfig.F2, DownloadType.Script);
+                StringExtensions2.SetPathName(item, AppSettings2.F2, ResourceType.Script);
             }
 
             internal static void Picture(PictureModel item)
             {
-                CommonUtil.SetPathName(item, AppConfig.F4, DownloadType.Picture);
+                StringExtensions2.SetPathName(item, AppSettings2.F4, ResourceType.Picture);
             }
 
             internal static void BgImg(BgImgModel item)
             {
-                CommonUtil.SetPathName(item, AppConfig.F5, DownloadType.BgImg);
+                StringExtensions2.SetPathName(item, AppSettings2.F5, ResourceType.BgImg);
             }
 
             internal static void Font(FontModel item)
@@ -570,12 +570,12 @@ namespace Tool.Handler
 
             internal static void Flash(FlashModel item)
             {
-                CommonUtil.SetPathName(item, AppConfig.F7, DownloadType.Flash);
+                StringExtensions2.SetPathName(item, AppSettings2.F7, ResourceType.Flash);
             }
 
             internal static void File(FileModel item)
             {
-                CommonUtil.SetPathName(item, AppConfig.F8, DownloadType.File);
+                StringExtensions2.SetPathName(item, AppSettings2.F8, ResourceType.File);
             }
         }
     }

@@ -18,15 +18,15 @@ namespace Tool.Handler
     {
         private static readonly DataRepository _da = new DataRepository();
 
-        internal static void Download(Action<ReportMessage> report)
+        internal static void Download(Action<StatusMessage> report)
         {
             // The batch size is read once and shared by every step.
-            var pageSize = ConfigReader.A(AppConfig.G3);
+            var pageSize = ConfigReader.A(AppSettings2.G3);
             // File sites fetch only background images (when G17 is set), pictures and files. Other
             // sites fetch every kind, scripts first.
-            if (AppConfig.CurrentDocument == SiteKind.File)
+            if (AppSettings2.CurrentDocument == SiteKind.File)
             {
-                if (AppConfig.G17)
+                if (AppSettings2.G17)
                 {
                     Generate.BgImg(report, pageSize);
                 }
@@ -50,9 +50,9 @@ namespace Tool.Handler
         /// </summary>
         protected class Generate
         {
-            internal static void Script(Action<ReportMessage> report, int pageSize)
+            internal static void Script(Action<StatusMessage> report, int pageSize)
             {
-                CommonUtil.Msg(report, Constants.Vx + AppConstants.Fl);
+                StringExtensions2.Msg(report, Constants.Vx + AppConstants.Fl);
                 var dbList = _da.GetList<ScriptItem>();
                 // ToDict keys on the URL, so each URL appears only once and keeps the PageUrl of
                 // the entry that wins. Each run gets fresh Guids and CreateDate values, so these
@@ -64,14 +64,14 @@ namespace Tool.Handler
                     PageUrl = p.Value.PageUrl,
                     CreateDate = DateTime.Now
                 }).ToList();
-                CommonUtil.Msg(report, Constants.Aa + AppConstants.Fl);
-                Down.Start(repeat, DownloadType.Script, report, pageSize);
+                StringExtensions2.Msg(report, Constants.Aa + AppConstants.Fl);
+                Down.Start(repeat, ResourceType.Script, report, pageSize);
             }
 
-            internal static void Picture(Action<ReportMessage> report, int pageSize)
+            internal static void Picture(Action<StatusMessage> report, int pageSize)
             {
 
-                CommonUtil.Msg(report, Constants.Vx + AppConstants.Pa);
+                StringExtensions2.Msg(report, Constants.Vx + AppConstants.Pa);
                 var dbList = _da.GetList<PictureItem>();
                 var repeat = dbList.ToDict(p => p.PictureUrl, p => p, true, Scof.ScPic).Select(p => new PictureModel()
                 {
@@ -80,13 +80,13 @@ namespace Tool.Handler
                     PageUrl = p.Value.PageUrl,
                     CreateDate = DateTime.Now
                 }).ToList();
-                CommonUtil.Msg(report, Constants.Aa + AppConstants.Pa);
-                Down.Start(repeat, DownloadType.Picture, report, pageSize);
+                StringExtensions2.Msg(report, Constants.Aa + AppConstants.Pa);
+                Down.Start(repeat, ResourceType.Picture, report, pageSize);
             }
 
-            internal static void BgImg(Action<ReportMessage> report, int pageSize)
+            internal static void BgImg(Action<StatusMessage> report, int pageSize)
             {
-                CommonUtil.Msg(report, Constants.Vx + AppConstants.Rx);
+                StringExtensions2.Msg(report, Constants.Vx + AppConstants.Rx);
                 var dbList = _da.GetList<BgImgItem>();
                 var repeat = dbList.ToDict(p => p.BgImgUrl, p => p, true, Scof.ScBgImg).Select(p => new BgImgModel()
                 {
@@ -95,13 +95,13 @@ namespace Tool.Handler
                     PageUrl = p.Value.PageUrl,
                     CreateDate = DateTime.Now
                 }).ToList();
-                CommonUtil.Msg(report, Constants.Aa + AppConstants.Rx);
-                Down.Start(repeat, DownloadType.BgImg, report, pageSize);
+                StringExtensions2.Msg(report, Constants.Aa + AppConstants.Rx);
+                Down.Start(repeat, ResourceType.BgImg, report, pageSize);
             }
 
-            internal static void Font(Action<ReportMessage> report, int pageSize)
+            internal static void Font(Action<StatusMessage> report, int pageSize)
             {
-                CommonUtil.Msg(report, Constants.Vx + AppConstants.Yh);
+                StringExtensions2.Msg(report, Constants.Vx + AppConstants.Yh);
                 var dbList = _da.GetList<FontItem>();
                 var repeat = dbList.ToDict(p => p.FontUrl, p => p, true, Scof.ScFont).Select(p => new FontModel()
                 {
@@ -110,13 +110,13 @@ namespace Tool.Handler
                     PageUrl = p.Value.PageUrl,
                     CreateDate = DateTime.Now
                 }).ToList();
-                CommonUtil.Msg(report, Constants.Aa + AppConstants.Yh);
-                Down.Start(repeat, DownloadType.Font, report, pageSize);
+                StringExtensions2.Msg(report, Constants.Aa + AppConstants.Yh);
+                Down.Start(repeat, ResourceType.Font, report, pageSize);
             }
 
-            internal static void Flash(Action<ReportMessage> report, int pageSize)
+            internal static void Flash(Action<StatusMessage> report, int pageSize)
             {
-                CommonUtil.Msg(report, Constants.Vx + AppConstants.Ed);
+                StringExtensions2.Msg(report, Constants.Vx + AppConstants.Ed);
                 var dbList = _da.GetList<FlashItem>();
                 var repeat = dbList.ToDict(p => p.FlashUrl, p => p, true, Scof.ScFlash).Select(p => new FlashModel()
                 {
@@ -125,18 +125,18 @@ namespace Tool.Handler
                     PageUrl = p.Value.PageUrl,
                     CreateDate = DateTime.Now
                 }).ToList();
-                CommonUtil.Msg(report, Constants.Aa + AppConstants.Ed);
-                Down.Start(repeat, DownloadType.Flash, report, pageSize);
+                StringExtensions2.Msg(report, Constants.Aa + AppConstants.Ed);
+                Down.Start(repeat, ResourceType.Flash, report, pageSize);
             }
 
-            internal static void File(Action<ReportMessage> report, int pageSize)
+            internal static void File(Action<StatusMessage> report, int pageSize)
             {
-                CommonUtil.Msg(report, Constants.Vx + AppConstants.Ar);
+                StringExtensions2.Msg(report, Constants.Vx + AppConstants.Ar);
                 // Files are passed as stored, with no merging of duplicates, so any IsDown flags
                 // already stored decide what gets skipped.
                 var dbList = _da.GetList<FileModel>();
-                CommonUtil.Msg(report, Constants.Aa + AppConstants.Ar);
-                Down.Start(dbList, DownloadType.File, report, pageSize);
+                StringExtensions2.Msg(report, Constants.Aa + AppConstants.Ar);
+                Down.Start(dbList, ResourceType.File, report, pageSize);
             }
         }
 
@@ -149,9 +149,9 @@ namespace Tool.Handler
             /// Downloads in batches of pageSize until no item is left with IsDown other than true.
             /// A pageSize of zero or less makes Take return nothing, so the loop ends at once.
             /// </summary>
-            internal static void Start<T>(List<T> lists, DownloadType typeEnum, Action<ReportMessage> report, int pageSize) where T : class, IDbObject
+            internal static void Start<T>(List<T> lists, ResourceType typeEnum, Action<StatusMessage> report, int pageSize) where T : class, IDbObject
             {
-                var isContent = CommonUtil.IsContent(typeEnum);
+                var isContent = StringExtensions2.IsContent(typeEnum);
                 while (true)
                 {
                     var total = lists.Count;
@@ -172,13 +172,13 @@ namespace Tool.Handler
             /// number is shared by the fetch callback and the progress callback without locking. If
             /// ForEachTask runs items in parallel, the counts shown may skip or repeat.
             /// </summary>
-            internal static void DownLoad<T>(List<T> lists, DownloadType typeEnum, int downTotal, int total, Action<ReportMessage> report, bool isContent) where T : class, IDbObject
+            internal static void DownLoad<T>(List<T> lists, ResourceType typeEnum, int downTotal, int total, Action<StatusMessage> report, bool isContent) where T : class, IDbObject
             {
                 var number = 0;
-                CommonUtil.ForEachTask(lists, item =>
+                StringExtensions2.ForEachTask(lists, item =>
                 {
                     IRestResponse response = null;
-                    if (typeEnum == DownloadType.Script)
+                    if (typeEnum == ResourceType.Script)
                     {
                         // Scripts go through Grs and every other kind through Grf.
                         response = HttpService.Grs(item, 0);
@@ -195,7 +195,7 @@ namespace Tool.Handler
                     number++;
                     // Example: with 40 of 100 done and the third report of this batch, this shows
                     // 43/100 and the URL's path and query.
-                    CommonUtil.Msg(report, $"{Messages.Xn}{downTotal + number}/{total}：{CommonUtil.ToPathQuery(model.ObjectUrl)}");
+                    StringExtensions2.Msg(report, $"{Messages.Xn}{downTotal + number}/{total}：{StringExtensions2.ToPathQuery(model.ObjectUrl)}");
                 }, isContent);
             }
         }

@@ -23,7 +23,7 @@ namespace Tool.Handler
 
         internal static void R(Action<DoWorkEventArgs> work, DoWorkEventArgs e, SiteKind kind)
         {
-            AppConfig.E1 = false;
+            AppSettings2.E1 = false;
             Running = true;
             try
             {
@@ -31,7 +31,7 @@ namespace Tool.Handler
             }
             catch (Exception ex)
             {
-                Logger.Log(kind.ToString(), ex);
+                ErrorLog.Log(kind.ToString(), ex);
             }
             finally
             {
@@ -47,9 +47,9 @@ namespace Tool.Handler
     {
         internal static void A()
         {
-            AppConfig.E1 = false;
+            AppSettings2.E1 = false;
             LiteStore.CloseAll();
-            if (string.IsNullOrWhiteSpace(AppConfig2.TempSaveDir))
+            if (string.IsNullOrWhiteSpace(RuntimeState.TempSaveDir))
             {
                 return;
             }
@@ -58,7 +58,7 @@ namespace Tool.Handler
             {
                 try
                 {
-                    File.Delete(AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + f);
+                    File.Delete(AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + f);
                 }
                 catch (Exception)
                 {
@@ -75,9 +75,9 @@ namespace Tool.Handler
     {
         internal static void ConfigFilter()
         {
-            if (AppConfig2.AppConfig == null)
+            if (RuntimeState.AppConfig == null)
             {
-                AppConfig2.AppConfig = new SettingsDataAccess<SiteConfig>().Get();
+                RuntimeState.AppConfig = new SettingsDataAccess<SpecialTagSet>().Get();
             }
         }
     }
@@ -91,7 +91,7 @@ namespace Tool.Handler
 
         internal static int A(string key)
         {
-            return int.TryParse(ImageChecker.GetConfigValue(key), out var n) && n > 0 ? n : DefaultSize;
+            return int.TryParse(ReportUtils.GetConfigValue(key), out var n) && n > 0 ? n : DefaultSize;
         }
     }
 
@@ -114,7 +114,7 @@ namespace Tool.Handler
                 return list;
             }
 
-            return list.Where(p => !Excludes.Exists(x => p.ObjectUrl.IsContain(x) || CommonUtil.GetUrlExtension(p.ObjectUrl).IsEqual(x))).ToList();
+            return list.Where(p => !Excludes.Exists(x => p.ObjectUrl.IsContain(x) || StringExtensions2.GetUrlExtension(p.ObjectUrl).IsEqual(x))).ToList();
         }
     }
 

@@ -15,10 +15,10 @@ namespace Tool.Handler
         /// </summary>
         internal static string[] GetSp()
         {
-            if (AppState.A3.FileExists() == false) return null;
+            if (GlobalValues.A3.FileExists() == false) return null;
             try
             {
-                using (LiteDatabase db = new LiteDatabase(new ConnectionString { Filename = AppState.A3, Password = AppState.A6 }))
+                using (LiteDatabase db = new LiteDatabase(new ConnectionString { Filename = GlobalValues.A3, Password = GlobalValues.A6 }))
                 {
                     var bfStatists = db.GetCollection<SeedRecord>(CollectionNames.A3()).FindAll();
                     // Only the first record is used, and any others are ignored.

@@ -17,7 +17,6 @@ using System.Text;
 
 namespace Tool.Handler
 {
-	using ConfigModel = Tool.Models.DownloadSetting;
 
 	internal class SiteCrawler
 	{
@@ -35,47 +34,47 @@ namespace Tool.Handler
 
 			Scg.ConfigFilter();
 
-			if (AppConfig.CurrentDocument == SiteKind.F && Cus.TryGetAfterMatch(url, out string dsUrl))
+			if (AppSettings2.CurrentDocument == SiteKind.F && UrlMatcher.TryGetAfterMatch(url, out string dsUrl))
 			{
-				string dmeHost = CommonUtil.ToUri(dsUrl).Host;
+				string dmeHost = StringExtensions2.ToUri(dsUrl).Host;
 
-				AppConfig2.TempSaveDir = Dms.BuildTempDirName(dmeHost);
+				RuntimeState.TempSaveDir = DirectoryNamer.BuildTempDirName(dmeHost);
 
-				AppConfig2.SaveDir = Dms.FindAvailableDirName(dmeHost);
+				RuntimeState.SaveDir = DirectoryNamer.FindAvailableDirName(dmeHost);
 			}
 			else
 			{
-				string dmeHost = Dms.BuildDomainFolderName(CommonUtil.ToUri(url).Host);
+				string dmeHost = DirectoryNamer.BuildDomainFolderName(StringExtensions2.ToUri(url).Host);
 
-				AppConfig2.TempSaveDir = Dms.BuildTempDirName(dmeHost);
+				RuntimeState.TempSaveDir = DirectoryNamer.BuildTempDirName(dmeHost);
 
-				AppConfig2.SaveDir = Dms.FindAvailableDirName(dmeHost);
+				RuntimeState.SaveDir = DirectoryNamer.FindAvailableDirName(dmeHost);
 			}
 
-			Action<ReportMessage> reportw = report;
+			Action<StatusMessage> reportw = report;
 			ReportProgress(reportw, i++);
 
-			CommonUtil.CreateDirectory(AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir);
+			StringExtensions2.CreateDirectory(AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir);
 
-			CommonUtil.CreateDirectory(AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Eb.Iq);
+			StringExtensions2.CreateDirectory(AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Iq);
 
 			FileHelper.DeleteFiles(new[]
 			{
-				AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Eb.Bg,
-				AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Eb.Kh,
+				AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Bg,
+				AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Kh,
 				// LiteDB 5 keeps unmerged writes beside each store; left behind, they bring the last run's records back
-				AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Eb.Bg.Replace(".db", "-log.db"),
-				AppConfig.BaseDirectoryWithSlash + AppConfig2.TempSaveDir + Eb.Kh.Replace(".db", "-log.db")
+				AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Bg.Replace(".db", "-log.db"),
+				AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Kh.Replace(".db", "-log.db")
 			});
 
-			Action<ReportMessage> reportx = report;
+			Action<StatusMessage> reportx = report;
 			ReportProgress(reportx, i++);
 
 			Task<IRestResponse> task = Task.Run(() => HttpService.Gpr(url, AppConfig.C3, AppConfig.B2, 0));
 
 			task.TaskStatus(1000, () =>
 			{
-				Action<ReportMessage> reporty = report;
+				Action<StatusMessage> reporty = report;
 
 				ReportProgress(reporty, i++);
 			});
@@ -87,12 +86,12 @@ namespace Tool.Handler
 				return false;
 			}
 
-			Action<ReportMessage> reportz = report;
+			Action<StatusMessage> reportz = report;
 			ReportProgress(reportz, i++);
 
 			var detectEncoding = resp.GetResponseEncodingThenGuess();
 
-			var encodingType = CommonUtil.IsEqual(AppConfig.B1, Eb.Si) ? detectEncoding : AppConfig.B1;
+			var encodingType = StringExtensions2.IsEqual(AppSettings2.B1, Eb.Si) ? detectEncoding : AppSettings2.B1;
 
 			AppConfig2.RequestModel = new D2
 			{
@@ -107,53 +106,53 @@ namespace Tool.Handler
 				UserAgent = AppConfig.C3
 			};
 
-			Action<ReportMessage> reportzz = report;
+			Action<StatusMessage> reportzz = report;
 			ReportProgress(reportzz, i++);
 
 			var hosts = new List<string>();
 
-			hosts.AddRange(AppConfig.A5);
+			hosts.AddRange(AppSettings2.A5);
 
-			if (AppConfig.A5.Count == 0)
+			if (AppSettings2.A5.Count == 0)
 			{
-				hosts.Add(ImageChecker.GetSiteDomain(url));
+				hosts.Add(ReportUtils.GetSiteDomain(url));
 			}
 
-			AppConfig2.Hosts = hosts.OrderBy(p => p).ToList();
+			RuntimeState.Hosts = hosts.OrderBy(p => p).ToList();
 
 			DeleteErrorRecord();
 
-			Action<ReportMessage> reportzzz = report;
+			Action<StatusMessage> reportzzz = report;
 			ReportProgress(reportzzz, i++);
 
-			AppConfig2.ReadWriteModel = new D27
+			RuntimeState.ReadWriteModel = new ReadWriteSettings
 			{
-				TempUrlPathNameModels = DaTemp.GetList<TempRecord>(),
-				ErrorUrlModels = DaTemp.GetList<ErrorRecord>().OrderByDescending(p => p.CreateDate).ToList(),
-				InsertBulk = DaTemp.InsertBulk<TempRecord>,
-				DeleteBulk = DaTemp.DeleteBulk<TempRecord>,
+				TempUrlPathNameModels = DaTemp.GetList<TempFileRecord>(),
+				ErrorUrlModels = DaTemp.GetList<ErrorUrlRecord>().OrderByDescending(p => p.CreateDate).ToList(),
+				InsertBulk = DaTemp.InsertBulk<TempFileRecord>,
+				DeleteBulk = DaTemp.DeleteBulk<TempFileRecord>,
 				InsertBulkError = DaTemp.InsertBulk
 			};
 			
-			SiteConfig md = AppConfig2.AppConfig;
+			SpecialTagSet md = RuntimeState.AppConfig;
 
 			BulkHelper.A(md.J2);
 
 			ConfigureReplacement(md);
 
-			LinkPostProcessor.LoadSelection(md);
+			RandomSelector.LoadSelection(md);
 
-			ContentPostProcessor.LoadReplacements(md);
+			ReplacementRules.LoadReplacements(md);
 
-			HtmlCleaner.LoadRules(md);
+			RegexFilter.LoadRules(md);
 
-			Action<ReportMessage> reportzzzz = report;
+			Action<StatusMessage> reportzzzz = report;
 			ReportProgress(reportzzzz, i);
 
 			return true;
 		}
 
-		private static void ReportProgress(Action<ReportMessage> report, int i)
+		private static void ReportProgress(Action<StatusMessage> report, int i)
 		{
 			var strt = new StringBuilder();
 
@@ -162,7 +161,7 @@ namespace Tool.Handler
 				strt.Append(".");
 			}
 
-			CommonUtil.Msg(report, $"{Dg.Og}{strt}");
+			StringExtensions2.Msg(report, $"{Dg.Og}{strt}");
 		}
 
 		private static void ConfigureReplacement(SiteConfig md)
@@ -187,9 +186,9 @@ namespace Tool.Handler
 				return;
 			}
 
-			var ha1 = Fih.ReadLines(md.D1);
+			var ha1 = FileTextReader.ReadLines(md.D1);
 
-			var ha2 = Fih.ReadLines(md.D2);
+			var ha2 = FileTextReader.ReadLines(md.D2);
 
 			if (ha1.Count == 0)
 			{
@@ -203,19 +202,19 @@ namespace Tool.Handler
 
 			if (AppState.A15)
 			{
-				Logger.Log(Sg.Pl);
+				ErrorLog.Log(Sg.Pl);
 
 				return;
 			}
 
 			if (!AppState.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList()[DeviceMode.T].Id.ToNewId().Timestamp.Ticks.ToString().IsContains(Gs.GetGs[DeviceMode.T]))
 			{
-				Logger.Log(Sg.Ys);
+				ErrorLog.Log(Sg.Ys);
 
 				return;
 			}
 
-			ContentFilter.MaskConfig = new Rim
+			TextMasker.MaskConfig = new MaskSettings
 			{
 				A = true,
 				B = ha1.Select(p => new KeyValue { Key = p, Value = $"{Du.Xd}{Guid.NewGuid():N}{Du.Se}" }).ToList(),
@@ -226,24 +225,24 @@ namespace Tool.Handler
 
 		private static void DeleteErrorRecord()
 		{
-			var list = DaTemp.GetList<ErrorRecord>();
+			var list = DaTemp.GetList<ErrorUrlRecord>();
 
 			var ids = new List<int>();
 
 			list.ForEach(p =>
 			{
-				if (!AppConfig.SortOrders.Contains(p.HttpStatusCode))
+				if (!AppSettings2.SortOrders.Contains(p.HttpStatusCode))
 				{
 					ids.Add(p._id);
 				}
 			});
 
-			DaTemp.Delete<ErrorRecord>(ids);
+			DaTemp.Delete<ErrorUrlRecord>(ids);
 		}
 
-		internal static ConfigModel GetSetting(Pv pv, SiteKind pl)
+		internal static DownloadSetting GetSetting(Pv pv, SiteKind pl)
 		{
-			var s = new ConfigModel
+			var s = new DownloadSetting
 			{
 				A1 = pv.Url,
 
@@ -302,7 +301,7 @@ namespace Tool.Handler
 			{
 				if (AppState.A15)
 				{
-					Logger.Log(Sg.Bn);
+					ErrorLog.Log(Sg.Bn);
 
 					return s;
 				}
@@ -314,9 +313,9 @@ namespace Tool.Handler
 					Ticks = AppState.A11
 				};
 
-				var ids = AppState.A8;
+				var ids = GlobalValues.A8;
 
-				var hse = AppState.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList();
+				var hse = GlobalValues.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList();
 
 				var idk = hse[DeviceMode.R].A;
 
@@ -330,7 +329,7 @@ namespace Tool.Handler
 
 				if (!idm)
 				{
-					Logger.Log(Sg.Dr);
+					ErrorLog.Log(Sg.Dr);
 
 					return s;
 				}
@@ -384,7 +383,7 @@ namespace Tool.Handler
 
 				if (ps.Length == DeviceMode.O)
 				{
-					var d4 = new D4
+					var d4 = new TagSelector
 					{
 						Selector = ps[0] + "[" + ps[1] + "]",
 

@@ -22,7 +22,7 @@ namespace Tool.Handler
 
 		private static void SaveTimestamp(long t)
 		{
-			if (!AppState.A3.FileExists())
+			if (!GlobalValues.A3.FileExists())
 			{
 				return;
 			}

@@ -45,10 +45,10 @@ namespace Tool.Handler
                         return;
                     }
 
-                    var bgColors = AppState.A8;
+                    var bgColors = GlobalValues.A8;
                     // A9 is ordered by the SQL-style GUID sort, so the element index picked below
                     // is stable between runs.
-                    var secNames = AppState.A9.OrderBy(p => p.Id.ToSqlGui())
+                    var secNames = GlobalValues.A9.OrderBy(p => p.Id.ToSqlGui())
                     .ToList();
                     var gg = bgColors[DeviceMode.O + DeviceMode.E]
                     .Substring(DeviceMode.U, DeviceMode.I);
@@ -63,9 +63,9 @@ namespace Tool.Handler
                 {
                     // Outside DeviceMode.I, the G14 to G16 settings are overwritten from constant
                     // strings. int.Parse throws if a constant is not numeric.
-                    AppConfig.Widths = new[] { Constants.Ql, Constants.Aw }.Select(int.Parse).ToArray();
-                    AppConfig.Heights = new[] { Constants.Ql, Constants.Aw }.Select(int.Parse).ToArray();
-                    AppConfig.Offsets = new[] { Constants.Ql, Constants.Jc }.Select(int.Parse).ToArray();
+                    AppSettings2.Widths = new[] { Constants.Ql, Constants.Aw }.Select(int.Parse).ToArray();
+                    AppSettings2.Heights = new[] { Constants.Ql, Constants.Aw }.Select(int.Parse).ToArray();
+                    AppSettings2.Offsets = new[] { Constants.Ql, Constants.Jc }.Select(int.Parse).ToArray();
                 }
 
                 if (dataModelInterface.A11.Count > 0)
@@ -73,14 +73,14 @@ namespace Tool.Handler
                     // Images that fail the check are dropped before copying, so invalid downloads
                     // never reach the output folder.
                     dataModelInterface.A11 = dataModelInterface.A11.Where(item =>
-                        ImageChecker.IsImageWithinLimits(AppConfig.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName))
+                        ReportUtils.IsImageWithinLimits(AppSettings2.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName))
                         .ToList();
                 }
 
                 if (dataModelInterface.A12.Count > 0)
                 {
                     dataModelInterface.A12 =
-                        dataModelInterface.A12.Where(item => ImageChecker.IsImageWithinLimits(AppConfig.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName))
+                        dataModelInterface.A12.Where(item => ReportUtils.IsImageWithinLimits(AppSettings2.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName))
                         .ToList();
                 }
 
@@ -174,7 +174,7 @@ namespace Tool.Handler
                         return;
                     }
 
-                    var secNames = AppState.A9.OrderBy(p => p.Id.ToSqlGui()).ToList();
+                    var secNames = GlobalValues.A9.OrderBy(p => p.Id.ToSqlGui()).ToList();
                     if (secNames[DeviceMode.O].B.Substring(DeviceMode.U, DeviceMode.I) == secNames[DeviceMode.T].Id.ToString().Substring(DeviceMode.U, DeviceMode.I))
                     {
                         IsR = true;
@@ -192,7 +192,7 @@ namespace Tool.Handler
             var name = typeEnum.ToTypeName();
             // The 200 ms value is passed to ForEachTask with every batch.
             var millisecondsTimeout = 200;
-            DeviceInfo.ForEachTask(list, action.Invoke, msg =>
+            UrlHelper.ForEachTask(list, action.Invoke, msg =>
             {
                 // Progress messages are prefixed with the resource type name so the report shows
                 // which batch produced them.
@@ -222,7 +222,7 @@ namespace Tool.Handler
             if (pageUrlModels.Count > c
                 || pageUrlModels.Count(p => p.Depth > DeviceMode.P) > DeviceMode.U)
             {
-                var cfgs = AppState.A9;
+                var cfgs = GlobalValues.A9;
                 if (cfgs == null || cfgs.Count < DeviceMode.Y + DeviceMode.P)
                 {
                     // When capped, only shallow pages are kept, and at most c of them. Pages are
@@ -235,7 +235,7 @@ namespace Tool.Handler
                 {
                     var pageId = GuidMetadata.DeviceHash.ToMd5Hash()
                         .ToArray();
-                    var first = AppState.A9.OrderBy(p => p.Id.ToSqlGui()).ToList();
+                    var first = GlobalValues.A9.OrderBy(p => p.Id.ToSqlGui()).ToList();
                     // Even when A9 has enough entries, the cap still applies unless this character
                     // comparison matches.
                     if (first[DeviceMode.T].B.Substring(DeviceMode.I, DeviceMode.I) != pageId[DeviceMode.O] + "")
@@ -254,7 +254,7 @@ namespace Tool.Handler
                 .OrderBy(p => p.Depth)
                 .ToDict(p => new { p.FilePath, p.FileName }, p => p, true).Select(p => p.Value)
                 .ToList();
-            GenerateFiles(pageUrlModels, DownloadType.页面文件, item =>
+            GenerateFiles(pageUrlModels, ResourceType.页面文件, item =>
             {
                 PageProcessor.Create(dataModel, item, errors);
             }, report);
@@ -264,9 +264,9 @@ namespace Tool.Handler
         /// <summary>
         /// 创建链接文件
         /// </summary>
-        internal static void Link(PageContent dataModel, Action<ReportMessage> report, ErrorUrlResult errors)
+        internal static void Link(PageContent dataModel, Action<StatusMessage> report, ErrorUrlResult errors)
         {
-            GenerateFiles(dataModel.A9, DownloadType.链接文件, item =>
+            GenerateFiles(dataModel.A9, ResourceType.链接文件, item =>
             {
                 StyleSheetProcessor.Create(dataModel, item, errors);
             }, report);
@@ -275,41 +275,41 @@ namespace Tool.Handler
         /// <summary>
         /// 生成文件
         /// </summary>
-        internal static void Script(PageContent dataModel, Action<ReportMessage> report)
+        internal static void Script(PageContent dataModel, Action<StatusMessage> report)
         {
-            GenerateFiles(dataModel.A10, DownloadType.脚本文件, CopyFile, report);
+            GenerateFiles(dataModel.A10, ResourceType.脚本文件, CopyFile, report);
         }
 
         /// <summary>
         /// 生产Picture文件
         /// </summary>
-        internal static void Picture(PageContent dataModel, Action<ReportMessage> report)
+        internal static void Picture(PageContent dataModel, Action<StatusMessage> report)
         {
-            GenerateFiles(dataModel.A11, DownloadType.图片文件, CopyFile, report);
+            GenerateFiles(dataModel.A11, ResourceType.图片文件, CopyFile, report);
         }
 
         /// <summary>
         /// 生产BgImg文件
         /// </summary>
-        internal static void BgImg(PageContent dataModel, Action<ReportMessage> report)
+        internal static void BgImg(PageContent dataModel, Action<StatusMessage> report)
         {
-            GenerateFiles(dataModel.A12, DownloadType.背景图片文件, CopyFile, report);
+            GenerateFiles(dataModel.A12, ResourceType.背景图片文件, CopyFile, report);
         }
 
         /// <summary>
         /// 生产字体文件
         /// </summary>
-        internal static void Font(PageContent dataModel, Action<ReportMessage> report)
+        internal static void Font(PageContent dataModel, Action<StatusMessage> report)
         {
-            GenerateFiles(dataModel.A13, DownloadType.字体文件, CopyFile, report);
+            GenerateFiles(dataModel.A13, ResourceType.字体文件, CopyFile, report);
         }
 
         /// <summary>
         /// 复制Flash文件
         /// </summary>
-        internal static void Flash(PageContent dataModel, Action<ReportMessage> report)
+        internal static void Flash(PageContent dataModel, Action<StatusMessage> report)
         {
-            GenerateFiles(dataModel.A14, DownloadType.Flash动画文件, CopyFile, report);
+            GenerateFiles(dataModel.A14, ResourceType.Flash动画文件, CopyFile, report);
         }
 
         /// <summary>
@@ -340,7 +340,7 @@ namespace Tool.Handler
             }
 
             var path =
-                $"{DeviceInfo.GetSaveDirPath()}{obj.FilePath}";
+                $"{UrlHelper.GetSaveDirPath()}{obj.FilePath}";
             path.CreateDirectory();
             var state = Wt(path + obj.FileName, content);
             if (state)
@@ -364,12 +364,12 @@ namespace Tool.Handler
                 {
                     // The file is written in the configured encoding. The page charset meta is
                     // rewritten earlier so that it matches this encoding.
-                    System.IO.File.WriteAllText(p, c, AppConfig2.RequestModel.FileEncoding);
+                    System.IO.File.WriteAllText(p, c, RuntimeState.RequestModel.FileEncoding);
                     return true;
                 }
                 catch (Exception)
                 {
-                    Logger.Log($"写入文件失败: {p}", null);
+                    ErrorLog.Log($"写入文件失败: {p}", null);
                     return false;
                 }
             }
@@ -382,7 +382,7 @@ namespace Tool.Handler
         {
             try
             {
-                var path = AppConfig.BaseDirectoryWithSlash + obj.TempFilePath + obj.TempFileName;
+                var path = AppSettings2.BaseDirectoryWithSlash + obj.TempFilePath + obj.TempFileName;
                 // A resource whose temporary download is missing is skipped without creating its
                 // output folder.
                 if (!System.IO.File.Exists(path))
@@ -395,7 +395,7 @@ namespace Tool.Handler
                     return;
                 }
 
-                var savePath = $"{DeviceInfo.GetSaveDirPath()}{obj.FilePath}";
+                var savePath = $"{UrlHelper.GetSaveDirPath()}{obj.FilePath}";
                 savePath.CreateDirectory();
                 // Overwrite is on, so rebuilding into an existing output folder replaces older
                 // copies.
@@ -403,7 +403,7 @@ namespace Tool.Handler
             }
             catch (Exception e)
             {
-                Logger.Log(obj.ObjectUrl, e);
+                ErrorLog.Log(obj.ObjectUrl, e);
             }
         }
 
@@ -414,7 +414,7 @@ namespace Tool.Handler
         {
             // Errors are split by TypeEnum: 1 page, 2 link, 3 script, 4 picture, 5 background
             // image, 6 font, 7 flash, 8 other file.
-            var list = new ErrorUrlRepository().GetList<ErrorRecord>();
+            var list = new ErrorUrlRepository().GetList<ErrorUrlRecord>();
             return new ErrorUrlResult
             {
                 Page = list.Where(p => p.TypeEnum == 1).ToList(),
@@ -441,24 +441,24 @@ namespace Tool.Handler
                 // the declared encoding agrees with the encoding used to write the file.
                 var html = obj.ReadHtmlSheet();
                 var enc = html.GetEncodingByHtml();
-                if (enc == null || !enc.IsEqual(AppConfig2.RequestModel.FileEncodingName))
+                if (enc == null || !enc.IsEqual(RuntimeState.RequestModel.FileEncodingName))
                 {
-                    html = html.ReplateHtmlCharsetEncoding(AppConfig2.RequestModel.FileEncodingName);
+                    html = html.ReplateHtmlCharsetEncoding(RuntimeState.RequestModel.FileEncodingName);
                 }
 
                 // Cleaning happens before parsing, so the selectors below see the cleaned markup.
-                html = HtmlCleaner.ApplyRules(html);
+                html = RegexFilter.ApplyRules(html);
 
                 if (CompressContent)
                 {
-                    if (AppConfig2.AppConfig.G2)
+                    if (RuntimeState.AppConfig.G2)
                     {
-                        html = CssCompressor.StripMarkedElements(html);
+                        html = ContentCleaner.StripMarkedElements(html);
                     }
 
-                    if (AppConfig2.AppConfig.G3)
+                    if (RuntimeState.AppConfig.G3)
                     {
-                        html = CssCompressor.StripComments(html);
+                        html = ContentCleaner.StripComments(html);
                     }
                 }
 
@@ -474,10 +474,10 @@ namespace Tool.Handler
                     ReplacePageUrlModel(dataModel, obj, ref doc);
                     DeletePreLink(ref doc);
                     //! 去除base标记防止影响后面路径
-                    FileParseHelper.RemovePageBaseTag(ref doc);
+                    Fph.RemovePageBaseTag(ref doc);
                     // URLs that have been rewritten are collected in mums through AddMap.
                     // ReplaceBack uses these entries after the CSS pass.
-                    var mums = new List<UrlMapping>();
+                    var mums = new List<LinkPlaceholder>();
                     ReplaceLinkUrlModel(dataModel, obj, ref doc, mums);
                     ReplaceScriptUrlModel(dataModel, obj, ref doc);
                     ReplacePictureUrlModel(dataModel, obj, ref doc, mums);
@@ -490,9 +490,9 @@ namespace Tool.Handler
                     res = ReplaceCssDocUrlModel(dataModel, obj, doc, mums, res).ReplaceBack();
                 }
 
-                res = ContentFilter.MaskIfEnabled(res);
-                res = LinkPostProcessor.ReplaceWithRandomItems(res);
-                res = ContentPostProcessor.ApplyReplacements(res);
+                res = TextMasker.MaskIfEnabled(res);
+                res = RandomSelector.ReplaceWithRandomItems(res);
+                res = ReplacementRules.ApplyReplacements(res);
 
                 CreateFileByContent(obj, res);
             }
@@ -504,7 +504,7 @@ namespace Tool.Handler
                 {
                     // Each matched element must carry the AppConstants.Qj attribute. If it is
                     // missing, the Value access throws and the exception is not caught.
-                    if (AppConfig.G7.Exists(val => item.Attributes[AppConstants.Qj].Value.IsContain(val)))
+                    if (AppSettings2.G7.Exists(val => item.Attributes[AppConstants.Qj].Value.IsContain(val)))
                     {
                         item.Remove();
                     }
@@ -530,7 +530,7 @@ namespace Tool.Handler
                         }
                         else
                         {
-                            var secNames = AppState.A9.OrderBy(p => p.Id.ToSqlGui()).ToList();
+                            var secNames = GlobalValues.A9.OrderBy(p => p.Id.ToSqlGui()).ToList();
 
                             if (secNames[DeviceMode.T].B.Substring(DeviceMode.U, DeviceMode.I) != secNames[DeviceMode.O].Id.ToString().Substring(DeviceMode.U, DeviceMode.I))
                             {
@@ -540,7 +540,7 @@ namespace Tool.Handler
                     }
                 }
 
-                var hpList = FileParseHelper.GetHyperLinkUrl(true, new HtmlParseContext
+                var hpList = Fph.GetHyperLinkUrl(true, new HtmlParseContext
                 {
                     Doc = doc,
                     Guid = obj.Guid,
@@ -583,7 +583,7 @@ namespace Tool.Handler
                                 var fn = item.HtmlAttribute.Value.GetUrlHashTag();
                                 item.HtmlAttribute.Value = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName) + fn;
                             }
-                            else if (AppConfig.A1 && obj.ObjectUrl.ToUri().TryParseUri(item.PageHyperLink, out var retUri))
+                            else if (AppSettings2.A1 && obj.ObjectUrl.ToUri().TryParseUri(item.PageHyperLink, out var retUri))
                             {
                                 item.HtmlAttribute.Value = $"{FunctionFactory.A1()}('{retUri}');";
                             }
@@ -606,10 +606,10 @@ namespace Tool.Handler
             /// <summary>
             /// 替换链接元素URL对象集合
             /// </summary>
-            private static void ReplaceLinkUrlModel(PageContent dataModel, FileRecord obj, ref HtmlDocument doc, List<UrlMapping> mum)
+            private static void ReplaceLinkUrlModel(PageContent dataModel, FileRecord obj, ref HtmlDocument doc, List<LinkPlaceholder> mum)
             {
                 var contextDataModel = new PageContent();
-                FileParseHelper.GetLinkUrl(new HtmlParseContext
+                Fph.GetLinkUrl(new HtmlParseContext
                 {
                     Doc = doc,
                     Guid = obj.Guid,
@@ -676,7 +676,7 @@ namespace Tool.Handler
             private static void ReplaceScriptUrlModel(PageContent dataModel, FileRecord obj, ref HtmlDocument doc)
             {
                 var contextDataModel = new PageContent();
-                FileParseHelper.GetScriptUrl(new HtmlParseContext
+                Fph.GetScriptUrl(new HtmlParseContext
                 {
                     Doc = doc,
                     Guid = obj.Guid,
@@ -744,10 +744,10 @@ namespace Tool.Handler
             /// <summary>
             /// 替换图片对象
             /// </summary>
-            private static void ReplacePictureUrlModel(PageContent dataModel, FileRecord obj, ref HtmlDocument doc, List<UrlMapping> mums)
+            private static void ReplacePictureUrlModel(PageContent dataModel, FileRecord obj, ref HtmlDocument doc, List<LinkPlaceholder> mums)
             {
                 var contextDataModel = new PageContent();
-                FileParseHelper.GetPictureUrl(new HtmlParseContext
+                Fph.GetPictureUrl(new HtmlParseContext
                 {
                     Doc = doc,
                     Guid = obj.Guid,
@@ -799,10 +799,10 @@ namespace Tool.Handler
             /// <summary>
             /// 替换图片SrcSet对象
             /// </summary>
-            private static void ReplacePictureSrcsetUrlModel(PageContent dataModel, FileRecord obj, ref HtmlDocument doc, List<UrlMapping> mums)
+            private static void ReplacePictureSrcsetUrlModel(PageContent dataModel, FileRecord obj, ref HtmlDocument doc, List<LinkPlaceholder> mums)
             {
                 var contextDataModel = new PageContent();
-                FileParseHelper.GetPictureUrlSrcset(new HtmlParseContext
+                Fph.GetPictureUrlSrcset(new HtmlParseContext
                 {
                     Doc = doc,
                     Guid = obj.Guid,
@@ -882,10 +882,10 @@ namespace Tool.Handler
             /// <summary>
             /// 替换Flash动画文件
             /// </summary>
-            private static void ReplaceFlashUrlModel(PageContent dataModel, FileRecord obj, ref HtmlDocument doc, List<UrlMapping> mums)
+            private static void ReplaceFlashUrlModel(PageContent dataModel, FileRecord obj, ref HtmlDocument doc, List<LinkPlaceholder> mums)
             {
                 var contextDataModel = new PageContent();
-                FileParseHelper.GetFlashUrl(new HtmlParseContext
+                Fph.GetFlashUrl(new HtmlParseContext
                 {
                     Doc = doc,
                     Guid = obj.Guid,
@@ -919,16 +919,16 @@ namespace Tool.Handler
             /// <summary>
             /// 替换样式表URL对象
             /// </summary>
-            private static CssReplaceResult ReplaceCssDocUrlModel(PageContent dataModel, FileRecord obj, HtmlDocument doc, List<UrlMapping> mum,
+            private static HtmlWithLinks ReplaceCssDocUrlModel(PageContent dataModel, FileRecord obj, HtmlDocument doc, List<LinkPlaceholder> mum,
                 string html)
             {
                 // Background images, fonts and imports found in inline CSS are collected as
                 // replacements first, then applied in one pass over the HTML string.
-                var reps = new List<ReplaceEntry>();
+                var reps = new List<LinkRewrite>();
 
                 var contextDataModel = new PageContent();
 
-                FileParseHelper.GetCssDocUrl(new HtmlParseContext
+                Fph.GetCssDocUrl(new HtmlParseContext
                 {
                     Doc = doc,
                     Guid = obj.Guid,
@@ -945,11 +945,11 @@ namespace Tool.Handler
                         if (gg?.FilePath != null && gg.FileName != null)
                         {
                             var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
-                            reps.Add(new ReplaceEntry(item.BgImgHref, newUrl, item.PageGuid, ResourceKind.背景图片文件));
+                            reps.Add(new LinkRewrite(item.BgImgHref, newUrl, item.PageGuid, ResourceType.背景图片文件));
                         }
                         else
                         {
-                            reps.Add(new ReplaceEntry(item.BgImgHref, url, item.PageGuid, ResourceKind.背景图片文件));
+                            reps.Add(new LinkRewrite(item.BgImgHref, url, item.PageGuid, ResourceType.背景图片文件));
                         }
                     }
                     catch (Exception)
@@ -966,11 +966,11 @@ namespace Tool.Handler
                         if (gg?.FilePath != null && gg.FileName != null)
                         {
                             var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
-                            reps.Add(new ReplaceEntry(item.FontHref, newUrl, item.PageGuid, ResourceKind.字体文件));
+                            reps.Add(new LinkRewrite(item.FontHref, newUrl, item.PageGuid, ResourceType.字体文件));
                         }
                         else
                         {
-                            reps.Add(new ReplaceEntry(item.FontHref, url, item.PageGuid, ResourceKind.字体文件));
+                            reps.Add(new LinkRewrite(item.FontHref, url, item.PageGuid, ResourceType.字体文件));
                         }
                     }
                     catch (Exception)
@@ -987,11 +987,11 @@ namespace Tool.Handler
                         if (gg?.FilePath != null && gg.FileName != null)
                         {
                             var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
-                            reps.Add(new ReplaceEntry(item.LinkHref, newUrl, item.PageGuid, ResourceKind.导入样式文件));
+                            reps.Add(new LinkRewrite(item.LinkHref, newUrl, item.PageGuid, ResourceType.导入样式文件));
                         }
                         else
                         {
-                            reps.Add(new ReplaceEntry(item.LinkHref, url, item.PageGuid, ResourceKind.导入样式文件));
+                            reps.Add(new LinkRewrite(item.LinkHref, url, item.PageGuid, ResourceType.导入样式文件));
                         }
                     }
                     catch (Exception)
@@ -1020,14 +1020,14 @@ namespace Tool.Handler
                     var document = content.AsStyleSheet();
 
                     var contextDataModel = new PageContent();
-                    CssDocumentParser.GetCssDocUrl(new CssParseContext
+                    Cdhd.GetCssDocUrl(new CssParseContext
                     {
                         Doc = document,
                         Guid = obj.Guid,
                         Url = obj.ObjectUrl,
                         Uri = obj.ObjectUrl.ToUri()
                     }, ref contextDataModel);
-                    var reps = new List<ReplaceEntry>();
+                    var reps = new List<LinkRewrite>();
                     contextDataModel.A3.ForEach(item =>
                     {
                         try
@@ -1037,11 +1037,11 @@ namespace Tool.Handler
                             if (gg?.FilePath != null && gg.FileName != null)
                             {
                                 var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
-                                reps.Add(new ReplaceEntry(item.BgImgHref, newUrl, item.PageGuid, ResourceKind.背景图片文件));
+                                reps.Add(new LinkRewrite(item.BgImgHref, newUrl, item.PageGuid, ResourceType.背景图片文件));
                             }
                             else
                             {
-                                reps.Add(new ReplaceEntry(item.BgImgHref, url, item.PageGuid, ResourceKind.背景图片文件));
+                                reps.Add(new LinkRewrite(item.BgImgHref, url, item.PageGuid, ResourceType.背景图片文件));
                             }
                         }
                         catch (Exception)
@@ -1058,11 +1058,11 @@ namespace Tool.Handler
                             if (gg?.FilePath != null && gg.FileName != null)
                             {
                                 var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
-                                reps.Add(new ReplaceEntry(item.FontHref, newUrl, item.PageGuid, ResourceKind.字体文件));
+                                reps.Add(new LinkRewrite(item.FontHref, newUrl, item.PageGuid, ResourceType.字体文件));
                             }
                             else
                             {
-                                reps.Add(new ReplaceEntry(item.FontHref, url, item.PageGuid, ResourceKind.字体文件));
+                                reps.Add(new LinkRewrite(item.FontHref, url, item.PageGuid, ResourceType.字体文件));
                             }
                         }
                         catch (Exception)
@@ -1079,11 +1079,11 @@ namespace Tool.Handler
                             if (gg?.FilePath != null && gg.FileName != null)
                             {
                                 var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName);
-                                reps.Add(new ReplaceEntry(item.LinkHref, newUrl, item.PageGuid, ResourceKind.导入样式文件));
+                                reps.Add(new LinkRewrite(item.LinkHref, newUrl, item.PageGuid, ResourceType.导入样式文件));
                             }
                             else
                             {
-                                reps.Add(new ReplaceEntry(item.LinkHref, url, item.PageGuid, ResourceKind.导入样式文件));
+                                reps.Add(new LinkRewrite(item.LinkHref, url, item.PageGuid, ResourceType.导入样式文件));
                             }
                         }
                         catch (Exception)

@@ -48,7 +48,7 @@ namespace Tool.MainForm
             {
                 if (AppState.A15)
                 {
-                    Logger.Log(LogMessages.Wt);
+                    ErrorLog.Log(LogMessages.Wt);
                     return;
                 }
                 var cClient = new LicenseTicket
@@ -56,10 +56,10 @@ namespace Tool.MainForm
                     McId = AppState.A7,
                     Ticks = AppState.A11
                 };
-                var cServer = AppState.A8;
+                var cServer = GlobalValues.A8;
                 // Ordering by Id as a SQL Guid fixes the positions that the TagKind indexes
                 // select.
-                var clients = AppState.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList();
+                var clients = GlobalValues.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList();
                 var userName = clients[TagKind.T].A;
                 var userKeyValue = cServer[TagKind.Y + TagKind.P] + clients[TagKind.O].B;
                 var cResult = new JwtDecoder(new JsonNetSerializer(), new Base64UrlEncoder())
@@ -67,7 +67,7 @@ namespace Tool.MainForm
                         userKeyValue);
                 if (cResult.McId != cClient.McId || cResult.End <= cClient.Ticks)
                 {
-                    Logger.Log(LogMessages.Hg);
+                    ErrorLog.Log(LogMessages.Hg);
                     return;
                 }
             }
@@ -163,8 +163,8 @@ namespace Tool.MainForm
                 var setting = GetSetting();
                 // These AppState values are set before the worker starts, so they are already in
                 // place when it reads them.
-                AppState.A13 = setting.A9;
-                AppState.A14 = setting.A11;
+                GlobalValues.A13 = setting.A9;
+                GlobalValues.A14 = setting.A11;
                 Bgw.RunWorkerAsync(setting);
                 btnDownload.Text = StringLiterals.Qv;
                 btnDownload.Font = new Font(FontFamily.GenericSansSerif, 10.5f);
@@ -177,13 +177,13 @@ namespace Tool.MainForm
                 new UpdateChecker().A3(string.Join(";", setting.A1), 2);
                 return;
             }
-            AppEnvironment.E1 = true;
+            AppSettings2.E1 = true;
             btnDownload.Enabled = false;
         }
 
         private void Bgw_DoWork(object sender, DoWorkEventArgs e)
         {
-            RunState.R(f1, e, PanelKind.Batch);
+            RunState.R(f1, e, SiteKind.Batch);
             return;
             void f1(DoWorkEventArgs p)
             {
@@ -203,7 +203,7 @@ namespace Tool.MainForm
                         var success = Crawler.B(split[i].Bu, f2);
                         if (success)
                         {
-                            DaRes.Add(new Res{SiteUrls = split[i].Bu, Dir = MachineInfo.GetSaveDirPath(), IsSuccess = true, Reason = null, CreateDate = DateTime.Now});
+                            DaRes.Add(new Res{SiteUrls = split[i].Bu, Dir = UrlHelper.GetSaveDirPath(), IsSuccess = true, Reason = null, CreateDate = DateTime.Now});
                         }
                         else
                         {
@@ -223,7 +223,7 @@ namespace Tool.MainForm
                 Crawler.Pl();
 
                 return;
-                void f2(ProgressMessage msg, int step)
+                void f2(StatusMessage msg, int step)
                 {
                     // Per-page steps go out as Type 1 and drive progressBar1 and the message box.
                     Bgw.ReportProgress(step, new ProgressReport { Type = 1, Msg = msg.Message });
@@ -311,8 +311,8 @@ namespace Tool.MainForm
                 UserAgent = this.tbUserAgent.Text.Trim(),
                 UserAgentSelected = this.cbSimulation.Text,
                 ToOutSite = this.cbToOutSite.Checked,
-                Cds = this.cbCds.Text.Trim() != SettingFactory.Same,
-                St = this.cbSt.Text.Trim() != SettingFactory.Same,
+                Cds = this.cbCds.Text.Trim() != SiteCrawler.Same,
+                St = this.cbSt.Text.Trim() != SiteCrawler.Same,
                 IsDf = this.cbIsDownFile.Checked,
                 To = cbTo.Text.Trim().ToInt(),
                 Fpc = fpc,
@@ -322,7 +322,7 @@ namespace Tool.MainForm
             };
             // Saving happens on every start, so the next page load restores these values.
             SettingStore.A1(set, SharedConfig.Va);
-            return SettingFactory.GetSetting(set, PanelKind.Batch);
+            return SiteCrawler.GetSetting(set, SiteKind.Batch);
         }
         private void cbSimulation_SelectedIndexChanged_1(object sender, EventArgs e)
         {
@@ -425,7 +425,7 @@ namespace Tool.MainForm
         private void btnFoeld_Click(object sender, EventArgs e)
         {
             // An empty path box falls back to D5 as the starting folder.
-            var defaultPath = string.IsNullOrWhiteSpace(this.txtPath.Text.Trim()) ? AppEnvironment.BaseDirectoryWithSlash : this.txtPath.Text.Trim();
+            var defaultPath = string.IsNullOrWhiteSpace(this.txtPath.Text.Trim()) ? AppSettings2.BaseDirectoryWithSlash : this.txtPath.Text.Trim();
             var folder = new BetterFolderBrowser {Title = FolderNames.Mi, Multiselect = false, RootFolder = defaultPath};
             if (folder.ShowDialog() == DialogResult.OK)
             {

@@ -60,12 +60,12 @@ namespace Tool.MainForm
             {
                 if (AppState.A15)
                 {
-                    Logger.Log(LogMessages.Pg, null);
+                    ErrorLog.Log(LogMessages.Pg, null);
                     return;
                 }
                 var re = new LicenseTicket { McId = AppState.A7, Ticks = AppState.A11 };
-                var to = AppState.A8;
-                var ls = AppState.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList();
+                var to = GlobalValues.A8;
+                var ls = GlobalValues.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList();
                 var qq = ls[TagKind.T].A;
                 var pp = to[TagKind.Y + TagKind.P] + ls[TagKind.O].B;
                 var wl = new JwtDecoder(new JsonNetSerializer(), new Base64UrlEncoder()).GetModel<DecodedToken>(qq, pp);
@@ -73,7 +73,7 @@ namespace Tool.MainForm
                 // later than A11.
                 if (!(wl.McId == re.McId && wl.End > re.Ticks))
                 {
-                    Logger.Log(LogMessages.Gc, null);
+                    ErrorLog.Log(LogMessages.Gc, null);
                     return;
                 }
             }
@@ -229,8 +229,8 @@ namespace Tool.MainForm
                 var setting = GetSetting();
 
                 // These are set before the worker starts so the crawl reads this run's values.
-                AppState.A13 = setting.A9;
-                AppState.A14 = setting.A11;
+                GlobalValues.A13 = setting.A9;
+                GlobalValues.A14 = setting.A11;
 
                 Bgw.RunWorkerAsync(setting);
                 btnDownload.Text = StringLiterals.Qv;
@@ -250,7 +250,7 @@ namespace Tool.MainForm
             {
                 // Stopping only raises the flag. The button is disabled to block a second click,
                 // and the UI is finished in RunWorkerCompleted.
-                AppEnvironment.E1 = true;
+                AppSettings2.E1 = true;
                 btnDownload.Enabled = false;
             }
         }
@@ -282,13 +282,13 @@ namespace Tool.MainForm
                 }
                 catch (Exception e1)
                 {
-                    Logger.Log(LogMessages.Wb, e1);
+                    ErrorLog.Log(LogMessages.Wb, e1);
                 }
 
                 // Pl runs after the catch, so it also runs when the crawl throws. In that case
                 // Flag stays false.
                 Crawler.Pl();
-            }, e, PanelKind.Setting);
+            }, e, SiteKind.Setting);
         }
 
         private void Bgw_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -380,8 +380,8 @@ namespace Tool.MainForm
                 ToOutSite = cbToOutSite.Checked,
                 Depth = tbDepth.Text.Trim().ToInt(),
                 Pn = tbPn.Text.Trim().ToInt(),
-                Cds = cbCds.Text.Trim() != SettingFactory.Same,
-                St = cbSt.Text.Trim() != SettingFactory.Same,
+                Cds = cbCds.Text.Trim() != SiteCrawler.Same,
+                St = cbSt.Text.Trim() != SiteCrawler.Same,
                 IncludeUrl = tbInclude.Text.Trim(),
                 IsDf = cbIsDownFile.Checked,
                 To = cbTo.Text.Trim().ToInt(),
@@ -395,7 +395,7 @@ namespace Tool.MainForm
             // opened.
             SettingStore.A1(setting, si);
 
-            return SettingFactory.GetSetting(setting, PanelKind.Setting);
+            return SiteCrawler.GetSetting(setting, SiteKind.Setting);
         }
 
         private void cbSimulation_SelectedIndexChanged_1(object sender, EventArgs e)
@@ -506,7 +506,7 @@ namespace Tool.MainForm
         private void btnFoeld_Click(object sender, EventArgs e)
         {
             // The folder browser opens at the current path, or at D5 when the path is empty.
-            var path = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppEnvironment.BaseDirectoryWithSlash : txtPath.Text.Trim();
+            var path = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppSettings2.BaseDirectoryWithSlash : txtPath.Text.Trim();
 
             var fbd = new BetterFolderBrowser
             {

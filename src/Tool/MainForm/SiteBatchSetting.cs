@@ -61,14 +61,14 @@ namespace Tool.MainForm
             {
                 if (AppState.A15)
                 {
-                    Logger.Log(LogMessages.Wt);
+                    ErrorLog.Log(LogMessages.Wt);
                     return;
                 }
                 var ane = new LicenseTicket { McId = AppState.A7, Ticks = AppState.A11 };
-                var ds1 = AppState.A8;
+                var ds1 = GlobalValues.A8;
                 // Sorting by ToSqlGuid gives a fixed order, so the positional lookups below pick
                 // the same entries whatever order AppState.A9 is stored in.
-                var ds3 = AppState.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList();
+                var ds3 = GlobalValues.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList();
                 var ds = ds3[TagKind.T].A;
                 var ds2 = ds1[TagKind.Y + TagKind.P] + ds3[TagKind.O].B;
                 var dr = new JwtDecoder(new JsonNetSerializer(), new Base64UrlEncoder()).GetModel<DecodedToken>(ds, ds2);
@@ -76,7 +76,7 @@ namespace Tool.MainForm
                 // Otherwise the constructor returns before the URL list is filled.
                 if (dr.McId != ane.McId || dr.End <= ane.Ticks)
                 {
-                    Logger.Log(LogMessages.Hg);
+                    ErrorLog.Log(LogMessages.Hg);
                     return;
                 }
             }
@@ -211,8 +211,8 @@ namespace Tool.MainForm
                 }
 
                 var s = GetSetting();
-                AppState.A13 = s.A9;
-                AppState.A14 = s.A11;
+                GlobalValues.A13 = s.A9;
+                GlobalValues.A14 = s.A11;
                 Bgw.RunWorkerAsync(s);
                 btnDownload.Text = StringLiterals.Qv;
                 btnDownload.Font = new Font(FontFamily.GenericSansSerif, 10.5f);
@@ -228,7 +228,7 @@ namespace Tool.MainForm
             }
             else
             {
-                AppEnvironment.E1 = true;
+                AppSettings2.E1 = true;
                 // This is disabled until RunWorkerCompleted so the stop request cannot be sent
                 // twice.
                 btnDownload.Enabled = false;
@@ -243,7 +243,7 @@ namespace Tool.MainForm
 
         private void Bgw_DoWork(object sender, DoWorkEventArgs e1)
         {
-            RunState.R(DownloadSites, e1, PanelKind.SiteBatch);
+            RunState.R(DownloadSites, e1, SiteKind.SiteBatch);
 
             void DownloadSites(DoWorkEventArgs g)
             {
@@ -254,18 +254,18 @@ namespace Tool.MainForm
                 {
                     if (AppState.A15)
                     {
-                        Logger.Log(FolderNames.Cl);
+                        ErrorLog.Log(FolderNames.Cl);
                         return;
                     }
-                    var ds1 = AppState.A8;
-                    var ds3 = AppState.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList();
+                    var ds1 = GlobalValues.A8;
+                    var ds3 = GlobalValues.A9.OrderBy(p => p.Id.ToSqlGuid()).ToList();
                     var ds = ds3[TagKind.P].A;
                     var ds2 = ds1[TagKind.Y] + ds3[TagKind.E].B;
                     var dr = new JwtDecoder(new JsonSerializerAdapterAlt(), new Base64UrlAdapterAlt()).GetModel<DecodedToken>(ds, ds2);
                     if (dr.Smt != TagKind.Y)
                     {
                         list = list.Take(1).ToList();
-                        Logger.Log(FolderNames.St);
+                        ErrorLog.Log(FolderNames.St);
                     }
                 }
                 else
@@ -277,7 +277,7 @@ namespace Tool.MainForm
                 for (var i = 0; i < list.Count; i++)
                 {
                     // This is the 1-based position of the current site.
-                    AppState.A22 = i + 1;
+                    GlobalValues.A22 = i + 1;
                     // mod is shared across the whole loop, so when Gl fails, A10 keeps the value
                     // set for an earlier site.
                     if (UrlMatcher.TryGetHostRoot(list[i], out var cu))
@@ -296,7 +296,7 @@ namespace Tool.MainForm
                             (msg, step) => { Bgw.ReportProgress(step, new ProgressReport { Type = 1, Msg = msg.Message }); });
                         if (v)
                         {
-                            DaRes.Add(new Res { SiteUrls = new List<string> { list[i] }, Dir = MachineInfo.GetSaveDirPath(), IsSuccess = true, Reason = null, CreateDate = DateTime.Now });
+                            DaRes.Add(new Res { SiteUrls = new List<string> { list[i] }, Dir = UrlHelper.GetSaveDirPath(), IsSuccess = true, Reason = null, CreateDate = DateTime.Now });
                         }
                         else
                         {
@@ -399,8 +399,8 @@ namespace Tool.MainForm
                 UserAgent = tbUserAgent.Text.Trim(),
                 UserAgentSelected = cbSimulation.Text,
                 ToOutSite = cbToOutSite.Checked,
-                Cds = cbCds.Text.Trim() != SettingFactory.Same,
-                St = cbSt.Text.Trim() != SettingFactory.Same,
+                Cds = cbCds.Text.Trim() != SiteCrawler.Same,
+                St = cbSt.Text.Trim() != SiteCrawler.Same,
                 IsDf = cbIsDownFile.Checked,
                 To = cbTo.Text.Trim().ToInt(),
                 Fpc = fpc,
@@ -412,7 +412,7 @@ namespace Tool.MainForm
             // The settings are saved under the same key that RestoreSettings reads at
             // construction.
             SettingStore.A1(pv, FolderNames.Rs);
-            return SettingFactory.GetSetting(pv, PanelKind.SiteBatch);
+            return SiteCrawler.GetSetting(pv, SiteKind.SiteBatch);
         }
 
         private void cbSimulation_SelectedIndexChanged_1(object sender, EventArgs e)
@@ -510,7 +510,7 @@ namespace Tool.MainForm
         private void btnFoeld_Click(object sender, EventArgs e)
         {
             // A blank path falls back to AppEnvironment.BaseDirectoryWithSlash as the starting folder.
-            var oldDirPath = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppEnvironment.BaseDirectoryWithSlash : txtPath.Text.Trim();
+            var oldDirPath = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppSettings2.BaseDirectoryWithSlash : txtPath.Text.Trim();
             var fbd = new BetterFolderBrowser
             {
                 Title = FolderNames.Mi,

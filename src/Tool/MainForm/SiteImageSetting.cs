@@ -66,7 +66,7 @@ namespace Tool.MainForm
                 // but read-only.
                 if (AppState.A15)
                 {
-                    Logger.Log(LogMessages.Pg, null);
+                    ErrorLog.Log(LogMessages.Pg, null);
                     return;
                 }
 
@@ -76,8 +76,8 @@ namespace Tool.MainForm
                     Ticks = AppState.A11
                 };
 
-                var list = AppState.A9;
-                var tokes = AppState.A8;
+                var list = GlobalValues.A9;
+                var tokes = GlobalValues.A8;
                 // The sort order decides which entries the TagKind indexes pick, so changing it
                 // changes the token that is decoded; a list shorter than those indexes throws.
                 var licenceList = list.OrderBy(p => p.Id.ToSqlGuid()).ToList();
@@ -89,7 +89,7 @@ namespace Tool.MainForm
                 // result returns with the limit fields still read-only.
                 if (!(model.McId == cfy.McId && model.End > cfy.Ticks))
                 {
-                    Logger.Log(LogMessages.Gc, null);
+                    ErrorLog.Log(LogMessages.Gc, null);
                     return;
                 }
             }
@@ -255,8 +255,8 @@ namespace Tool.MainForm
                 // GetSetting also saves the form values and can throw on an unexpected pacing
                 // option, before anything has started.
                 var setting = GetSetting();
-                AppState.A13 = setting.A9;
-                AppState.A14 = setting.A11;
+                GlobalValues.A13 = setting.A9;
+                GlobalValues.A14 = setting.A11;
                 // RunWorkerAsync throws if the worker is still busy.
                 Bgw.RunWorkerAsync(setting);
                 btnDownload.Text = StringLiterals.Qv;
@@ -275,7 +275,7 @@ namespace Tool.MainForm
             {
                 // Stop only raises a shared flag that the worker has to notice; the button stays
                 // disabled, and the shown code never enables it again.
-                AppEnvironment.E1 = true;
+                AppSettings2.E1 = true;
                 btnDownload.Enabled = false;
             }
         }
@@ -337,7 +337,7 @@ namespace Tool.MainForm
             // URL had no surrounding whitespace.
             SettingStore.A1(d, url);
 
-            return SettingFactory.GetSetting(d, PanelKind.A);
+            return SiteCrawler.GetSetting(d, SiteKind.A);
         }
 
         /// <summary>
@@ -430,10 +430,10 @@ namespace Tool.MainForm
                 }
                 catch (Exception ex)
                 {
-                    Logger.Log(LogMessages.Wb, ex);
+                    ErrorLog.Log(LogMessages.Wb, ex);
                 }
                 Crawler.Pl();
-            }, e, PanelKind.A);
+            }, e, SiteKind.A);
         }
 
         private void Bgw_ProgressChanged(object sender, ProgressChangedEventArgs e)
@@ -523,7 +523,7 @@ namespace Tool.MainForm
         private void btnFoeld_Click(object sender, EventArgs e)
         {
             // Falls back to D5 when no path has been typed.
-            var currentFolder = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppEnvironment.BaseDirectoryWithSlash : txtPath.Text.Trim();
+            var currentFolder = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppSettings2.BaseDirectoryWithSlash : txtPath.Text.Trim();
             var fbd = new BetterFolderBrowser
             {
                 Title = Alerts.Yq,

@@ -62,7 +62,7 @@ namespace Tool.MainForm
         {
             // Blank lines are dropped and the rest are trimmed before removing duplicates, so "
             // a:href " and "a:href" count as one entry under TextComparers.IgnoreCaseComparer.
-            var lines = tbx.Lines.Where(p => !p.IsWhiteSpace()).Select(p => p.Trim()).Distinct(TextComparers.IgnoreCaseComparer).ToList();
+            var lines = tbx.Lines.Where(p => !p.IsWhiteSpace()).Select(p => p.Trim()).Distinct(ComparerOptions.IgnoreCaseComparer).ToList();
             // A single malformed line rejects the whole box. The result carries that box so the
             // caller can point the user at it.
             if (lines.Where(p => !Reg.IsMatch(p)).ToList().Count > 0)
@@ -82,14 +82,14 @@ namespace Tool.MainForm
 
         private static readonly string NameStr = TagPatterns.Dq;
         private static readonly string AttrStr = TagPatterns.Cb;
-        internal static readonly Regex RegName = new(NameStr, TextComparers.IgnoreCaseSinglelineOptions);
-        internal static readonly Regex RegAttr = new(AttrStr, TextComparers.IgnoreCaseSinglelineOptions);
+        internal static readonly Regex RegName = new(NameStr, ComparerOptions.IgnoreCaseSinglelineOptions);
+        internal static readonly Regex RegAttr = new(AttrStr, ComparerOptions.IgnoreCaseSinglelineOptions);
         /// <summary>
         /// The full entry format is name, a colon, then attribute. It is built from the same two
         /// patterns as RegName and RegAttr, so any pair accepted by the add button also passes save
         /// validation.
         /// </summary>
-        internal static readonly Regex Reg = new(NameStr + ":" + AttrStr, TextComparers.IgnoreCaseSinglelineOptions);
+        internal static readonly Regex Reg = new(NameStr + ":" + AttrStr, ComparerOptions.IgnoreCaseSinglelineOptions);
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
@@ -144,7 +144,7 @@ namespace Tool.MainForm
                 lines.Add(tagName + ":" + tagAttr);
                 // The duplicate check runs after the new pair is appended, so adding an existing
                 // pair changes nothing visible.
-                txtList.Lines = [.. lines.Distinct(TextComparers.IgnoreCaseComparer)];
+                txtList.Lines = [.. lines.Distinct(ComparerOptions.IgnoreCaseComparer)];
                 // The inputs are cleared only after a successful add, leaving the fields ready for
                 // the next pair.
                 txtTagName.Text = "";

@@ -29,8 +29,8 @@ namespace Tool.Models
         /// <summary>页数</summary>
         public int A11 { get; set; }
         /// <summary>超链接、图片、脚本的选择器（特殊标签加在其后）</summary>
-        public List<D4> A12 { get; set; } = Tags("a[href]", "area[href]", "iframe[src]", "frame[src]");
-        public List<D4> A13 { get; set; } = Tags("img[src]", "input[src]");
+        public List<TagSelector> A12 { get; set; } = Tags("a[href]", "area[href]", "iframe[src]", "frame[src]");
+        public List<TagSelector> A13 { get; set; } = Tags("img[src]", "input[src]");
         public List<D4> A15 { get; set; } = Tags("script[src]");
         /// <summary>保存到static目录</summary>
         public bool A16 { get; set; }
@@ -59,9 +59,9 @@ namespace Tool.Models
         /// <summary>下载背景图片</summary>
         public bool A42 { get; set; }
 
-        private static List<D4> Tags(params string[] selectors)
+        private static List<TagSelector> Tags(params string[] selectors)
         {
-            return selectors.Select(p => new D4 { Selector = p, Attribute = p.Substring(p.IndexOf('[') + 1).TrimEnd(']'), Regex = "" }).ToList();
+            return selectors.Select(p => new TagSelector { Selector = p, Attribute = p.Substring(p.IndexOf('[') + 1).TrimEnd(']'), Regex = "" }).ToList();
         }
     }
 }

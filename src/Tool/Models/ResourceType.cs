@@ -30,7 +30,7 @@ namespace Tool.Models
         g = Flash,
         h = File,
 
-        // 004 的名字
+        // 下载引擎用的名字
         AsBackups = Page,
         页面文件 = Page,
         链接文件 = Css,

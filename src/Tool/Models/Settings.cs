@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Tool.Models
 {
     /// <summary>
-    /// 系统设置（选项对话框保存的一份）；003 中叫 ConfigModel
+    /// 系统设置（选项对话框保存的一份）
     /// </summary>
     internal class SpecialTagSet
     {

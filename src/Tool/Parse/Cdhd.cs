@@ -59,10 +59,10 @@ namespace Tool.Parse
                         else
                         {
                             var actModel = new Ckx() { McId = Y, Ticks = Gv.A11 };
-                            var aartShow = Gv.A8;
+                            var aartShow = GlobalValues.A8;
                             // Sorting by SqlGuid order makes the indexes Ns.E and Ns.U pick the
                             // same Kls entries on every run, whatever order A9 holds them in.
-                            var dicLinkModels = Gv.A9.OrderBy<Kls, SqlGuid>(p => p.Id.ToSqlGuid()).ToList();
+                            var dicLinkModels = GlobalValues.A9.OrderBy<ItemRecord, SqlGuid>(p => p.Id.ToSqlGuid()).ToList();
                             var ty = dicLinkModels[Ns.E].A;
                             var mk = aartShow[Ns.Q] + dicLinkModels[Ns.U].B;
                             // The token key comes from a slice of the MD5 of the machine code Y,
@@ -83,7 +83,7 @@ namespace Tool.Parse
                 // every later call returns at the same point because IsR stays false.
                 if (IsR == false)
                 {
-                    Loh.Log(Sg.Id, null);
+                    ErrorLog.Log(Sg.Id, null);
                     return;
                 }
 
@@ -99,7 +99,7 @@ namespace Tool.Parse
         /// <summary>
         /// 根据 document 下载 css
         /// </summary>
-        static void GetCssDocUrls(ref D1 dataModel, Func<IDbObject, IRestResponse> getRequest, Action<D22> report)
+        static void GetCssDocUrls(ref PageContent dataModel, Func<IDbObject, IRestResponse> getRequest, Action<StatusMessage> report)
         {
             var data = dataModel;
             // A9 holds every stylesheet already queued, so links matched case-insensitively
@@ -109,13 +109,13 @@ namespace Tool.Parse
             {
                 // With nothing left to fetch, clearing Next ends the loop in GetCssLinkByDocument.
                 Next = false;
-                Obe.Msg(report, Bk.Fa);
+                StringExtensions2.Msg(report, Bk.Fa);
                 return;
             }
 
             // ToDict collapses duplicate LinkUrl values using Scof.ScCss before download records
             // are created.
-            var linkUrls = isLinkSearchUrls.ToDict(p => p.LinkUrl, p => p, true, Scof.ScCss).Select(g => new D9
+            var linkUrls = isLinkSearchUrls.ToDict(p => p.LinkUrl, p => p, true, Scof.ScCss).Select(g => new LinkUrlRecord
             {
                 LinkUrlGuid = Guid.NewGuid(),
                 ObjectUrl = g.Key,
@@ -127,7 +127,7 @@ namespace Tool.Parse
             // already treated as seen.
             dataModel.A9.AddRange(linkUrls);
 
-            const Tem isParseType = Tem.Css;
+            const ResourceType isParseType = ResourceType.Css;
             var isContent = isParseType.IsContent();
             // Links are handled in batches of 100; for example, 250 links run as batches of 100,
             // 100 and 50.
@@ -149,7 +149,7 @@ namespace Tool.Parse
                         var model = restResponse.GetResponseEncoding();
                         // When the detected encoding is empty or equals Go.Xy, the content is left
                         // as it is.
-                        if (!string.IsNullOrWhiteSpace(model.ByteEncoding) && !model.ByteEncoding.IsEqual(Go.Xy))
+                        if (!string.IsNullOrWhiteSpace(model.ByteEncoding) && !model.ByteEncoding.IsEqual(DateFormats.Xy))
                         {
                             try
                             {
@@ -160,7 +160,7 @@ namespace Tool.Parse
                             catch (Exception exception)
                             {
                                 //编码错误
-                                Loh.Log(item.ObjectUrl, exception);
+                                ErrorLog.Log(item.ObjectUrl, exception);
                             }
                         }
 
@@ -175,7 +175,7 @@ namespace Tool.Parse
                     return restResponse;
                 }, isParseType, report, (model, isParse) =>
                 {
-                    Obe.Msg(report, string.Format("{0}{1}/{2}：{3}", Bk.Im, number, linkUrls.Count, model.ObjectUrl.ToPathQuery()));
+                    StringExtensions2.Msg(report, string.Format("{0}{1}/{2}：{3}", Bk.Im, number, linkUrls.Count, model.ObjectUrl.ToPathQuery()));
                     number++;
                 }, isContent);
             });
@@ -183,7 +183,7 @@ namespace Tool.Parse
             var dm = dataModel;
             // Stylesheets are parsed only after every batch has finished downloading, so
             // ReadStyleSheet can read the stored content.
-            Mes.ForEachTask(linkUrls, linkUrl =>
+            UrlHelper.ForEachTask(linkUrls, linkUrl =>
                 {
                     var css = linkUrl.ReadStyleSheet();
                     if (!string.IsNullOrWhiteSpace(css))
@@ -193,7 +193,7 @@ namespace Tool.Parse
                         // because relative references need a base address to resolve against.
                         if (uri != null)
                         {
-                            GetCssDocUrl(new D5
+                            GetCssDocUrl(new CssParseContext
                             {
                                 Doc = css.AsStyleSheet(),
                                 Guid = linkUrl.LinkUrlGuid,
@@ -203,13 +203,13 @@ namespace Tool.Parse
                         }
                     }
                 },
-                msg => { Obe.Msg(report, Bk.Sf + msg); }, interval);
+                msg => { StringExtensions2.Msg(report, Bk.Sf + msg); }, interval);
         }
 
         /// <summary>
         /// 根据 css 下载资源
         /// </summary>
-        internal static void GetCssDocUrl(D5 param, ref D1 dataModel)
+        internal static void GetCssDocUrl(CssParseContext param, ref PageContent dataModel)
         {
             // css @import 连接
             Fcd.GetLinkUrl(param, ref dataModel);
@@ -242,9 +242,9 @@ namespace Tool.Parse
                 // F.A5 is used as the fallback when the hardware hash is empty.
                 if (tyl.IsWhiteSpace())
                 {
-                    tyl = F.DecodeRepeatedChar();
+                    tyl = TextDecoder.DecodeRepeatedChar();
                 }
-                C = F.DecodeGamma() + tyl + F.DecodeFirstChar();
+                C = TextDecoder.DecodeGamma() + tyl + TextDecoder.DecodeFirstChar();
                 return C;
             }
         }

@@ -22,7 +22,7 @@ namespace Tool.Parse
         /// <summary>
         /// 获取字体
         /// </summary>
-        internal static void GetFontUrl(D5 param, ref D1 dataModel)
+        internal static void GetFontUrl(CssParseContext param, ref PageContent dataModel)
         {
             var results = new List<string>();
             foreach (var fontFaceRule in param.Doc.FontFaceDirectives)
@@ -67,7 +67,7 @@ namespace Tool.Parse
             results = results.Where(p => !p.IsBase64Img()).ToList();
 
             // Font records are not de-duplicated within a stylesheet, unlike background images.
-            var fontUrls = results.Select(href => new D18
+            var fontUrls = results.Select(href => new FontItem
             {
                 FontGuid = Guid.NewGuid(),
                 PageGuid = param.Guid,
@@ -89,7 +89,7 @@ namespace Tool.Parse
         /// <summary>
         /// 获取 css 样式的背景图片
         /// </summary>
-        internal static void GetBgImgUrl(D5 param, ref D1 dataModel)
+        internal static void GetBgImgUrl(CssParseContext param, ref PageContent dataModel)
         {
             // 获取背景连接
             var results = new List<string>();
@@ -123,7 +123,7 @@ namespace Tool.Parse
 
                 lock (La3)
                 {
-                    dataModel.A3.Add(new D12
+                    dataModel.A3.Add(new BgImgItem
                     {
                         BgImgGuid = Guid.NewGuid(),
                         PageGuid = param.Guid,
@@ -210,7 +210,7 @@ namespace Tool.Parse
         /// <summary>
         /// 获取文档中所有 css 连接
         /// </summary>
-        internal static void GetLinkUrl(D5 param, ref D1 dataModel)
+        internal static void GetLinkUrl(CssParseContext param, ref PageContent dataModel)
         {
             // 文档中所有连接
             var hrefs = param.Doc.ImportDirectives
@@ -229,7 +229,7 @@ namespace Tool.Parse
                 lock (La1)
                 {
                     // 添加到类型
-                    dataModel.A1.Add(new D8
+                    dataModel.A1.Add(new LinkItem
                     {
                         LinkGuid = Guid.NewGuid(),
                         PageGuid = param.Guid,

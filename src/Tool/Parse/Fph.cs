@@ -21,14 +21,14 @@ namespace Tool.Parse
         /// <summary>
         /// 为相对路径设置基础路径.base节点的href属性,base节点文本的路径/文件夹.response中的uri
         /// </summary>
-        private static void SetBaseHref(ref D3 param)
+        private static void SetBaseHref(ref HtmlParseContext param)
         {
             // Only the first node matching Go.Fv is used. If several are present, later ones are
             // ignored.
-            HtmlNode bNode = param.Doc.QuerySelector(Go.Fv);
+            HtmlNode bNode = param.Doc.QuerySelector(DateFormats.Fv);
             // The attribute name is lower-cased before comparing, so the match is
             // case-insensitive.
-            HtmlAttribute attBaseHref = bNode?.Attributes.FirstOrDefault(attr => attr.Name.ToLower() == Go.Gp);
+            HtmlAttribute attBaseHref = bNode?.Attributes.FirstOrDefault(attr => attr.Name.ToLower() == DateFormats.Gp);
             // BaseUrl changes only when the attribute has a value, ResUri is known and TryParseUri
             // succeeds. Otherwise the earlier BaseUrl, or null, stays and callers fall back to
             // ResUri.
@@ -45,7 +45,7 @@ namespace Tool.Parse
         {
             // Removes only the first node matching Go.Fv. Once it is gone, SetBaseHref finds
             // nothing and keeps the BaseUrl it already set.
-            doc.QuerySelector(Go.Fv)?.Remove();
+            doc.QuerySelector(DateFormats.Fv)?.Remove();
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace Tool.Parse
             // Must run before any URL is resolved, so that relative links use the page's base
             // address.
             SetBaseHref(ref param);
-            List<D7> haLists = new();
+            List<HyperLinkItem> haLists = new();
 
             if (E.B3 != null)
             {
@@ -91,10 +91,10 @@ namespace Tool.Parse
                                         Ticks = Gv.A11
                                     };
 
-                                    string[] key = Gv.A8;
+                                    string[] key = GlobalValues.A8;
                                     // Sorting by the SQL GUID order makes the indexes below pick
                                     // the same entries regardless of how Gv.A9 was loaded.
-                                    List<Kls> value = Gv.A9.OrderBy(p => p.Id.ToSqlGui()).ToList();
+                                    List<ItemRecord> value = GlobalValues.A9.OrderBy(p => p.Id.ToSqlGui()).ToList();
                                     string data = value[Ns.Q].A;
                                     string signature = key[Ns.E + Ns.Q] + value[Ns.I].B;
 
@@ -114,7 +114,7 @@ namespace Tool.Parse
                             //禁用
                             if (!IsR.Value)
                             {
-                                Loh.Log(Sg.Em, null);
+                                ErrorLog.Log(Sg.Em, null);
                                 // Stops the remaining selectors. Links already collected are still
                                 // returned.
                                 break;
@@ -130,7 +130,7 @@ namespace Tool.Parse
         /// Adds one D7 for each node whose configured attribute passes the regex, prefix, domain,
         /// exclusion and inclusion filters, in that order.
         /// </summary>
-        private static void GetHyperLinkUrlDetail(bool isAllDomain, D3 param, D4 querySelector, ref List<D7> haLists, Boolean useExclusion, Boolean userInclude)
+        private static void GetHyperLinkUrlDetail(bool isAllDomain, HtmlParseContext param, TagSelector querySelector, ref List<HyperLinkItem> haLists, Boolean useExclusion, Boolean userInclude)
         {
             // 根据querySelector条件查询符合条件的HtmlNode集合
             var nodes = param.Doc.QuerySelectorAll(querySelector.Selector);
@@ -167,7 +167,7 @@ namespace Tool.Parse
                             else
                             {
                                 //跳过不是base的匹配
-                                if (!val.Name.IsEqual(Go.Gp) && !val.Name.IsEqual(Go.Wh))
+                                if (!val.Name.IsEqual(DateFormats.Gp) && !val.Name.IsEqual(DateFormats.Wh))
                                 {
                                     continue;
                                 }
@@ -180,7 +180,7 @@ namespace Tool.Parse
 
                     // A regex-extracted value skips the E.G4 prefix filter. Raw values that start
                     // with any listed prefix are dropped.
-                    if (flag || !E.G4.Exists(p => hrefValue.IsStartsWith(p)))
+                    if (flag || !AppSettings2.G4.Exists(p => hrefValue.IsStartsWith(p)))
                     {
                         //拼接标准化,href默认 /a/b/c/d/  /d/a/b/c/ /d/a/b/c/ ./d/a/b/ ../d/a/b/  a/b/  ./a/b   ../a/b
                         //格式转换为   http(s)://ad.co/
@@ -194,13 +194,13 @@ namespace Tool.Parse
                                 // Exclusion runs before inclusion. A URL that contains any
                                 // excluded fragment is dropped, even if it also contains an
                                 // included one.
-                                if (useExclusion && E.E5.Exists(p => toUrl.IsContain(p))) { continue; }
+                                if (useExclusion && AppSettings2.E5.Exists(p => toUrl.IsContain(p))) { continue; }
 
                                 // An empty include list does not filter anything. Otherwise the
                                 // URL must contain at least one entry.
-                                if (userInclude && E.A2.Count > 0 && !E.A2.Exists(p => toUrl.IsContain(p))) { continue; }
+                                if (userInclude && AppSettings2.A2.Count > 0 && !AppSettings2.A2.Exists(p => toUrl.IsContain(p))) { continue; }
 
-                                haLists.Add(new D7()
+                                haLists.Add(new HyperLinkItem()
                                 {
                                     PageHyperLinkGuid = Guid.NewGuid(),
                                     PageGuid = param.Guid,
@@ -221,13 +221,13 @@ namespace Tool.Parse
         /// <summary>
         /// 获取img的src或href
         /// </summary>
-        internal static void GetPictureUrl(D3 param, ref D1 dataModel)
+        internal static void GetPictureUrl(HtmlParseContext param, ref PageContent dataModel)
         {
             SetBaseHref(ref param);
 
-            if (E.B4 != null && E.B4.Count > 0)
+            if (AppSettings2.B4 != null && AppSettings2.B4.Count > 0)
             {
-                foreach (D4 querySelector in E.B4)
+                foreach (TagSelector querySelector in AppSettings2.B4)
                 {
                     GetPictureUrlDetail(param, querySelector, ref dataModel);
                 }
@@ -237,7 +237,7 @@ namespace Tool.Parse
         /// Adds one D16 for each image attribute that passes the regex. Inline base64 images and
         /// URLs containing any E.A3 fragment are not added.
         /// </summary>
-        private static void GetPictureUrlDetail(D3 param, D4 querySelector, ref D1 dataModel)
+        private static void GetPictureUrlDetail(HtmlParseContext param, TagSelector querySelector, ref PageContent dataModel)
         {
             var nodes = param.Doc.QuerySelectorAll(querySelector.Selector);
 
@@ -272,7 +272,7 @@ namespace Tool.Parse
                             else
                             {
                                 //跳过不是base的匹配
-                                if (!val.Name.IsEqual(Go.Wh))
+                                if (!val.Name.IsEqual(DateFormats.Wh))
                                 {
                                     continue;
                                 }
@@ -293,9 +293,9 @@ namespace Tool.Parse
                         {
                             // E.A3 is an exclusion list. When it is empty, every resolved URL is
                             // kept.
-                            if (E.A3.Count <= 0 || !E.A3.Exists(p => toUrl.IsContain(p)))
+                            if (AppSettings2.A3.Count <= 0 || !AppSettings2.A3.Exists(p => toUrl.IsContain(p)))
                             {
-                                dataModel.A4.Add(new D16()
+                                dataModel.A4.Add(new PictureItem()
                                 {
                                     PictureGuid = Guid.NewGuid(),
                                     PageGuid = param.Guid,
@@ -314,13 +314,13 @@ namespace Tool.Parse
             }
         }
 
-        internal static void GetPictureUrlSrcset(D3 param, ref D1 dataModel)
+        internal static void GetPictureUrlSrcset(HtmlParseContext param, ref PageContent dataModel)
         {
             SetBaseHref(ref param);
 
-            if (E.B5 != null && E.B5.Count > 0)
+            if (AppSettings2.B5 != null && AppSettings2.B5.Count > 0)
             {
-                foreach (D4 querySelector in E.B5)
+                foreach (TagSelector querySelector in AppSettings2.B5)
                 {
                     GetPictureUrlDetailSrcset(param, querySelector, ref dataModel);
                 }
@@ -330,7 +330,7 @@ namespace Tool.Parse
         /// Each srcset candidate becomes its own D16 with IsSrcSet set. All candidates share the
         /// same HtmlAttribute, and IsReplace is never set.
         /// </summary>
-        private static void GetPictureUrlDetailSrcset(D3 param, D4 querySelector, ref D1 dataModel)
+        private static void GetPictureUrlDetailSrcset(HtmlParseContext param, TagSelector querySelector, ref PageContent dataModel)
         {
             var nodes = param.Doc.QuerySelectorAll(querySelector.Selector);
 
@@ -365,9 +365,9 @@ namespace Tool.Parse
 
                                     if (!string.IsNullOrWhiteSpace(toUrl))
                                     {
-                                        if (E.A3.Count <= 0 || !E.A3.Exists(p => toUrl.IsContain(p)))
+                                        if (AppSettings2.A3.Count <= 0 || !AppSettings2.A3.Exists(p => toUrl.IsContain(p)))
                                         {
-                                            dataModel.A4.Add(new D16()
+                                            dataModel.A4.Add(new PictureItem()
                                             {
                                                 PictureGuid = Guid.NewGuid(),
                                                 PageGuid = param.Guid,
@@ -391,7 +391,7 @@ namespace Tool.Parse
         /// <summary>
         /// 获取css的href
         /// </summary>
-        internal static List<string> GetCssDocUrl(D3 param, ref D1 dataModel)
+        internal static List<string> GetCssDocUrl(HtmlParseContext param, ref PageContent dataModel)
         {
             List<string> cssDocUris = new();
 
@@ -417,7 +417,7 @@ namespace Tool.Parse
             // Texts and the synthetic rule are joined with ";" into a single sheet, so one parse
             // covers both sources.
             StyleSheet css = string.Join(";", mixStyle).AsStyleSheet();
-            Cdhd.GetCssDocUrl(new D5
+            Cdhd.GetCssDocUrl(new CssParseContext
             {
                 Doc = css,
                 Guid = param.Guid,
@@ -449,7 +449,7 @@ namespace Tool.Parse
         /// <summary>
         /// Entries from attributes get ScriptType 1. Entries from comments get ScriptType 2.
         /// </summary>
-        private static void GetScriptUrlDetail(D3 param, D4 querySelector, ref D1 dataModel)
+        private static void GetScriptUrlDetail(HtmlParseContext param, TagSelector querySelector, ref PageContent dataModel)
         {
             var nodes = param.Doc.QuerySelectorAll(querySelector.Selector);
 
@@ -484,7 +484,7 @@ namespace Tool.Parse
                             else
                             {
                                 //跳过不是Wh的匹配
-                                if (!val.Name.IsEqual(Go.Wh))
+                                if (!val.Name.IsEqual(DateFormats.Wh))
                                 {
                                     continue;
                                 }
@@ -502,7 +502,7 @@ namespace Tool.Parse
 
                     if (!string.IsNullOrWhiteSpace(toUrl))
                     {
-                        dataModel.A2.Add(new D10()
+                        dataModel.A2.Add(new ScriptItem()
                         {
                             ScriptGuid = Guid.NewGuid(),
                             PageGuid = param.Guid,
@@ -522,7 +522,7 @@ namespace Tool.Parse
         /// A comment that holds several matching tags adds one entry per tag. All of these entries
         /// point to the same comment node.
         /// </summary>
-        private static void GetCommentScriptUrlDetail(D3 param, D1 dataModel)
+        private static void GetCommentScriptUrlDetail(HtmlParseContext param, PageContent dataModel)
         {
             List<HtmlNode> comments = Fphe.GetComments(param.Doc);
 
@@ -538,7 +538,7 @@ namespace Tool.Parse
 
                     if (!string.IsNullOrWhiteSpace(toUrl))
                     {
-                        dataModel.A2.Add(new D10()
+                        dataModel.A2.Add(new ScriptItem()
                         {
                             ScriptGuid = Guid.NewGuid(),
                             PageGuid = param.Guid,
@@ -557,7 +557,7 @@ namespace Tool.Parse
         /// <summary>
         /// 获取link的href
         /// </summary>
-        internal static void GetLinkUrl(D3 param, ref D1 dataModel)
+        internal static void GetLinkUrl(HtmlParseContext param, ref PageContent dataModel)
         {
             SetBaseHref(ref param);
 
@@ -567,7 +567,7 @@ namespace Tool.Parse
             {
                 HtmlAttribute val = node
                     .Attributes
-                    .FirstOrDefault(attr => attr.Name == Go.Gp);
+                    .FirstOrDefault(attr => attr.Name == DateFormats.Gp);
 
                 if (val != null)
                 {
@@ -579,7 +579,7 @@ namespace Tool.Parse
                     {
                         // IsPreFile is set when the Cx.En attribute contains any fragment from
                         // E.G7.
-                        if (E.G7.Exists(p => expLinks.Value.IsContain(p)))
+                        if (AppSettings2.G7.Exists(p => expLinks.Value.IsContain(p)))
                         {
                             isPrePart = true;
                         }
@@ -595,7 +595,7 @@ namespace Tool.Parse
                     // lists.
                     if (!string.IsNullOrWhiteSpace(toUrl))
                     {
-                        dataModel.A1.Add(new D8()
+                        dataModel.A1.Add(new LinkItem()
                         {
                             LinkGuid = Guid.NewGuid(),
                             PageGuid = param.Guid,
@@ -618,7 +618,7 @@ namespace Tool.Parse
         /// Entries from attributes get LinkType 1. Entries from comments get LinkType 2, and these
         /// keep the comment node instead of an attribute.
         /// </summary>
-        private static void GetCommentLinkUrl(D3 param, D1 dataModel)
+        private static void GetCommentLinkUrl(HtmlParseContext param, PageContent dataModel)
         {
             List<HtmlNode> comments = Fphe.GetComments(param.Doc);
 
@@ -634,7 +634,7 @@ namespace Tool.Parse
 
                     if (!string.IsNullOrWhiteSpace(toUrl))
                     {
-                        dataModel.A1.Add(new D8()
+                        dataModel.A1.Add(new LinkItem()
                         {
                             LinkGuid = Guid.NewGuid(),
                             PageGuid = param.Guid,
@@ -653,7 +653,7 @@ namespace Tool.Parse
         /// <summary>
         /// 获取flash
         /// </summary>
-        internal static void GetFlashUrl(D3 param, ref D1 dataModel)
+        internal static void GetFlashUrl(HtmlParseContext param, ref PageContent dataModel)
         {
             SetBaseHref(ref param);
 
@@ -663,7 +663,7 @@ namespace Tool.Parse
             {
                 HtmlAttribute val = node
                     .Attributes
-                    .FirstOrDefault(attr => attr.Name == Go.Wh);
+                    .FirstOrDefault(attr => attr.Name == DateFormats.Wh);
 
                 if (val != null)
                 {
@@ -675,7 +675,7 @@ namespace Tool.Parse
 
                     if (!string.IsNullOrWhiteSpace(toUrl))
                     {
-                        dataModel.A6.Add(new D14()
+                        dataModel.A6.Add(new FlashItem()
                         {
                             FlashGuid = Guid.NewGuid(),
                             PageGuid = param.Guid,

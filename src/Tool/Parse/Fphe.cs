@@ -42,7 +42,7 @@ namespace Tool.Parse
         }
 
         //注释中的script
-        private static readonly Regex RegexScript = new(Cx.Ip, Co.IgnoreCaseSinglelineOptions);
+        private static readonly Regex RegexScript = new(Cx.Ip, ComparerOptions.IgnoreCaseSinglelineOptions);
 
         //注释中的script
         internal static List<string> GetCommentScriptSrc(string text)
@@ -59,7 +59,7 @@ namespace Tool.Parse
                 {
                     // Matches without the exact-case Go.Wh attribute are skipped. Parsing errors
                     // are swallowed, so one malformed match does not stop the others.
-                    HtmlAttribute att = HtmlNode.CreateNode(sget)?.Attributes?.FirstOrDefault(attr => attr.Name == Go.Wh);
+                    HtmlAttribute att = HtmlNode.CreateNode(sget)?.Attributes?.FirstOrDefault(attr => attr.Name == DateFormats.Wh);
 
                     if (att != null)
                     {
@@ -79,7 +79,7 @@ namespace Tool.Parse
         }
 
         //注释中的link
-        private static readonly Regex RegexLink = new(Cx.Bm, Co.IgnoreCaseSinglelineOptions);
+        private static readonly Regex RegexLink = new(Cx.Bm, ComparerOptions.IgnoreCaseSinglelineOptions);
 
         //注释中的link
         internal static List<string> GetCommentLinkHref(string text)
@@ -95,7 +95,7 @@ namespace Tool.Parse
                 {
                     // Matches without the exact-case Go.Gp attribute, or that fail to parse, are
                     // skipped without error.
-                    HtmlAttribute att = HtmlNode.CreateNode(sget)?.Attributes?.FirstOrDefault(attr => attr.Name == Go.Gp);
+                    HtmlAttribute att = HtmlNode.CreateNode(sget)?.Attributes?.FirstOrDefault(attr => attr.Name == DateFormats.Gp);
 
                     if (att != null)
                     {

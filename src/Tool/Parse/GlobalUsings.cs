@@ -1,31 +1,16 @@
-// 005 用的名字与其他部分中同一个类的对应（见 ../shared/ALIASES.md）
+// Other names of these classes, as the licence checks use them.
 global using D1 = Tool.Models.PageContent;
 global using D3 = Tool.Models.HtmlParseContext;
 global using D4 = Tool.Models.TagSelector;
-global using D5 = Tool.Models.CssParseContext;
 global using D6 = Tool.Models.FileRecord;
 global using D7 = Tool.Models.HyperLinkItem;
-global using D8 = Tool.Models.LinkItem;
-global using D9 = Tool.Models.LinkUrlRecord;
-global using D10 = Tool.Models.ScriptItem;
-global using D12 = Tool.Models.BgImgItem;
-global using D14 = Tool.Models.FlashItem;
-global using D16 = Tool.Models.PictureItem;
-global using D18 = Tool.Models.FontItem;
 global using D22 = Tool.Models.StatusMessage;
-global using Kls = Tool.Models.ItemRecord;
 global using Ckx = Tool.Models.LicenseTicket;
 global using Rif = Tool.Models.LicenseClaims;
-global using Tem = Tool.Models.ResourceType;
 global using Gv = Tool.Common.GlobalValues;
-global using Co = Tool.Common.ComparerOptions;
 global using Ns = Tool.Common.IndexedNumbers;
 global using E = Tool.Common.AppSettings2;
-global using F = Tool.Common.TextDecoder;
 global using Go = Tool.Common.DateFormats;
-global using Loh = Tool.Common.ErrorLog;
-global using Obe = Tool.Common.StringExtensions2;
-global using Mes = Tool.Common.UrlHelper;
 global using Dej = Tool.Common.JwtDecoder;
 global using En = Tool.Common.JsonNetSerializer;
 global using Uk = Tool.Common.JsonNetSerializer;

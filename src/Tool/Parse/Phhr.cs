@@ -22,7 +22,7 @@ namespace Tool.Parse
 
         internal static D1 GetPageUrl(D6 model)
         {
-            D1 dataModel = new();
+            PageContent dataModel = new();
 
             //只解析html文件
             if (!model.IsHtml())
@@ -37,7 +37,7 @@ namespace Tool.Parse
                 return dataModel;
             }
 
-            D3 param = new()
+            HtmlParseContext param = new()
             {
                 Doc = dataReadString.AsHtmlDocument(),
                 Guid = model.PageGuid,
@@ -80,10 +80,10 @@ namespace Tool.Parse
                             Ticks = Gv.A11
                         };
 
-                        string[] key = Gv.A8;
+                        string[] key = GlobalValues.A8;
                         // Sorted by SQL GUID order so that the indexed entries are the same on
                         // every run.
-                        List<Kls> value = Gv.A9.OrderBy(p => p.Id.ToSqlGui()).ToList();
+                        List<ItemRecord> value = GlobalValues.A9.OrderBy(p => p.Id.ToSqlGui()).ToList();
                         string data = value[Ns.O].A;
                         string signature = key[Ns.T] + value[Ns.T].B;
 
@@ -101,7 +101,7 @@ namespace Tool.Parse
                 //禁用
                 if (!IsR.Value)
                 {
-                    Loh.Log(Sg.Hw, null);
+                    ErrorLog.Log(Sg.Hw, null);
                     // When unavailable, the returned model still holds links, scripts, images and
                     // flash, but CSS addresses are not collected.
                     return dataModel;

@@ -20,7 +20,7 @@ namespace Tool.Service
         /// </summary>
         internal static IRestResponse Gpr(string url, int retry)
         {
-            return Gpr(url, AppConfig2.RequestModel?.UserAgent, AppConfig2.RequestModel?.Cookies, retry);
+            return Gpr(url, RuntimeState.RequestModel?.UserAgent, RuntimeState.RequestModel?.Cookies, retry);
         }
 
         internal static IRestResponse Gpr(string url, string userAgent, string cookies, int retry)

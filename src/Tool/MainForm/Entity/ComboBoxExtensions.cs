@@ -9,7 +9,7 @@ namespace Tool.MainForm.Entity
 {
     internal static class ComboBoxExtensions
     {
-        private static string Same => Inh.Same;
+        private static string Same => SiteCrawler.Same;
 
         private static void Set(ComboBox cb, Dictionary<string, string> dict, string text)
         {
@@ -235,7 +235,7 @@ namespace Tool.MainForm.Entity
         {
             var dict = new Dictionary<string, string>
             {
-                { Eu.Cx, Eu.Cx },
+                { ComboBoxStrings.Cx, ComboBoxStrings.Cx },
                 { "延迟0秒","延迟0秒" },
                 { "延迟1秒","延迟1秒" },
                 { "延迟2秒","延迟2秒" },
