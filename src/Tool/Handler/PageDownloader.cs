@@ -28,7 +28,7 @@ namespace Tool.Handler
         /// <param name="urls"></param>
         /// <param name="report"></param>
         /// <returns></returns>
-        internal static void Download(List<string> urls, Action<ReportMessage> report)
+        internal static void Download(List<string> urls, Action<StatusMessage> report)
         {
 
             #region 是否加密

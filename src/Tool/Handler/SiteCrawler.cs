@@ -24,7 +24,7 @@ namespace Tool.Handler
 
 		private static readonly ErrorUrlRepository DaTemp = new ErrorUrlRepository();
 
-		internal static bool TryStartCrawl(string url, Action<ReportMessage> report)
+		internal static bool TryStartCrawl(string url, Action<StatusMessage> report)
 		{
 			var report2 = report;
 
@@ -164,7 +164,7 @@ namespace Tool.Handler
 			StringExtensions2.Msg(report, $"{Dg.Og}{strt}");
 		}
 
-		private static void ConfigureReplacement(SiteConfig md)
+		private static void ConfigureReplacement(SpecialTagSet md)
 		{
 			if (!AppState.A19)
 			{
@@ -240,7 +240,7 @@ namespace Tool.Handler
 			DaTemp.Delete<ErrorUrlRecord>(ids);
 		}
 
-		internal static DownloadSetting GetSetting(Pv pv, SiteKind pl)
+		internal static DownloadSetting GetSetting(DownloadSetting2 pv, SiteKind pl)
 		{
 			var s = new DownloadSetting
 			{
@@ -370,7 +370,7 @@ namespace Tool.Handler
 			return s;
 		}
 
-		private static void SetSelector(List<D4> list, List<string> page)
+		private static void SetSelector(List<TagSelector> list, List<string> page)
 		{
 			if (page.Count <= 0)
 			{

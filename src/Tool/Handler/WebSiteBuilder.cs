@@ -24,7 +24,7 @@ namespace Tool.Handler
         /// <summary>
         /// 创建网站
         /// </summary>
-        internal static void CreateWebSite(Action<ReportMessage> report)
+        internal static void CreateWebSite(Action<StatusMessage> report)
         {
             // Custom-interface sites only copy images, background images and other files. No
             // pages, stylesheets or scripts are generated for them.
@@ -157,8 +157,8 @@ namespace Tool.Handler
         /// <summary>
         /// 生产集合里面不为空的过滤文件
         /// </summary>
-        private static void GenerateFiles<T>(List<T> objectUrlModels, DownloadType typeEnum,
-            Action<T> action, Action<ReportMessage> report) where T : IDbObject, new()
+        private static void GenerateFiles<T>(List<T> objectUrlModels, ResourceType typeEnum,
+            Action<T> action, Action<StatusMessage> report) where T : IDbObject, new()
         {
             if (!IsR.HasValue)
             {
@@ -203,7 +203,7 @@ namespace Tool.Handler
         /// <summary>
         /// 重构PageUrl，获取其中所有需要生成的页面集合
         /// </summary>
-        internal static List<FileRecord> Page(PageContent dataModel, Action<ReportMessage> report, ErrorUrlResult errors)
+        internal static List<FileRecord> Page(PageContent dataModel, Action<StatusMessage> report, ErrorUrlResult errors)
         {
             // A page is built only if it is a custom-type-1 record and no file record in A15
             // shares its ObjectUrl. Those URLs are copied as plain files instead of being rendered
@@ -315,7 +315,7 @@ namespace Tool.Handler
         /// <summary>
         /// 生产其他类型的文件
         /// </summary>
-        internal static void File(PageContent dataModel, Action<ReportMessage> report)
+        internal static void File(PageContent dataModel, Action<StatusMessage> report)
         {
             GenerateFiles(dataModel.A15, DownloadType.其他类型文件, CopyFile, report);
         }

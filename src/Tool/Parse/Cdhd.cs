@@ -35,7 +35,7 @@ namespace Tool.Parse
         /// <summary>
         /// 下载 css 连接
         /// </summary>
-        internal static void GetCssLinkByDocument(ref D1 dataModel, Func<IDbObject, IRestResponse> getRequest, Action<D22> report)
+        internal static void GetCssLinkByDocument(ref PageContent dataModel, Func<IDbObject, IRestResponse> getRequest, Action<StatusMessage> report)
         {
             // Each pass processes the stylesheet links not yet downloaded, and the loop repeats
             // while Next stays true, because GetCssDocUrl can append new @import links to A1

@@ -56,7 +56,7 @@ namespace Tool.Parse
         /// <summary>
         /// a 标签的url
         /// </summary>
-        internal static List<D7> GetHyperLinkUrl(bool isAllDomain, D3 param, Boolean useExclusion, Boolean userInclude)
+        internal static List<HyperLinkItem> GetHyperLinkUrl(bool isAllDomain, HtmlParseContext param, Boolean useExclusion, Boolean userInclude)
         {
             // Must run before any URL is resolved, so that relative links use the page's base
             // address.
@@ -431,7 +431,7 @@ namespace Tool.Parse
         /// <summary>
         /// 获取js的src
         /// </summary>
-        internal static void GetScriptUrl(D3 param, ref D1 dataModel)
+        internal static void GetScriptUrl(HtmlParseContext param, ref PageContent dataModel)
         {
             SetBaseHref(ref param);
 

@@ -1,10 +1,5 @@
 // Other names of these classes, as the licence checks use them.
-global using D1 = Tool.Models.PageContent;
-global using D3 = Tool.Models.HtmlParseContext;
 global using D4 = Tool.Models.TagSelector;
-global using D6 = Tool.Models.FileRecord;
-global using D7 = Tool.Models.HyperLinkItem;
-global using D22 = Tool.Models.StatusMessage;
 global using Ckx = Tool.Models.LicenseTicket;
 global using Rif = Tool.Models.LicenseClaims;
 global using Gv = Tool.Common.GlobalValues;

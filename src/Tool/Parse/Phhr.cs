@@ -20,7 +20,7 @@ namespace Tool.Parse
         /// </summary>
         private static bool? IsR { get; set; }
 
-        internal static D1 GetPageUrl(D6 model)
+        internal static PageContent GetPageUrl(FileRecord model)
         {
             PageContent dataModel = new();
 
