@@ -16,7 +16,7 @@ using Xunit;
 namespace Tool.Tests
 {
     /// <summary>
-    /// 英中翻译 (Trh) 与简繁互译 (Sth)：生成网站后改写已保存的网页
+    /// 英中翻译 (TranslationHandler) 与简繁互译 (ChineseConversionHandler)：生成网站后改写已保存的网页
     /// </summary>
     [Collection("engine")]
     public class ConversionTests : IDisposable
@@ -77,8 +77,8 @@ namespace Tool.Tests
                     catch (Exception) { }
                 }
             }) { IsBackground = true }.Start();
-            Trh.Url = FreePrefix();
-            var service = TranslateService.Start(Trh.Url);
+            TranslationHandler.Url = FreePrefix();
+            var service = TranslateService.Start(TranslationHandler.Url);
             AppSettings2.BaseDirectory = AppSettings2.D6 = _root;
             try
             {
@@ -108,7 +108,7 @@ namespace Tool.Tests
         {
             var pages = Save("<p>简体网站下载</p>", "<p>简体网站下载</p>");
             var msgs = new List<string>();
-            void Run(int mode) { RuntimeState.AppConfig.H1 = mode; Sth.A(pages, m => msgs.Add(m.Message)); }
+            void Run(int mode) { RuntimeState.AppConfig.H1 = mode; ChineseConversionHandler.Convert(pages, m => msgs.Add(m.Message)); }
             Run(0);
             Assert.Equal("<p>简体网站下载</p>", Read(pages[0]));
             Run(1);
@@ -128,31 +128,31 @@ namespace Tool.Tests
         {
             const string page = "<p>Hello world</p>";
             var pages = Save(page);
-            Trh.Url = FreePrefix();
+            TranslationHandler.Url = FreePrefix();
             RuntimeState.AppConfig.H2 = 3;
-            Trh.To(pages, null);
+            TranslationHandler.Translate(pages, null);
             Assert.Equal(page, Read(pages[0]));
 
-            var service = TranslateService.Start(Trh.Url);
+            var service = TranslateService.Start(TranslationHandler.Url);
             try
             {
                 RuntimeState.AppConfig.H2 = 0;
-                Trh.To(pages, null);
+                TranslationHandler.Translate(pages, null);
                 Assert.Equal(page, Read(pages[0]));
                 // 未注册时高级版、尊享版按标准版每秒 1 个
                 pages = Save("<p>text a</p><p>text b</p><p>text c</p>");
                 RuntimeState.AppConfig.H2 = 3;
                 var unlicensed = Stopwatch.StartNew();
-                Trh.To(pages, null);
+                TranslationHandler.Translate(pages, null);
                 Assert.InRange(unlicensed.Elapsed.TotalSeconds, 1.9, 4.5);
                 GlobalValues.A19 = true;
                 for (var tier = 1; tier <= 3; tier++)
                 {
-                    var n = 2 * Trh.Rate(tier) + 1;
+                    var n = 2 * TranslationHandler.Rate(tier) + 1;
                     pages = Save(string.Concat(Enumerable.Range(0, n).Select(i => $"<p>text {i}</p>")));
                     RuntimeState.AppConfig.H2 = tier;
                     var sw = Stopwatch.StartNew();
-                    Trh.To(pages, null);
+                    TranslationHandler.Translate(pages, null);
                     // Three batches of the tier's size, one a second.
                     Assert.InRange(sw.Elapsed.TotalSeconds, 1.9, 4.5);
                     Assert.Contains($"<p>[译]text {n - 1}</p>", Read(pages[0]));

@@ -60,7 +60,7 @@ body{background:url(../img/body.png) no-repeat, url(data:image/png;base64,iVBORw
             try
             {
                 var page = new FileRecord { PageGuid = Guid.NewGuid(), ObjectUrl = "http://a.com/x/i.html", ResUrl = "http://a.com/x/i.html", ContentType = "text/html", TempFilePath = "page/", TempFileName = "p1" };
-                var model = Phhr.GetPageUrl(page);
+                var model = PageParser.GetPageUrl(page);
 
                 Assert.Equal(new[] { "http://a.com/base/css/site.css", "http://a.com/base/fonts/pre.woff" }, model.A1.Select(p => p.LinkUrl));
                 Assert.Equal(new[] { false, true }, model.A1.Select(p => p.IsPreFile));
@@ -70,8 +70,8 @@ body{background:url(../img/body.png) no-repeat, url(data:image/png;base64,iVBORw
                 Assert.Equal("http://a.com/base/flash/m.swf", model.A6.Single().FlashUrl);
                 Assert.Equal(new[] { "http://a.com/base/img/h.png", "http://a.com/base/img/bg.jpg" }, model.A3.Select(p => p.BgImgUrl));
 
-                Cdhd.Next = true;
-                Cdhd.GetCssLinkByDocument(ref model, Get, null);
+                CssDocumentParser.Next = true;
+                CssDocumentParser.GetCssLinkByDocument(ref model, Get, null);
 
                 Assert.Equal(new[] { "http://a.com/base/css/site.css", "http://a.com/base/fonts/pre.woff", "http://a.com/base/more.css" }, model.A9.Select(p => p.ObjectUrl));
                 Assert.Equal("../more.css", model.A1.Last().LinkHref);
@@ -92,7 +92,7 @@ body{background:url(../img/body.png) no-repeat, url(data:image/png;base64,iVBORw
             const string html = @"<base href=""http://a.com/b/""><a href=""x.html#top"">1</a><a href=""http://other.com/y"">2</a>
 <a href=""data:text/html,hi"">3</a><a href=""javascript:void(0)"">4</a><a href=""/admin/z"">5</a><a href=""/shop/w"">6</a><a onclick=""go('/go/q.html')"">7</a>";
             HtmlParseContext Ctx() => new HtmlParseContext { Doc = html.AsHtmlDocument(), Url = "http://a.com/p/i.html", ResUri = new Uri("http://a.com/p/i.html") };
-            List<string> Urls(bool allDomains, bool exclude, bool include) => Fph.GetHyperLinkUrl(allDomains, Ctx(), exclude, include).Select(p => p.PageHyperLinkToUrl).ToList();
+            List<string> Urls(bool allDomains, bool exclude, bool include) => FileParseHelper.GetHyperLinkUrl(allDomains, Ctx(), exclude, include).Select(p => p.PageHyperLinkToUrl).ToList();
             AppSettings2.B3 = new List<TagSelector>
             {
                 new TagSelector { Selector = "a[href]", Attribute = "href" },
@@ -102,7 +102,7 @@ body{background:url(../img/body.png) no-repeat, url(data:image/png;base64,iVBORw
             try
             {
                 Assert.Equal(new[] { "http://a.com/b/x.html", "http://a.com/admin/z", "http://a.com/shop/w", "http://a.com/go/q.html" }, Urls(false, true, true));
-                Assert.True(Fph.GetHyperLinkUrl(false, Ctx(), false, false).Last().IsReplace);
+                Assert.True(FileParseHelper.GetHyperLinkUrl(false, Ctx(), false, false).Last().IsReplace);
                 Assert.Contains("http://other.com/y", Urls(true, false, false));
 
                 AppSettings2.E5 = new List<string> { "/admin/" };

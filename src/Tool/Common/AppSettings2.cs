@@ -6,7 +6,7 @@ using Tool.Models;
 namespace Tool.Common
 {
     /// <summary>
-    /// 一次下载的运行设置（AppConfig、AppEnvironment、E 为其别名）
+    /// 一次下载的运行设置
     /// </summary>
     internal static class AppSettings2
     {

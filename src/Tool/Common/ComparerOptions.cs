@@ -5,7 +5,7 @@ using DwrUtility;
 namespace Tool.Common
 {
     /// <summary>
-    /// 比较器与正则选项（Co、TextComparers 为其别名）
+    /// 比较器与正则选项
     /// </summary>
     internal static class ComparerOptions
     {

@@ -220,7 +220,7 @@ namespace Tool.Common
         //--------------------------------
         private static List<CharMapEntry> Ccms { get; set; }
         //---------------------------------
-        internal static string AppEnvironment(string s, bool st)
+        internal static string ConvertSimplifiedTraditional(string s, bool st)
         {
             // The character map is built on first use; Intro must be at least as long as Greeting.
             if (Ccms == null)
@@ -231,30 +231,30 @@ namespace Tool.Common
                     Ccms.Add(new CharMapEntry() { A = TextCatalog.Greeting[i], B = TextCatalog.Intro[i] });
                 }
             }
-            var list = s.ToCharArray().Select(t => new Ccim { F = t }).ToList();
+            var list = s.ToCharArray().Select(t => new ConversionChar { Value = t }).ToList();
             // true maps characters from Greeting to Intro and false maps them back; characters not
             // in the map stay unchanged.
             if (st)
             {
                 // Join is used only for its side effect: the selector changes the matched items in
                 // place, and ToList forces it to run.
-                list.Join(Ccms, p => p.F, p => p.A,
+                list.Join(Ccms, p => p.Value, p => p.A,
                     (p, q) =>
                     {
-                        p.F = q.B;
+                        p.Value = q.B;
                         return p;
                     }).ToList();
             }
             else
             {
-                list.Join(Ccms, p => p.F, p => p.B,
+                list.Join(Ccms, p => p.Value, p => p.B,
                     (p, q) =>
                     {
-                        p.F = q.A;
+                        p.Value = q.A;
                         return p;
                     }).ToList();
             }
-            s = string.Join("", list.Select(p => p.F));
+            s = string.Join("", list.Select(p => p.Value));
             return s;
         }
         //---------------------------------

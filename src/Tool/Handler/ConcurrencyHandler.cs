@@ -22,7 +22,7 @@ namespace Tool.Handler
             AppSettings2.E1 = false;
             RuntimeState.HostSet.Clear();
             LiteStore.CloseAll();
-            Cdhd.Next = true;
+            CssDocumentParser.Next = true;
 
             AppSettings2.A5 = Split(s.A2);
             AppSettings2.E5 = Split(s.A3);

@@ -63,7 +63,7 @@ namespace Tool.Handler
             StringExtensions2.Msg(report, Messages2.On);
             urls.ForEach(AddUrl);
 
-            var ps = ConfigReader.A(AppSettings2.G3);
+            var ps = ConfigReader.GetBatchSize(AppSettings2.G3);
 
             //下载流程
             while (true)
@@ -235,7 +235,7 @@ namespace Tool.Handler
             // and later calls skip parsing.
             if (item.ObjectUrl.ToUri() != null)
             {
-                item.PageHyperLinks = Fph.GetHyperLinkUrl(
+                item.PageHyperLinks = FileParseHelper.GetHyperLinkUrl(
                     false,
                     new HtmlParseContext()
                     {
@@ -363,7 +363,7 @@ namespace Tool.Handler
             //查询出入库数量
             var add = SelectBatchToSave(allLists, d, n, s);
 
-            Da.InsertBulk(BulkHelper.B(add));
+            Da.InsertBulk(ExcludeFilter.RemoveExcluded(add));
 
             //清除超链
             StringExtensions2.Msg(report, StepMessages.Lh ?? "");

@@ -37,7 +37,7 @@ namespace Tool.Handler
             var result = 200;
             UrlHelper.ForEachTask(fileList, (obj =>
             {
-                var model = Phhr.GetPageUrl(obj);
+                var model = PageParser.GetPageUrl(obj);
                 model.A1.ForEach(item =>
                 {
                     // The parsed node and attribute references are dropped before storing, so
@@ -191,7 +191,7 @@ namespace Tool.Handler
             };
             // model1 is passed by ref, so the method may replace the instance. The lists read
             // below come from whatever it leaves in model1.
-            Cdhd.GetCssLinkByDocument(ref model1, HttpService.Grc, report);
+            CssDocumentParser.GetCssLinkByDocument(ref model1, HttpService.Grc, report);
 
             // The same anti-join as for pages: items whose GUID is already stored are not inserted
             // twice. A3 and A5 are inserted without this check.

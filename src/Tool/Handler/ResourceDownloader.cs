@@ -21,7 +21,7 @@ namespace Tool.Handler
         internal static void Download(Action<StatusMessage> report)
         {
             // The batch size is read once and shared by every step.
-            var pageSize = ConfigReader.A(AppSettings2.G3);
+            var pageSize = ConfigReader.GetBatchSize(AppSettings2.G3);
             // File sites fetch only background images (when G17 is set), pictures and files. Other
             // sites fetch every kind, scripts first.
             if (AppSettings2.CurrentDocument == SiteKind.File)
@@ -57,7 +57,7 @@ namespace Tool.Handler
                 // ToDict keys on the URL, so each URL appears only once and keeps the PageUrl of
                 // the entry that wins. Each run gets fresh Guids and CreateDate values, so these
                 // records are new, not the stored items.
-                var repeat = dbList.ToDict(p => p.ScriptUrl, p => p, true, Scof.ScJs).Select(p => new LinkUrlTagRecord()
+                var repeat = dbList.ToDict(p => p.ScriptUrl, p => p, true, UrlComparers.ScJs).Select(p => new LinkUrlTagRecord()
                 {
                     ScriptUrlGuid = Guid.NewGuid(),
                     ObjectUrl = p.Key,
@@ -73,7 +73,7 @@ namespace Tool.Handler
 
                 StringExtensions2.Msg(report, Constants.Vx + AppConstants.Pa);
                 var dbList = _da.GetList<PictureItem>();
-                var repeat = dbList.ToDict(p => p.PictureUrl, p => p, true, Scof.ScPic).Select(p => new PictureModel()
+                var repeat = dbList.ToDict(p => p.PictureUrl, p => p, true, UrlComparers.ScPic).Select(p => new PictureModel()
                 {
                     PictureUrlGuid = Guid.NewGuid(),
                     ObjectUrl = p.Key,
@@ -88,7 +88,7 @@ namespace Tool.Handler
             {
                 StringExtensions2.Msg(report, Constants.Vx + AppConstants.Rx);
                 var dbList = _da.GetList<BgImgItem>();
-                var repeat = dbList.ToDict(p => p.BgImgUrl, p => p, true, Scof.ScBgImg).Select(p => new BgImgModel()
+                var repeat = dbList.ToDict(p => p.BgImgUrl, p => p, true, UrlComparers.ScBgImg).Select(p => new BgImgModel()
                 {
                     BgImgUrlGuid = Guid.NewGuid(),
                     ObjectUrl = p.Key,
@@ -103,7 +103,7 @@ namespace Tool.Handler
             {
                 StringExtensions2.Msg(report, Constants.Vx + AppConstants.Yh);
                 var dbList = _da.GetList<FontItem>();
-                var repeat = dbList.ToDict(p => p.FontUrl, p => p, true, Scof.ScFont).Select(p => new FontModel()
+                var repeat = dbList.ToDict(p => p.FontUrl, p => p, true, UrlComparers.ScFont).Select(p => new FontModel()
                 {
                     FontUrlGuid = Guid.NewGuid(),
                     ObjectUrl = p.Key,
@@ -118,7 +118,7 @@ namespace Tool.Handler
             {
                 StringExtensions2.Msg(report, Constants.Vx + AppConstants.Ed);
                 var dbList = _da.GetList<FlashItem>();
-                var repeat = dbList.ToDict(p => p.FlashUrl, p => p, true, Scof.ScFlash).Select(p => new FlashModel()
+                var repeat = dbList.ToDict(p => p.FlashUrl, p => p, true, UrlComparers.ScFlash).Select(p => new FlashModel()
                 {
                     FlashUrlGuid = Guid.NewGuid(),
                     ObjectUrl = p.Key,

@@ -71,7 +71,7 @@ namespace Tool.Handler
     /// <summary>
     /// 下载开始前确认系统设置已载入
     /// </summary>
-    internal static class Scg
+    internal static class SystemSettingsLoader
     {
         internal static void ConfigFilter()
         {
@@ -89,7 +89,7 @@ namespace Tool.Handler
     {
         internal const int DefaultSize = 20;
 
-        internal static int A(string key)
+        internal static int GetBatchSize(string key)
         {
             return int.TryParse(ReportUtils.GetConfigValue(key), out var n) && n > 0 ? n : DefaultSize;
         }
@@ -98,16 +98,16 @@ namespace Tool.Handler
     /// <summary>
     /// 排除文件：A 载入排除项（每行一个网址片段或扩展名），B 从新入队的记录中去掉匹配的
     /// </summary>
-    internal static class BulkHelper
+    internal static class ExcludeFilter
     {
         private static List<string> Excludes { get; set; } = new List<string>();
 
-        internal static void A(string j2)
+        internal static void LoadExcludes(string j2)
         {
             Excludes = (j2 ?? "").Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Trim()).Where(p => p.Length > 0).ToList();
         }
 
-        internal static List<FileRecord> B(List<FileRecord> list)
+        internal static List<FileRecord> RemoveExcluded(List<FileRecord> list)
         {
             if (Excludes.Count == 0)
             {
@@ -125,13 +125,13 @@ namespace Tool.Handler
     {
         private static readonly LiteStore Store = new LiteStore(LiteStore.DataFile("setting.db"));
 
-        internal static void A1<T>(T setting, string key)
+        internal static void Save<T>(T setting, string key)
         {
             if (string.IsNullOrWhiteSpace(key)) return;
             Store.Upsert(new StoredSetting { Id = key, Json = Newtonsoft.Json.JsonConvert.SerializeObject(setting) });
         }
 
-        internal static T A2<T>(string key)
+        internal static T Load<T>(string key)
         {
             var json = string.IsNullOrWhiteSpace(key) ? null : Store.FindById<StoredSetting>(key)?.Json;
             return json == null ? default(T) : Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json);
@@ -152,9 +152,9 @@ namespace Tool.Handler
     /// <summary>
     /// 还原后台任务的参数（Base64 的 UTF-8 文本）
     /// </summary>
-    internal class Rh
+    internal class ArgumentDecoder
     {
-        internal string A(string s)
+        internal string Decode(string s)
         {
             try
             {

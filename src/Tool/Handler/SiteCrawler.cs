@@ -32,7 +32,7 @@ namespace Tool.Handler
 
 			ReportProgress(report2, i++);
 
-			Scg.ConfigFilter();
+			SystemSettingsLoader.ConfigFilter();
 
 			if (AppSettings2.CurrentDocument == SiteKind.F && UrlMatcher.TryGetAfterMatch(url, out string dsUrl))
 			{
@@ -136,7 +136,7 @@ namespace Tool.Handler
 			
 			SpecialTagSet md = RuntimeState.AppConfig;
 
-			BulkHelper.A(md.J2);
+			ExcludeFilter.LoadExcludes(md.J2);
 
 			ConfigureReplacement(md);
 

@@ -143,9 +143,9 @@ namespace Tool.Handler
             var pageUrlModels = Page(dataModel, report, errors);
 
             // Both post-steps receive the final, possibly capped page list, not the full A8 set.
-            Trh.To(pageUrlModels, report);
+            TranslationHandler.Translate(pageUrlModels, report);
 
-            Sth.A(pageUrlModels, report);
+            ChineseConversionHandler.Convert(pageUrlModels, report);
         }
 
         /// <summary>
@@ -474,7 +474,7 @@ namespace Tool.Handler
                     ReplacePageUrlModel(dataModel, obj, ref doc);
                     DeletePreLink(ref doc);
                     //! 去除base标记防止影响后面路径
-                    Fph.RemovePageBaseTag(ref doc);
+                    FileParseHelper.RemovePageBaseTag(ref doc);
                     // URLs that have been rewritten are collected in mums through AddMap.
                     // ReplaceBack uses these entries after the CSS pass.
                     var mums = new List<LinkPlaceholder>();
@@ -540,7 +540,7 @@ namespace Tool.Handler
                     }
                 }
 
-                var hpList = Fph.GetHyperLinkUrl(true, new HtmlParseContext
+                var hpList = FileParseHelper.GetHyperLinkUrl(true, new HtmlParseContext
                 {
                     Doc = doc,
                     Guid = obj.Guid,
@@ -609,7 +609,7 @@ namespace Tool.Handler
             private static void ReplaceLinkUrlModel(PageContent dataModel, FileRecord obj, ref HtmlDocument doc, List<LinkPlaceholder> mum)
             {
                 var contextDataModel = new PageContent();
-                Fph.GetLinkUrl(new HtmlParseContext
+                FileParseHelper.GetLinkUrl(new HtmlParseContext
                 {
                     Doc = doc,
                     Guid = obj.Guid,
@@ -676,7 +676,7 @@ namespace Tool.Handler
             private static void ReplaceScriptUrlModel(PageContent dataModel, FileRecord obj, ref HtmlDocument doc)
             {
                 var contextDataModel = new PageContent();
-                Fph.GetScriptUrl(new HtmlParseContext
+                FileParseHelper.GetScriptUrl(new HtmlParseContext
                 {
                     Doc = doc,
                     Guid = obj.Guid,
@@ -747,7 +747,7 @@ namespace Tool.Handler
             private static void ReplacePictureUrlModel(PageContent dataModel, FileRecord obj, ref HtmlDocument doc, List<LinkPlaceholder> mums)
             {
                 var contextDataModel = new PageContent();
-                Fph.GetPictureUrl(new HtmlParseContext
+                FileParseHelper.GetPictureUrl(new HtmlParseContext
                 {
                     Doc = doc,
                     Guid = obj.Guid,
@@ -802,7 +802,7 @@ namespace Tool.Handler
             private static void ReplacePictureSrcsetUrlModel(PageContent dataModel, FileRecord obj, ref HtmlDocument doc, List<LinkPlaceholder> mums)
             {
                 var contextDataModel = new PageContent();
-                Fph.GetPictureUrlSrcset(new HtmlParseContext
+                FileParseHelper.GetPictureUrlSrcset(new HtmlParseContext
                 {
                     Doc = doc,
                     Guid = obj.Guid,
@@ -885,7 +885,7 @@ namespace Tool.Handler
             private static void ReplaceFlashUrlModel(PageContent dataModel, FileRecord obj, ref HtmlDocument doc, List<LinkPlaceholder> mums)
             {
                 var contextDataModel = new PageContent();
-                Fph.GetFlashUrl(new HtmlParseContext
+                FileParseHelper.GetFlashUrl(new HtmlParseContext
                 {
                     Doc = doc,
                     Guid = obj.Guid,
@@ -928,7 +928,7 @@ namespace Tool.Handler
 
                 var contextDataModel = new PageContent();
 
-                Fph.GetCssDocUrl(new HtmlParseContext
+                FileParseHelper.GetCssDocUrl(new HtmlParseContext
                 {
                     Doc = doc,
                     Guid = obj.Guid,
@@ -1020,7 +1020,7 @@ namespace Tool.Handler
                     var document = content.AsStyleSheet();
 
                     var contextDataModel = new PageContent();
-                    Cdhd.GetCssDocUrl(new CssParseContext
+                    CssDocumentParser.GetCssDocUrl(new CssParseContext
                     {
                         Doc = document,
                         Guid = obj.Guid,

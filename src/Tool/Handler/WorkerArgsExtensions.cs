@@ -6,7 +6,7 @@ namespace Tool.Handler
 	{
 		internal static string ToStirng(this DoWorkEventArgs e)
 		{
-			return new Rh().A(e.Argument.ToString());
+			return new ArgumentDecoder().Decode(e.Argument.ToString());
 		}
 	}
 }

@@ -40,7 +40,7 @@ namespace Tool.MainForm
             ComboBoxExtensions.SetTo(this.cbTo);
             ComboBoxExtensions.SetPc(this.cbPc);
             ComboBoxExtensions.SetBat(this.cbxBatch);
-            ControlBinder.Def(new Mod { C = this.cbCds, D = this.cbSt, E = this.cbEncoding, F = this.cbTo, G = this.cbToOutSite, H = this.cbIsDownFile });
+            ControlBinder.Def(new BoundControls { C = this.cbCds, D = this.cbSt, E = this.cbEncoding, F = this.cbTo, G = this.cbToOutSite, H = this.cbIsDownFile });
             LoadSetting(SharedConfig.Va);
             // With a license, the decoded token must name this machine and must end after the
             // stored ticks. Otherwise the constructor logs and returns.
@@ -84,7 +84,7 @@ namespace Tool.MainForm
         }
         private void LoadSetting(string key)
         {
-            var set = SettingStore.A2<DownloadSetting2>(key);
+            var set = SettingStore.Load<DownloadSetting2>(key);
             // With nothing saved, the defaults set in the constructor stay.
             if (set == null) return;
             // A stored true selects index 1 and false selects index 0. This mirrors GetSetting,
@@ -321,7 +321,7 @@ namespace Tool.MainForm
                 DirPath = this.txtPath.Text
             };
             // Saving happens on every start, so the next page load restores these values.
-            SettingStore.A1(set, SharedConfig.Va);
+            SettingStore.Save(set, SharedConfig.Va);
             return SiteCrawler.GetSetting(set, SiteKind.Batch);
         }
         private void cbSimulation_SelectedIndexChanged_1(object sender, EventArgs e)
@@ -408,7 +408,7 @@ namespace Tool.MainForm
             // Uses the first URL line, or an empty string when there is none.
             var firstOrDefault = this.tbUrl.Lines.FirstOrDefault()?.Trim() ?? "";
             var browser = new CustomBrowser(firstOrDefault, f1);
-            ObjExt.SetControlLocation(this, browser);
+            ControlExtensions.SetControlLocation(this, browser);
             browser.ShowDialog(Parent.Parent);
             browser.Dispose();
             return;

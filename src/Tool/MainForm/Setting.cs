@@ -50,7 +50,7 @@ namespace Tool.MainForm
             ComboBoxExtensions.SetSt(cbSt);
             ComboBoxExtensions.SetTo(cbTo);
             ComboBoxExtensions.SetPc(cbPc);
-            ControlBinder.Def(new Mod { A = tbDepth, B = tbPn, C = cbCds, D = cbSt, E = cbEncoding, F = cbTo, G = cbToOutSite, H = cbIsDownFile });
+            ControlBinder.Def(new BoundControls { A = tbDepth, B = tbPn, C = cbCds, D = cbSt, E = cbEncoding, F = cbTo, G = cbToOutSite, H = cbIsDownFile });
 
             Rs(url);
 
@@ -102,7 +102,7 @@ namespace Tool.MainForm
         /// </summary>
         private void Rs(string a)
         {
-            var o = SettingStore.A2<DownloadSetting2>(a);
+            var o = SettingStore.Load<DownloadSetting2>(a);
             if (o == null) return;
 
             tbDomain.Text = o.Domain;
@@ -393,7 +393,7 @@ namespace Tool.MainForm
 
             // Saved under the URL so that Rs restores these values the next time the same URL is
             // opened.
-            SettingStore.A1(setting, si);
+            SettingStore.Save(setting, si);
 
             return SiteCrawler.GetSetting(setting, SiteKind.Setting);
         }
@@ -498,7 +498,7 @@ namespace Tool.MainForm
                 tbCookie.Text = cookie;
                 tbUserAgent.Text = ua;
             });
-            ObjExt.SetControlLocation(this, nonmodal);
+            ControlExtensions.SetControlLocation(this, nonmodal);
             nonmodal.ShowDialog(Parent.Parent);
             nonmodal.Dispose();
         }

@@ -42,7 +42,7 @@ namespace Tool.MainForm
             ComboBoxExtensions.SetTo(cbTo);
             ComboBoxExtensions.SetPc(cbPc);
 
-            ControlBinder.Def(new Mod
+            ControlBinder.Def(new BoundControls
             {
                 A = tbxDepth,
                 B = tbxPage,
@@ -119,7 +119,7 @@ namespace Tool.MainForm
         private void RestoreSettings(string saveFilePath)
         {
             //初始化上次设置
-            var history = SettingStore.A2<DownloadSetting2>(saveFilePath);
+            var history = SettingStore.Load<DownloadSetting2>(saveFilePath);
             if (history != null)
             {
                 // Index 1 means true and index 0 means false, which matches GetSetting comparing
@@ -411,7 +411,7 @@ namespace Tool.MainForm
             };
             // The settings are saved under the same key that RestoreSettings reads at
             // construction.
-            SettingStore.A1(pv, FolderNames.Rs);
+            SettingStore.Save(pv, FolderNames.Rs);
             return SiteCrawler.GetSetting(pv, SiteKind.SiteBatch);
         }
 
@@ -509,7 +509,7 @@ namespace Tool.MainForm
         /// <param name="e"></param>
         private void btnFoeld_Click(object sender, EventArgs e)
         {
-            // A blank path falls back to AppEnvironment.BaseDirectoryWithSlash as the starting folder.
+            // A blank path falls back to AppSettings2.BaseDirectoryWithSlash as the starting folder.
             var oldDirPath = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppSettings2.BaseDirectoryWithSlash : txtPath.Text.Trim();
             var fbd = new BetterFolderBrowser
             {

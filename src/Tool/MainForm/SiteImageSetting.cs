@@ -47,7 +47,7 @@ namespace Tool.MainForm
             Entity.ComboBoxExtensions.SetPc(cbPc);
 
             //整站图下载绑定数据
-            var imgDepth = new Mod()
+            var imgDepth = new BoundControls()
             {
                 A = tbDepth,
                 B = tbPn,
@@ -135,7 +135,7 @@ namespace Tool.MainForm
 
         private void Rs(string a)
         {
-            var mod = Handler.SettingStore.A2<DownloadSetting2>(a);
+            var mod = Handler.SettingStore.Load<DownloadSetting2>(a);
             if (mod != null)
             {
                 this.tbDomain.Text = mod.Domain;
@@ -335,7 +335,7 @@ namespace Tool.MainForm
             };
             // Saved under the trimmed URL, which matches the key Rs reads only if the constructor
             // URL had no surrounding whitespace.
-            SettingStore.A1(d, url);
+            SettingStore.Save(d, url);
 
             return SiteCrawler.GetSetting(d, SiteKind.A);
         }
@@ -509,7 +509,7 @@ namespace Tool.MainForm
                 tbCookie.Text = cookie;
                 tbUserAgent.Text = ua;
             });
-            ObjExt.SetControlLocation(this, browser);
+            ControlExtensions.SetControlLocation(this, browser);
             // Parent.Parent throws if this control is not nested at least two levels deep.
             browser.ShowDialog(Parent.Parent);
             browser.Dispose();

@@ -70,7 +70,7 @@ namespace Tool.MainForm
                }),
 
             };
-            Tnh.Generate(nsss, out var roots, out var ucs);
+            TreeNodeHelper.Generate(nsss, out var roots, out var ucs);
             TreeRoots = roots;
             UserControls = ucs;
         }

@@ -46,7 +46,7 @@ namespace Tool.MainForm
     /// <summary>
     /// 设置页的输入控件：A 深度，B 最多页面，C 页面结构，D 文件结构，E 编码，F 超时，G 保留站外链接，H 下载附件
     /// </summary>
-    internal class Mod
+    internal class BoundControls
     {
         public TextBox A { get; set; }
         public TextBox B { get; set; }
@@ -66,7 +66,7 @@ namespace Tool.MainForm
         /// <summary>
         /// 深度、最多页面和超时只接受数字
         /// </summary>
-        internal static void Def(Mod m)
+        internal static void Def(BoundControls m)
         {
             foreach (var c in new Control[] { m.A, m.B, m.F })
             {
@@ -78,7 +78,7 @@ namespace Tool.MainForm
     /// <summary>
     /// 控件扩展
     /// </summary>
-    internal static class ObjExt
+    internal static class ControlExtensions
     {
         /// <summary>
         /// 让窗体居中显示在控件之上

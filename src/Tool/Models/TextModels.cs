@@ -21,9 +21,9 @@ namespace Tool.Models
     /// <summary>
     /// 转换中的一个字
     /// </summary>
-    internal class Ccim
+    internal class ConversionChar
     {
-        public char F { get; set; }
+        public char Value { get; set; }
     }
 
     /// <summary>

@@ -8,7 +8,7 @@ namespace Tool.MainForm
     /// <summary>
     /// 选项树：由 ContentNode 生成树节点，并按出现顺序收集不重复的分区控件
     /// </summary>
-    internal static class Tnh
+    internal static class TreeNodeHelper
     {
         internal static void Generate(List<ContentNode> nodes, out TreeNode[] roots, out List<IUrlHandler> controls)
         {

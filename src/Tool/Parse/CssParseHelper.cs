@@ -11,7 +11,7 @@ namespace Tool.Parse
     /// <summary>
     /// css 连接解析基类
     /// </summary>
-    internal abstract class Fcd
+    internal abstract class CssParseHelper
     {
         /// <summary>
         /// Each target list has its own lock object, because stylesheets are parsed concurrently by
@@ -112,7 +112,7 @@ namespace Tool.Parse
             results = results.Where(p => !p.IsBase64Img()).ToList();
 
             // 去重
-            foreach (var href in results.Distinct(Scof.ScCss).ToList())
+            foreach (var href in results.Distinct(UrlComparers.ScCss).ToList())
             {
                 var url = param.Uri.ResolveAbsoluteUrl(href);
                 // An href that cannot be resolved to an absolute address is skipped.

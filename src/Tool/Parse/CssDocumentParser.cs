@@ -21,7 +21,7 @@ namespace Tool.Parse
     /// <summary>
     /// css 连接解析类
     /// </summary>
-    internal abstract class Cdhd
+    internal abstract class CssDocumentParser
     {
         #region 任务域名验证
 
@@ -113,9 +113,9 @@ namespace Tool.Parse
                 return;
             }
 
-            // ToDict collapses duplicate LinkUrl values using Scof.ScCss before download records
+            // ToDict collapses duplicate LinkUrl values using UrlComparers.ScCss before download records
             // are created.
-            var linkUrls = isLinkSearchUrls.ToDict(p => p.LinkUrl, p => p, true, Scof.ScCss).Select(g => new LinkUrlRecord
+            var linkUrls = isLinkSearchUrls.ToDict(p => p.LinkUrl, p => p, true, UrlComparers.ScCss).Select(g => new LinkUrlRecord
             {
                 LinkUrlGuid = Guid.NewGuid(),
                 ObjectUrl = g.Key,
@@ -212,13 +212,13 @@ namespace Tool.Parse
         internal static void GetCssDocUrl(CssParseContext param, ref PageContent dataModel)
         {
             // css @import 连接
-            Fcd.GetLinkUrl(param, ref dataModel);
+            CssParseHelper.GetLinkUrl(param, ref dataModel);
 
             // css 的样式类
-            Fcd.GetBgImgUrl(param, ref dataModel);
+            CssParseHelper.GetBgImgUrl(param, ref dataModel);
 
             // css 字体
-            Fcd.GetFontUrl(param, ref dataModel);
+            CssParseHelper.GetFontUrl(param, ref dataModel);
         }
 
         /// <summary>
@@ -274,7 +274,7 @@ namespace Tool.Parse
         /// </summary>
         internal static bool Next { get; set; } = true;
 
-        protected Cdhd()
+        protected CssDocumentParser()
         {
         }
     }

@@ -6,7 +6,7 @@ namespace Tool.Common
     /// <summary>
     /// 地址去重用的比较器
     /// </summary>
-    internal static class Scof
+    internal static class UrlComparers
     {
         internal static readonly IEqualityComparer<string> ScCss = ComparerOptions.IgnoreCaseComparer;
         internal static readonly IEqualityComparer<string> ScJs = ComparerOptions.IgnoreCaseComparer;

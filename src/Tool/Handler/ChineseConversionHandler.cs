@@ -10,9 +10,9 @@ namespace Tool.Handler
     /// <summary>
     /// 简繁互译：按选项 H1 改写已生成的网页（1/2 首页/整站简转繁，3/4 首页/整站繁转简）
     /// </summary>
-    internal static class Sth
+    internal static class ChineseConversionHandler
     {
-        internal static void A(List<FileRecord> pages, Action<StatusMessage> report)
+        internal static void Convert(List<FileRecord> pages, Action<StatusMessage> report)
         {
             var mode = RuntimeState.AppConfig?.H1 ?? 0;
             if (mode < 1 || mode > 4 || pages == null)
@@ -29,7 +29,7 @@ namespace Tool.Handler
                 {
                     if (File.Exists(f))
                     {
-                        File.WriteAllText(f, ContentCleaner.AppEnvironment(File.ReadAllText(f, enc), st), enc);
+                        File.WriteAllText(f, ContentCleaner.ConvertSimplifiedTraditional(File.ReadAllText(f, enc), st), enc);
                         report.Msg($"{(st ? "简体转繁体" : "繁体转简体")}: {p.FileName}");
                     }
                 }

@@ -16,7 +16,7 @@ namespace Tool.Parse
     /// All methods are static and work on the HtmlDocument inside D3. Results go either into a
     /// returned list or into the lists of the shared D1.
     /// </summary>
-    internal abstract class Fph
+    internal abstract class FileParseHelper
     {
         /// <summary>
         /// 为相对路径设置基础路径.base节点的href属性,base节点文本的路径/文件夹.response中的uri
@@ -417,7 +417,7 @@ namespace Tool.Parse
             // Texts and the synthetic rule are joined with ";" into a single sheet, so one parse
             // covers both sources.
             StyleSheet css = string.Join(";", mixStyle).AsStyleSheet();
-            Cdhd.GetCssDocUrl(new CssParseContext
+            CssDocumentParser.GetCssDocUrl(new CssParseContext
             {
                 Doc = css,
                 Guid = param.Guid,
@@ -524,11 +524,11 @@ namespace Tool.Parse
         /// </summary>
         private static void GetCommentScriptUrlDetail(HtmlParseContext param, PageContent dataModel)
         {
-            List<HtmlNode> comments = Fphe.GetComments(param.Doc);
+            List<HtmlNode> comments = HtmlCommentParser.GetComments(param.Doc);
 
             foreach (HtmlNode comment in comments)
             {
-                List<string> valueSrcs = Fphe.GetCommentScriptSrc(comment.InnerHtml);
+                List<string> valueSrcs = HtmlCommentParser.GetCommentScriptSrc(comment.InnerHtml);
 
                 foreach (string hrefValue in valueSrcs)
                 {
@@ -620,11 +620,11 @@ namespace Tool.Parse
         /// </summary>
         private static void GetCommentLinkUrl(HtmlParseContext param, PageContent dataModel)
         {
-            List<HtmlNode> comments = Fphe.GetComments(param.Doc);
+            List<HtmlNode> comments = HtmlCommentParser.GetComments(param.Doc);
 
             foreach (HtmlNode comment in comments)
             {
-                List<string> valueHrefs = Fphe.GetCommentLinkHref(comment.InnerHtml);
+                List<string> valueHrefs = HtmlCommentParser.GetCommentLinkHref(comment.InnerHtml);
 
                 foreach (string hrefValue in valueHrefs)
                 {

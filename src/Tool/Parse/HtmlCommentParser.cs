@@ -10,7 +10,7 @@ namespace Tool.Parse
     /// <summary>
     /// Helpers for finding comment nodes and pulling script and link addresses out of comment text.
     /// </summary>
-    internal class Fphe
+    internal class HtmlCommentParser
     {
         /// <summary>
         /// 获取注释

@@ -13,7 +13,7 @@ namespace Tool.Parse
     /// Entry point that turns one downloaded object into a D1 holding every address found on the
     /// page.
     /// </summary>
-    internal abstract class Phhr
+    internal abstract class PageParser
     {
         /// <summary>
         /// 是否可用
@@ -46,19 +46,19 @@ namespace Tool.Parse
             };
 
             //获取link的href
-            Fph.GetLinkUrl(param, ref dataModel);
+            FileParseHelper.GetLinkUrl(param, ref dataModel);
 
             //获取js的src
-            Fph.GetScriptUrl(param, ref dataModel);
+            FileParseHelper.GetScriptUrl(param, ref dataModel);
 
             //获取图片src
-            Fph.GetPictureUrl(param, ref dataModel);
+            FileParseHelper.GetPictureUrl(param, ref dataModel);
 
             //获取图片脚本定义的srcset
-            Fph.GetPictureUrlSrcset(param, ref dataModel);
+            FileParseHelper.GetPictureUrlSrcset(param, ref dataModel);
 
             //获取flash
-            Fph.GetFlashUrl(param, ref dataModel);
+            FileParseHelper.GetFlashUrl(param, ref dataModel);
 
             //可用性验证            
             if (!IsR.HasValue)
@@ -109,7 +109,7 @@ namespace Tool.Parse
             }
 
             //获取css的href
-            Fph.GetCssDocUrl(param, ref dataModel);
+            FileParseHelper.GetCssDocUrl(param, ref dataModel);
 
             return dataModel;
         }

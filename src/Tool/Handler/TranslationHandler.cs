@@ -15,7 +15,7 @@ namespace Tool.Handler
     /// <summary>
     /// 英中翻译：按选项 H2 的版本（1/2/3 每秒翻译 1/10/100 个）翻译已生成的网页并写回
     /// </summary>
-    internal static class Trh
+    internal static class TranslationHandler
     {
         /// <summary>
         /// 翻译服务地址（程序配置 appSettings 的 TranslateUrl）
@@ -29,7 +29,7 @@ namespace Tool.Handler
 
         private static DateTime _next = DateTime.MinValue;
 
-        internal static void To(List<FileRecord> pages, Action<StatusMessage> report)
+        internal static void Translate(List<FileRecord> pages, Action<StatusMessage> report)
         {
             // 标准版[免费] 每秒 1 个；高级版、尊享版的速度要注册
             var tier = RuntimeState.AppConfig?.H2 ?? 0;
