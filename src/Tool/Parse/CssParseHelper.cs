@@ -17,7 +17,7 @@ namespace Tool.Parse
         /// Each target list has its own lock object, because stylesheets are parsed concurrently by
         /// Mes.ForEachTask.
         /// </summary>
-        static readonly object La5 = new object();
+        static readonly object FontLock = new object();
 
         /// <summary>
         /// 获取字体
@@ -77,14 +77,14 @@ namespace Tool.Parse
                 CreateDate = DateTime.Now
             }).ToList();
 
-            // A5 is shared across the parallel parsing tasks, so additions are made under La5.
-            lock (La5)
+            // A5 is shared across the parallel parsing tasks, so additions are made under FontLock.
+            lock (FontLock)
             {
                 dataModel.A5.AddRange(fontUrls);
             }
         }
 
-        static readonly object La3 = new object();
+        static readonly object BgImgLock = new object();
 
         /// <summary>
         /// 获取 css 样式的背景图片
@@ -121,7 +121,7 @@ namespace Tool.Parse
                     continue;
                 }
 
-                lock (La3)
+                lock (BgImgLock)
                 {
                     dataModel.A3.Add(new BgImgItem
                     {
@@ -226,7 +226,7 @@ namespace Tool.Parse
                     continue;
                 }
 
-                lock (La1)
+                lock (LinkLock)
                 {
                     // 添加到类型
                     dataModel.A1.Add(new LinkItem
@@ -242,6 +242,6 @@ namespace Tool.Parse
             }
         }
 
-        static readonly object La1 = new object();
+        static readonly object LinkLock = new object();
     }
 }
