@@ -36,8 +36,7 @@ namespace Tool.Parse
                         var term =  primitiveTerm;
                         if (term.PrimitiveType == UnitType.Uri)
                         {
-                            var url = term.Value;
-                            results.Add(url.ToString());
+                            results.Add(term.Value.ToString());
                         }
                     }
                     else if (declarationProperty.Term is TermList termList)
@@ -152,9 +151,7 @@ namespace Tool.Parse
                     continue;
                 }
 
-                var ruleSetDeclarations = (StyleRule)ruleSet;
-
-                var declarations = ruleSetDeclarations.Declarations;
+                var declarations = ((StyleRule)ruleSet).Declarations;
 
                 if (declarations != null && declarations.Count > 0)
                 {
@@ -190,15 +187,13 @@ namespace Tool.Parse
                     var term = primitiveTerm;
                     if (term.PrimitiveType == UnitType.Uri)
                     {
-                        var url = term.Value;
-                        paths.Add(url.ToString().RemoveMatches());
+                        paths.Add(term.Value.ToString().RemoveMatches());
                     }
 
                 }
                 else if (declarationProperty.Term is TermList termList)
                 {
-                    var styleSheetUrls = termList;
-                    paths.AddRange(styleSheetUrls.Select(termList1 => termList1 as PrimitiveTerm)
+                    paths.AddRange(termList.Select(termList1 => termList1 as PrimitiveTerm)
                         .Select(term => term)
                         .Where(item => item != null && item.PrimitiveType == UnitType.Uri && item.Value != null)
                         .Select(item => item.Value)
