@@ -25,10 +25,10 @@ namespace Tool.Parse
         {
             // Only the first node matching Go.Fv is used. If several are present, later ones are
             // ignored.
-            HtmlNode bNode = param.Doc.QuerySelector(DateFormats.Fv);
+            HtmlNode baseNode = param.Doc.QuerySelector(DateFormats.Fv);
             // The attribute name is lower-cased before comparing, so the match is
             // case-insensitive.
-            HtmlAttribute attBaseHref = bNode?.Attributes.FirstOrDefault(attr => attr.Name.ToLower() == DateFormats.Gp);
+            HtmlAttribute attBaseHref = baseNode?.Attributes.FirstOrDefault(attr => attr.Name.ToLower() == DateFormats.Gp);
             // BaseUrl changes only when the attribute has a value, ResUri is known and TryParseUri
             // succeeds. Otherwise the earlier BaseUrl, or null, stays and callers fall back to
             // ResUri.
@@ -146,7 +146,7 @@ namespace Tool.Parse
                 {
                     string hrefValue = val.Value;
 
-                    Boolean flag = false;
+                    Boolean isRegexExtracted = false;
 
                     //找到匹配
                     if (!string.IsNullOrWhiteSpace(querySelector.Regex))
@@ -162,7 +162,7 @@ namespace Tool.Parse
                             {
                                 hrefValue = matches[0].Value.Trim();
 
-                                flag = true;
+                                isRegexExtracted = true;
                             }
                             else
                             {
@@ -180,7 +180,7 @@ namespace Tool.Parse
 
                     // A regex-extracted value skips the E.G4 prefix filter. Raw values that start
                     // with any listed prefix are dropped.
-                    if (flag || !AppSettings2.G4.Exists(p => hrefValue.IsStartsWith(p)))
+                    if (isRegexExtracted || !AppSettings2.G4.Exists(p => hrefValue.IsStartsWith(p)))
                     {
                         //拼接标准化,href默认 /a/b/c/d/  /d/a/b/c/ /d/a/b/c/ ./d/a/b/ ../d/a/b/  a/b/  ./a/b   ../a/b
                         //格式转换为   http(s)://ad.co/
@@ -209,7 +209,7 @@ namespace Tool.Parse
                                     PageHyperLinkToUrl = toUrl,
                                     CreateDate = DateTime.Now,
                                     HtmlAttribute = val,
-                                    IsReplace = flag
+                                    IsReplace = isRegexExtracted
                                 });
                             }
                         }
@@ -251,7 +251,7 @@ namespace Tool.Parse
                 {
                     string hrefValue = val.Value;
 
-                    Boolean flag = false;
+                    Boolean isRegexExtracted = false;
 
                     //截取部分字符
                     if (!string.IsNullOrWhiteSpace(querySelector.Regex))
@@ -267,7 +267,7 @@ namespace Tool.Parse
                             {
                                 hrefValue = matches[0].Value.Trim();
 
-                                flag = true;
+                                isRegexExtracted = true;
                             }
                             else
                             {
@@ -305,7 +305,7 @@ namespace Tool.Parse
                                     CreateDate = DateTime.Now,
                                     IsSrcSet = false,
                                     HtmlAttribute = val,
-                                    IsReplace = flag
+                                    IsReplace = isRegexExtracted
                                 });
                             }
                         }
@@ -351,11 +351,11 @@ namespace Tool.Parse
                         {
                             // Splitting on spaces leaves the URL first and the descriptor after
                             // it, so "b.jpg 2x" gives "b.jpg".
-                            List<string> by = img.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                            List<string> parts = img.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).ToList();
 
-                            if (by.Count > 0)
+                            if (parts.Count > 0)
                             {
-                                string hrefValue = by[0];
+                                string hrefValue = parts[0];
 
                                 if (!string.IsNullOrWhiteSpace(hrefValue))
                                 {
@@ -463,7 +463,7 @@ namespace Tool.Parse
                 {
                     string hrefValue = val.Value;
 
-                    Boolean flag = false;
+                    Boolean isRegexExtracted = false;
 
                     //截取部分字符
                     if (!string.IsNullOrWhiteSpace(querySelector.Regex))
@@ -479,7 +479,7 @@ namespace Tool.Parse
                             {
                                 hrefValue = matches[0].Value.Trim();
 
-                                flag = true;
+                                isRegexExtracted = true;
                             }
                             else
                             {
@@ -512,7 +512,7 @@ namespace Tool.Parse
                             CreateDate = DateTime.Now,
                             HtmlAttribute = val,
                             ScriptType = 1, //正常src
-                            IsReplace = flag
+                            IsReplace = isRegexExtracted
                         });
                     }
                 }
