@@ -47,23 +47,22 @@ namespace Tool.Parse
         //注释中的script
         internal static List<string> GetCommentScriptSrc(string text)
         {
-            List<string> matchesTest = new List<string>();
+            List<string> scriptSrcs = new List<string>();
 
             // Each regex match is parsed as a stand-alone HTML node to read its attribute.
             var matches = RegexScript.Matches(text);
 
             foreach (Match item in matches)
             {
-                string sget = item.Value;
                 try
                 {
                     // Matches without the exact-case Go.Wh attribute are skipped. Parsing errors
                     // are swallowed, so one malformed match does not stop the others.
-                    HtmlAttribute att = HtmlNode.CreateNode(sget)?.Attributes?.FirstOrDefault(attr => attr.Name == DateFormats.Wh);
+                    HtmlAttribute att = HtmlNode.CreateNode(item.Value)?.Attributes?.FirstOrDefault(attr => attr.Name == DateFormats.Wh);
 
                     if (att != null)
                     {
-                        matchesTest.Add(att.Value);
+                        scriptSrcs.Add(att.Value);
                     }
                     else
                     {
@@ -75,7 +74,7 @@ namespace Tool.Parse
                 }
             }
 
-            return matchesTest;
+            return scriptSrcs;
         }
 
         //注释中的link
@@ -84,22 +83,21 @@ namespace Tool.Parse
         //注释中的link
         internal static List<string> GetCommentLinkHref(string text)
         {
-            List<string> matchesTest = new List<string>();
+            List<string> linkHrefs = new List<string>();
 
             var matches = RegexLink.Matches(text);
 
             foreach (Match item in matches)
             {
-                string sget = item.Value;
                 try
                 {
                     // Matches without the exact-case Go.Gp attribute, or that fail to parse, are
                     // skipped without error.
-                    HtmlAttribute att = HtmlNode.CreateNode(sget)?.Attributes?.FirstOrDefault(attr => attr.Name == DateFormats.Gp);
+                    HtmlAttribute att = HtmlNode.CreateNode(item.Value)?.Attributes?.FirstOrDefault(attr => attr.Name == DateFormats.Gp);
 
                     if (att != null)
                     {
-                        matchesTest.Add(att.Value);
+                        linkHrefs.Add(att.Value);
                     }
                     else
                     {
@@ -111,7 +109,7 @@ namespace Tool.Parse
                 }
             }
 
-            return matchesTest;
+            return linkHrefs;
         }
     }
 }
