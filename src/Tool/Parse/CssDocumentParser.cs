@@ -104,8 +104,8 @@ namespace Tool.Parse
             var data = dataModel;
             // A9 holds every stylesheet already queued, so links matched case-insensitively
             // against it are skipped and none is downloaded twice.
-            var isLinkSearchUrls = dataModel.A1.Where(p => !data.A9.Exists(g => string.Equals(p.LinkUrl, g.ObjectUrl, StringComparison.OrdinalIgnoreCase))).ToList();
-            if (isLinkSearchUrls.Count == 0)
+            var pendingLinks = dataModel.A1.Where(p => !data.A9.Exists(g => string.Equals(p.LinkUrl, g.ObjectUrl, StringComparison.OrdinalIgnoreCase))).ToList();
+            if (pendingLinks.Count == 0)
             {
                 // With nothing left to fetch, clearing Next ends the loop in GetCssLinkByDocument.
                 Next = false;
@@ -115,7 +115,7 @@ namespace Tool.Parse
 
             // ToDict collapses duplicate LinkUrl values using UrlComparers.ScCss before download records
             // are created.
-            var linkUrls = isLinkSearchUrls.ToDict(p => p.LinkUrl, p => p, true, UrlComparers.ScCss).Select(g => new LinkUrlRecord
+            var linkUrls = pendingLinks.ToDict(p => p.LinkUrl, p => p, true, UrlComparers.ScCss).Select(g => new LinkUrlRecord
             {
                 LinkUrlGuid = Guid.NewGuid(),
                 ObjectUrl = g.Key,
@@ -136,9 +136,9 @@ namespace Tool.Parse
             // 串行
             linkUrls.ForBatch(interval, (items, start, end) =>
             {
-                var errLinkUrls = items.ToList();
+                var batchLinks = items.ToList();
                 var number = start;
-                errLinkUrls.ForEachTask(
+                batchLinks.ForEachTask(
                 item =>
                 {
                     var restResponse = getRequest(item);
