@@ -41,7 +41,7 @@ namespace DalsaVel.HtmlSheet
 
             try
             {
-                var temp = Encoding.GetEncoding(encoding);
+                Encoding.GetEncoding(encoding);
                 return true;
             }
             catch (Exception)
@@ -116,16 +116,16 @@ namespace DalsaVel.HtmlSheet
                 return null;
             }
 
-            var varr = contentType.Split(new []{ ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            var segments = contentType.Split(new []{ ';' }, StringSplitOptions.RemoveEmptyEntries).ToList();
             string encoding = null;
-            foreach (var item in varr)
+            foreach (var item in segments)
             {
-                var itemarr=item.Split(new[] { '=' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+                var nameValue=item.Split(new[] { '=' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 // Count == 2 rejects segments such as "charset=a=b" or "charset=" that do not
                 // split into exactly a name and a value.
-                if (itemarr.Count == 2 && itemarr[0].Trim().Equals("charset", StringComparison.OrdinalIgnoreCase))
+                if (nameValue.Count == 2 && nameValue[0].Trim().Equals("charset", StringComparison.OrdinalIgnoreCase))
                 {
-                    encoding = itemarr[1].Trim();
+                    encoding = nameValue[1].Trim();
                     break;
                 }
             }
