@@ -41,15 +41,15 @@ namespace DalsaVel.CssSheet
                 return null;
             }
 
-            var eqmatch = RegexLinkEq.Replace(match.Value, "=");
+            var normalizedTag = RegexLinkEq.Replace(match.Value, "=");
 
-            var m1 = RegexLinkText1.Match(eqmatch);
+            var m1 = RegexLinkText1.Match(normalizedTag);
             if (!string.IsNullOrWhiteSpace(m1.Value))
             {
                 return m1.Value;
             }
 
-            var m2 = RegexLinkText2.Match(eqmatch);
+            var m2 = RegexLinkText2.Match(normalizedTag);
             if (!string.IsNullOrWhiteSpace(m2.Value))
             {
                 return m2.Value;

@@ -250,12 +250,12 @@ namespace DalsaVel.HtmlSheet
                 return list;
             }
             list.AddRange(matches.Cast<Match>()
-                .Select(item => new {item, b = RegMetaCharset.IsMatch(item.Value)})
-                .Where(b => b.b)
-                .Select(b => new EncodingModel()
+                .Select(item => new {item, hasCharset = RegMetaCharset.IsMatch(item.Value)})
+                .Where(m => m.hasCharset)
+                .Select(m => new EncodingModel()
                 {
-                    Meta = b.item.Value,
-                    CodeType = b.item.Value.IndexOf("content", StringComparison.OrdinalIgnoreCase) > -1 ? CodeTypeEnum.Html4 : CodeTypeEnum.Html5
+                    Meta = m.item.Value,
+                    CodeType = m.item.Value.IndexOf("content", StringComparison.OrdinalIgnoreCase) > -1 ? CodeTypeEnum.Html4 : CodeTypeEnum.Html5
                 })
                 .ToList());
 
