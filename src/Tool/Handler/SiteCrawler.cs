@@ -26,11 +26,9 @@ namespace Tool.Handler
 
 		internal static bool TryStartCrawl(string url, Action<StatusMessage> report)
 		{
-			var report2 = report;
-
 			int i = 0;
 
-			ReportProgress(report2, i++);
+			ReportProgress(report, i++);
 
 			SystemSettingsLoader.ConfigFilter();
 
@@ -51,8 +49,7 @@ namespace Tool.Handler
 				RuntimeState.SaveDir = DirectoryNamer.FindAvailableDirName(dmeHost);
 			}
 
-			Action<StatusMessage> reportw = report;
-			ReportProgress(reportw, i++);
+			ReportProgress(report, i++);
 
 			StringExtensions2.CreateDirectory(AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir);
 
@@ -67,16 +64,13 @@ namespace Tool.Handler
 				AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Kh.Replace(".db", "-log.db")
 			});
 
-			Action<StatusMessage> reportx = report;
-			ReportProgress(reportx, i++);
+			ReportProgress(report, i++);
 
 			Task<IRestResponse> task = Task.Run(() => HttpService.Gpr(url, AppConfig.C3, AppConfig.B2, 0));
 
 			task.TaskStatus(1000, () =>
 			{
-				Action<StatusMessage> reporty = report;
-
-				ReportProgress(reporty, i++);
+				ReportProgress(report, i++);
 			});
 
 			IRestResponse resp = task.Result;
@@ -86,8 +80,7 @@ namespace Tool.Handler
 				return false;
 			}
 
-			Action<StatusMessage> reportz = report;
-			ReportProgress(reportz, i++);
+			ReportProgress(report, i++);
 
 			var detectEncoding = resp.GetResponseEncodingThenGuess();
 
@@ -106,8 +99,7 @@ namespace Tool.Handler
 				UserAgent = AppConfig.C3
 			};
 
-			Action<StatusMessage> reportzz = report;
-			ReportProgress(reportzz, i++);
+			ReportProgress(report, i++);
 
 			var hosts = new List<string>();
 
@@ -122,8 +114,7 @@ namespace Tool.Handler
 
 			DeleteErrorRecord();
 
-			Action<StatusMessage> reportzzz = report;
-			ReportProgress(reportzzz, i++);
+			ReportProgress(report, i++);
 
 			RuntimeState.ReadWriteModel = new ReadWriteSettings
 			{
@@ -146,8 +137,7 @@ namespace Tool.Handler
 
 			RegexFilter.LoadRules(md);
 
-			Action<StatusMessage> reportzzzz = report;
-			ReportProgress(reportzzzz, i);
+			ReportProgress(report, i);
 
 			return true;
 		}
