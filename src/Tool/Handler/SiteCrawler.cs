@@ -34,19 +34,19 @@ namespace Tool.Handler
 
 			if (AppSettings2.CurrentDocument == SiteKind.F && UrlMatcher.TryGetAfterMatch(url, out string dsUrl))
 			{
-				string dmeHost = StringExtensions2.ToUri(dsUrl).Host;
+				string host = StringExtensions2.ToUri(dsUrl).Host;
 
-				RuntimeState.TempSaveDir = DirectoryNamer.BuildTempDirName(dmeHost);
+				RuntimeState.TempSaveDir = DirectoryNamer.BuildTempDirName(host);
 
-				RuntimeState.SaveDir = DirectoryNamer.FindAvailableDirName(dmeHost);
+				RuntimeState.SaveDir = DirectoryNamer.FindAvailableDirName(host);
 			}
 			else
 			{
-				string dmeHost = DirectoryNamer.BuildDomainFolderName(StringExtensions2.ToUri(url).Host);
+				string folderName = DirectoryNamer.BuildDomainFolderName(StringExtensions2.ToUri(url).Host);
 
-				RuntimeState.TempSaveDir = DirectoryNamer.BuildTempDirName(dmeHost);
+				RuntimeState.TempSaveDir = DirectoryNamer.BuildTempDirName(folderName);
 
-				RuntimeState.SaveDir = DirectoryNamer.FindAvailableDirName(dmeHost);
+				RuntimeState.SaveDir = DirectoryNamer.FindAvailableDirName(folderName);
 			}
 
 			ReportProgress(report, i++);
@@ -144,14 +144,14 @@ namespace Tool.Handler
 
 		private static void ReportProgress(Action<StatusMessage> report, int i)
 		{
-			var strt = new StringBuilder();
+			var dots = new StringBuilder();
 
-			for (int is2 = 0; is2 < i; is2++)
+			for (int n = 0; n < i; n++)
 			{
-				strt.Append(".");
+				dots.Append(".");
 			}
 
-			StringExtensions2.Msg(report, $"{Dg.Og}{strt}");
+			StringExtensions2.Msg(report, $"{Dg.Og}{dots}");
 		}
 
 		private static void ConfigureReplacement(SpecialTagSet md)
