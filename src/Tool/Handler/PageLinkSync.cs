@@ -34,7 +34,7 @@ namespace Tool.Handler
             var fileList = validList
                 .Where(p => p.FileCustomType == 1
                     && System.IO.File.Exists($@"{AppSettings2.BaseDirectoryWithSlash}{p.TempFilePath}{p.TempFileName}")).ToList();
-            var result = 200;
+            var batchSize = 200;
             UrlHelper.ForEachTask(fileList, (obj =>
             {
                 var model = PageParser.GetPageUrl(obj);
@@ -177,7 +177,7 @@ namespace Tool.Handler
                 // The page is marked done only after all its inserts. A page that throws earlier
                 // gets no PageRecord and is picked up again on the next run.
                 DaUrl.Add(new PageRecord { _id = obj._id, PageGuid = obj.PageGuid });
-            }), msg => { StringExtensions2.Msg(report, Messages.Sm + " " + msg); }, result);
+            }), msg => { StringExtensions2.Msg(report, Messages.Sm + " " + msg); }, batchSize);
             // The stored GUIDs are snapshotted before stylesheet parsing, so links the parser adds
             // can be filtered against the items already stored.
             var allLinks = DaUrl.GetList<LinkItem>();

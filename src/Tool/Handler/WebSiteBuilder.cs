@@ -190,14 +190,14 @@ namespace Tool.Handler
             // write them.
             var list = objectUrlModels.Where(obj => obj.FilePath != null && obj.FileName != null).ToList();
             var name = typeEnum.ToTypeName();
-            // The 200 ms value is passed to ForEachTask with every batch.
-            var millisecondsTimeout = 200;
+            // ForEachTask works through the list in batches of 200.
+            var batchSize = 200;
             UrlHelper.ForEachTask(list, action.Invoke, msg =>
             {
                 // Progress messages are prefixed with the resource type name so the report shows
                 // which batch produced them.
                 report.Msg($"{AppConstants.Ug}{name}: {msg}");
-            }, millisecondsTimeout);
+            }, batchSize);
         }
 
         /// <summary>
