@@ -19,7 +19,7 @@ namespace Tool.Handler
     {
         private static readonly DataRepository DaUrl = new DataRepository();
 
-        private static readonly object Obj = new object();
+        private static readonly object WriteLock = new object();
 
         /// <summary>
         /// 创建网站
@@ -342,34 +342,33 @@ namespace Tool.Handler
             var path =
                 $"{UrlHelper.GetSaveDirPath()}{obj.FilePath}";
             path.CreateDirectory();
-            var state = Wt(path + obj.FileName, content);
-            if (state)
+            if (TryWriteFile(path + obj.FileName, content))
             {
                 return;
             }
 
             // A single retry after a short pause covers a transient write failure, such as a file
-            // briefly held open. A second failure is only logged inside Wt.
+            // briefly held open. A second failure is only logged inside TryWriteFile.
             Thread.Sleep(200);
-            Wt(path + obj.FileName, content);
+            TryWriteFile(path + obj.FileName, content);
         }
 
-        private static bool Wt(string p, string c)
+        private static bool TryWriteFile(string path, string content)
         {
             // All writes are serialised through one lock, because generation runs items in
             // parallel tasks.
-            lock (Obj)
+            lock (WriteLock)
             {
                 try
                 {
                     // The file is written in the configured encoding. The page charset meta is
                     // rewritten earlier so that it matches this encoding.
-                    System.IO.File.WriteAllText(p, c, RuntimeState.RequestModel.FileEncoding);
+                    System.IO.File.WriteAllText(path, content, RuntimeState.RequestModel.FileEncoding);
                     return true;
                 }
                 catch (Exception)
                 {
-                    ErrorLog.Log($"写入文件失败: {p}", null);
+                    ErrorLog.Log($"写入文件失败: {path}", null);
                     return false;
                 }
             }
@@ -631,10 +630,10 @@ namespace Tool.Handler
                         }
                         else
                         {
-                            var kk = dataModel.A8.Find(p => p.ObjectUrl.IsEqualUrl(url));
-                            if (kk?.FilePath != null && kk.FileName != null)
+                            var page = dataModel.A8.Find(p => p.ObjectUrl.IsEqualUrl(url));
+                            if (page?.FilePath != null && page.FileName != null)
                             {
-                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(kk.FilePath + kk.FileName);
+                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(page.FilePath + page.FileName);
                                 item.HtmlAttribute.Value = newUrl.AddMap(mum);
                             }
                         }
