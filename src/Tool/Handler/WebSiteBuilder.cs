@@ -416,14 +416,14 @@ namespace Tool.Handler
             var list = new ErrorUrlRepository().GetList<ErrorUrlRecord>();
             return new ErrorUrlResult
             {
-                Page = list.Where(p => p.TypeEnum == 1).ToList(),
-                Link = list.Where(p => p.TypeEnum == 2).ToList(),
-                Scriipt = list.Where(p => p.TypeEnum == 3).ToList(),
-                Picture = list.Where(p => p.TypeEnum == 4).ToList(),
-                BgImg = list.Where(p => p.TypeEnum == 5).ToList(),
-                Font = list.Where(p => p.TypeEnum == 6).ToList(),
-                Flash = list.Where(p => p.TypeEnum == 7).ToList(),
-                File = list.Where(p => p.TypeEnum == 8).ToList(),
+                Page = list.Where(p => p.TypeEnum == (int)ResourceType.Page).ToList(),
+                Link = list.Where(p => p.TypeEnum == (int)ResourceType.Css).ToList(),
+                Scriipt = list.Where(p => p.TypeEnum == (int)ResourceType.Script).ToList(),
+                Picture = list.Where(p => p.TypeEnum == (int)ResourceType.Picture).ToList(),
+                BgImg = list.Where(p => p.TypeEnum == (int)ResourceType.BgImg).ToList(),
+                Font = list.Where(p => p.TypeEnum == (int)ResourceType.Font).ToList(),
+                Flash = list.Where(p => p.TypeEnum == (int)ResourceType.Flash).ToList(),
+                File = list.Where(p => p.TypeEnum == (int)ResourceType.File).ToList(),
             };
         }
 
