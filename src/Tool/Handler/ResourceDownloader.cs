@@ -180,12 +180,12 @@ namespace Tool.Handler
                     IRestResponse response = null;
                     if (typeEnum == ResourceType.Script)
                     {
-                        // Scripts go through Grs and every other kind through Grf.
-                        response = HttpService.Grs(item, 0);
+                        // Scripts go through GetScript and every other kind through GetFile.
+                        response = HttpService.GetScript(item, 0);
                     }
                     else
                     {
-                        response = HttpService.Grf(item, 0);
+                        response = HttpService.GetFile(item, 0);
                     }
                     number++;
                     return response;

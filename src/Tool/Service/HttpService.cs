@@ -55,12 +55,12 @@ namespace Tool.Service
         /// <summary>
         /// 下载脚本
         /// </summary>
-        internal static IRestResponse Grs(IDbObject item, int retry) => Get(item, retry);
+        internal static IRestResponse GetScript(IDbObject item, int retry) => Get(item, retry);
 
         /// <summary>
         /// 下载图片、字体等文件
         /// </summary>
-        internal static IRestResponse Grf(IDbObject item, int retry) => Get(item, retry);
+        internal static IRestResponse GetFile(IDbObject item, int retry) => Get(item, retry);
 
         /// <summary>
         /// 下载样式表
