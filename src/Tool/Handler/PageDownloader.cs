@@ -63,12 +63,12 @@ namespace Tool.Handler
             StringExtensions2.Msg(report, Messages2.On);
             urls.ForEach(AddUrl);
 
-            var ps = ConfigReader.GetBatchSize(AppSettings2.G3);
+            var batchSize = ConfigReader.GetBatchSize(AppSettings2.G3);
 
             //下载流程
             while (true)
             {
-                var goOn = Handler(ps, report);
+                var goOn = DownloadBatch(batchSize, report);
                 // E1 is checked only after a whole batch is done, so a stop request takes effect
                 // between rounds and never mid-batch.
                 if (AppSettings2.E1 || goOn == false) { break; }
@@ -101,16 +101,16 @@ namespace Tool.Handler
         /// <summary>
         /// 处理程序
         /// </summary>
-        /// <param name="ps"></param>
+        /// <param name="batchSize"></param>
         /// <param name="report"></param>
-        internal static bool Handler(int ps, Action<StatusMessage> report)
+        internal static bool DownloadBatch(int batchSize, Action<StatusMessage> report)
         {
             #region 提取符合下载条件的记录
             var allLists = Da.GetList<FileRecord>();
             // Picks only unfinished pages (type 1) or unclassified links (type 4), shallowest
-            // first and then oldest, capped at ps per round, so each depth level is drained before
+            // first and then oldest, capped at batchSize per round, so each depth level is drained before
             // the next one starts.
-            var ds = allLists.Where(p => p.IsDown == false && (p.FileCustomType == 1 || p.FileCustomType == 4)).OrderBy(p => p.Depth).ThenBy(t => t.CreateDate).Take(ps).ToList();
+            var ds = allLists.Where(p => p.IsDown == false && (p.FileCustomType == 1 || p.FileCustomType == 4)).OrderBy(p => p.Depth).ThenBy(t => t.CreateDate).Take(batchSize).ToList();
             //不为子层级时，只取深度为1的资源
             if (AppSettings2.CurrentDocument == SiteKind.ChildArchiveDownload) { ds = ds.Where(p => p.Depth == 1).ToList(); }
             if (ds.Count == 0) { StringExtensions2.Msg(report, Messages2.Ib); return false; }
@@ -120,7 +120,7 @@ namespace Tool.Handler
             #endregion
 
             var tpath = StringExtensions2.ToTempPath(ResourceType.AsBackups);
-            var isC = StringExtensions2.IsContent(ResourceType.AsBackups);
+            var isContent = StringExtensions2.IsContent(ResourceType.AsBackups);
 
             #region 下载资源
             var number = 0;
@@ -134,9 +134,7 @@ namespace Tool.Handler
                 // type fields, and it is later logged as an error rather than as a saved file.
                 if (!AppSettings2.SortOrders.Contains((int)res.StatusCode))
                 {
-                    var citem = res.GetFileType();
-
-                    switch (citem)
+                    switch (res.GetFileType())
                     {
                         case FileTypeEnum.Html:
                             {
@@ -189,7 +187,7 @@ namespace Tool.Handler
                 number++;
                 StringExtensions2.Msg(report, $"{Messages2.Os}{downTotal + number}/{allLists.Count}：{model.ObjectUrl.ToPathQuery()}");
 
-            }, isC);
+            }, isContent);
 
 
             #endregion
@@ -200,7 +198,7 @@ namespace Tool.Handler
             var taskMaxNumber = DelayPolicy.WaitTimeSelector(GlobalValues.A14);
 
             //深度判断及筛选
-            Sd(ds, allLists, report, taskMaxDepth, taskMaxNumber);
+            ProcessBatch(ds, allLists, report, taskMaxDepth, taskMaxNumber);
 
             StringExtensions2.Msg(report, Messages2.Nm + "\r\n");
 
@@ -265,7 +263,7 @@ namespace Tool.Handler
         /// <param name="lists"></param>
         /// <param name="allLists"></param>
         /// <returns></returns>
-        private static void Sd(List<FileRecord> lists, List<FileRecord> allLists, Action<StatusMessage> report, int d, int n)
+        private static void ProcessBatch(List<FileRecord> lists, List<FileRecord> allLists, Action<StatusMessage> report, int maxDepth, int maxPages)
         {
             //获取页面连接
             Task<List<ErrorUrlRecord>> tasks = Task.Run(() =>
@@ -292,7 +290,7 @@ namespace Tool.Handler
             StringExtensions2.Msg(report, Messages2.Ys ?? "");
 
             //获取本域未入队的url
-            var zl = domainLinks.GroupJoin(allLists, a => a.PageHyperLinkToUrl.ToLowerIfCaseInsensitive(), b => b.ObjectUrl.ToLowerIfCaseInsensitive(), (a, ts) => new { a, ts }).Where(a => !a.ts.Any()).Select(a => a.a).ToList();
+            var unqueuedLinks = domainLinks.GroupJoin(allLists, a => a.PageHyperLinkToUrl.ToLowerIfCaseInsensitive(), b => b.ObjectUrl.ToLowerIfCaseInsensitive(), (a, ts) => new { a, ts }).Where(a => !a.ts.Any()).Select(a => a.a).ToList();
 
             tasks.Wait();
 
@@ -302,7 +300,7 @@ namespace Tool.Handler
             StringExtensions2.Msg(report, Messages2.Gc ?? "");
 
             //组合未入队的url
-            var s = zl.GroupJoin(errors, depth => depth.PageHyperLinkToUrl.ToLowerIfCaseInsensitive(), error => error.Url.ToLowerIfCaseInsensitive(), (depth, ts) => new { depth, ts }).Where(a => !a.ts.Any()).Select(a => a.depth).Select(p => new FileRecord()
+            var s = unqueuedLinks.GroupJoin(errors, depth => depth.PageHyperLinkToUrl.ToLowerIfCaseInsensitive(), error => error.Url.ToLowerIfCaseInsensitive(), (depth, ts) => new { depth, ts }).Where(a => !a.ts.Any()).Select(a => a.depth).Select(p => new FileRecord()
             {
                 PageGuid = Guid.NewGuid(),
                 ObjectUrl = p.PageHyperLinkToUrl,
@@ -361,7 +359,7 @@ namespace Tool.Handler
 
             StringExtensions2.Msg(report, StepMessages.Hw ?? "");
             //查询出入库数量
-            var add = SelectBatchToSave(allLists, d, n, s);
+            var add = SelectBatchToSave(allLists, maxDepth, maxPages, s);
 
             Da.InsertBulk(ExcludeFilter.RemoveExcluded(add));
 
@@ -426,16 +424,16 @@ namespace Tool.Handler
         /// 处理add逻辑
         /// </summary>
         /// <returns></returns>
-        internal static List<FileRecord> SelectBatchToSave(List<FileRecord> allLists, int d, int n, List<FileRecord> temp)
+        internal static List<FileRecord> SelectBatchToSave(List<FileRecord> allLists, int maxDepth, int maxPages, List<FileRecord> temp)
         {
-            // The page quota counts type-1 records across the whole store. With n = 100 and 80
+            // The page quota counts type-1 records across the whole store. With maxPages = 100 and 80
             // pages stored, at most 20 new pages or unknown links are added. A zero or negative
             // remainder makes Take add none.
             var number = allLists.Count(model => model.FileCustomType == 1);
             // The depth and count limits apply only to types 1 and 4, and ordering by type fills
             // the quota with pages before unknown links. Images and other files (2 and 3) are
             // always added, whatever their depth.
-            var add = temp.Where(p => p.FileCustomType == 1 || p.FileCustomType == 4).OrderBy(p => p.FileCustomType).Where(p => p.Depth <= d).Take(n - number).
+            var add = temp.Where(p => p.FileCustomType == 1 || p.FileCustomType == 4).OrderBy(p => p.FileCustomType).Where(p => p.Depth <= maxDepth).Take(maxPages - number).
                 Union(temp.Where(p => p.FileCustomType == 2 || p.FileCustomType == 3)).
                 Select(p =>
                 {
