@@ -51,7 +51,7 @@ namespace Tool.Handler
                 try
                 {
                     // The file is written only after every text came back, so a failure keeps it as it was.
-                    var html = Page(File.ReadAllText(f, enc), rate);
+                    var html = TranslatePage(File.ReadAllText(f, enc), rate);
                     File.WriteAllText(f, html, enc);
                     report.Msg($"翻译页面 {n}/{pages.Count}: {p.FileName}");
                 }
@@ -63,17 +63,17 @@ namespace Tool.Handler
             }
         }
 
-        private static string Page(string html, int rate)
+        private static string TranslatePage(string html, int rate)
         {
             var metas = TextTranslator.ExtractAttributeTexts(html);
             var texts = TextTranslator.ExtractTexts(ref html, out var map);
             var todo = TextTranslator.FilterUntranslated(texts);
             var src = todo.Select(p => p.DealText).Concat(metas.Select(p => HttpUtility.HtmlDecode(p.Cv))).ToList();
-            var tr = Send(src, rate);
+            var translated = Send(src, rate);
             var dict = new Dictionary<string, string>();
             for (var i = 0; i < todo.Count; i++)
             {
-                dict[todo[i].DealText] = tr[i];
+                dict[todo[i].DealText] = translated[i];
             }
             TextTranslator.ReplaceTexts(ref html, texts, map, v =>
                 v.DealText != null && dict.TryGetValue(v.DealText, out var t)
@@ -81,7 +81,7 @@ namespace Tool.Handler
                     : v.RepText);
             for (var i = 0; i < metas.Count; i++)
             {
-                html = html.Replace(metas[i].Meta, metas[i].TranMeta.Replace("{0}", HttpUtility.HtmlAttributeEncode(tr[todo.Count + i])));
+                html = html.Replace(metas[i].Meta, metas[i].TranMeta.Replace("{0}", HttpUtility.HtmlAttributeEncode(translated[todo.Count + i])));
             }
             return html;
         }
@@ -91,7 +91,7 @@ namespace Tool.Handler
         /// </summary>
         private static List<string> Send(List<string> texts, int rate)
         {
-            var rs = new List<string>();
+            var results = new List<string>();
             for (var i = 0; i < texts.Count; i += rate)
             {
                 var wait = _next - DateTime.Now;
@@ -118,10 +118,10 @@ namespace Tool.Handler
                     {
                         throw new InvalidDataException("翻译服务的回答与所送文字数不符");
                     }
-                    rs.AddRange(got);
+                    results.AddRange(got);
                 }
             }
-            return rs;
+            return results;
         }
     }
 }
