@@ -20,7 +20,7 @@ namespace Tool.Handler
                 return;
             }
             // The home page is the depth-1 page; modes 2 and 4 take every page.
-            var st = mode <= 2;
+            var toTraditional = mode <= 2;
             var enc = RuntimeState.RequestModel.FileEncoding;
             foreach (var p in pages.Where(p => mode % 2 == 0 || p.Depth == 1))
             {
@@ -29,8 +29,8 @@ namespace Tool.Handler
                 {
                     if (File.Exists(f))
                     {
-                        File.WriteAllText(f, ContentCleaner.ConvertSimplifiedTraditional(File.ReadAllText(f, enc), st), enc);
-                        report.Msg($"{(st ? "简体转繁体" : "繁体转简体")}: {p.FileName}");
+                        File.WriteAllText(f, ContentCleaner.ConvertSimplifiedTraditional(File.ReadAllText(f, enc), toTraditional), enc);
+                        report.Msg($"{(toTraditional ? "简体转繁体" : "繁体转简体")}: {p.FileName}");
                     }
                 }
                 catch (Exception e)
