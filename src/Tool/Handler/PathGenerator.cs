@@ -68,7 +68,7 @@ namespace Tool.Handler
             // Pages are matched to stored file rows by ObjectUrl, and their temp and target path
             // fields are overwritten from those rows. Only pages with a match are changed, and the
             // joined list is not used further.
-            var items2 = items.Join(
+            items.Join(
                 pages2,
                 p => p.ObjectUrl,
                 q => q.ObjectUrl,
