@@ -102,9 +102,9 @@ namespace Tool.Handler
     {
         private static List<string> Excludes { get; set; } = new List<string>();
 
-        internal static void LoadExcludes(string j2)
+        internal static void LoadExcludes(string text)
         {
-            Excludes = (j2 ?? "").Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Trim()).Where(p => p.Length > 0).ToList();
+            Excludes = (text ?? "").Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(p => p.Trim()).Where(p => p.Length > 0).ToList();
         }
 
         internal static List<FileRecord> RemoveExcluded(List<FileRecord> list)
