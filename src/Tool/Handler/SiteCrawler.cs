@@ -26,33 +26,30 @@ namespace Tool.Handler
 
 		internal static bool TryStartCrawl(string url, Action<StatusMessage> report)
 		{
-			var report2 = report;
-
 			int i = 0;
 
-			ReportProgress(report2, i++);
+			ReportProgress(report, i++);
 
 			SystemSettingsLoader.ConfigFilter();
 
 			if (AppSettings2.CurrentDocument == SiteKind.F && UrlMatcher.TryGetAfterMatch(url, out string dsUrl))
 			{
-				string dmeHost = StringExtensions2.ToUri(dsUrl).Host;
+				string host = StringExtensions2.ToUri(dsUrl).Host;
 
-				RuntimeState.TempSaveDir = DirectoryNamer.BuildTempDirName(dmeHost);
+				RuntimeState.TempSaveDir = DirectoryNamer.BuildTempDirName(host);
 
-				RuntimeState.SaveDir = DirectoryNamer.FindAvailableDirName(dmeHost);
+				RuntimeState.SaveDir = DirectoryNamer.FindAvailableDirName(host);
 			}
 			else
 			{
-				string dmeHost = DirectoryNamer.BuildDomainFolderName(StringExtensions2.ToUri(url).Host);
+				string folderName = DirectoryNamer.BuildDomainFolderName(StringExtensions2.ToUri(url).Host);
 
-				RuntimeState.TempSaveDir = DirectoryNamer.BuildTempDirName(dmeHost);
+				RuntimeState.TempSaveDir = DirectoryNamer.BuildTempDirName(folderName);
 
-				RuntimeState.SaveDir = DirectoryNamer.FindAvailableDirName(dmeHost);
+				RuntimeState.SaveDir = DirectoryNamer.FindAvailableDirName(folderName);
 			}
 
-			Action<StatusMessage> reportw = report;
-			ReportProgress(reportw, i++);
+			ReportProgress(report, i++);
 
 			StringExtensions2.CreateDirectory(AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir);
 
@@ -67,16 +64,13 @@ namespace Tool.Handler
 				AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Kh.Replace(".db", "-log.db")
 			});
 
-			Action<StatusMessage> reportx = report;
-			ReportProgress(reportx, i++);
+			ReportProgress(report, i++);
 
 			Task<IRestResponse> task = Task.Run(() => HttpService.Gpr(url, AppConfig.C3, AppConfig.B2, 0));
 
 			task.TaskStatus(1000, () =>
 			{
-				Action<StatusMessage> reporty = report;
-
-				ReportProgress(reporty, i++);
+				ReportProgress(report, i++);
 			});
 
 			IRestResponse resp = task.Result;
@@ -86,8 +80,7 @@ namespace Tool.Handler
 				return false;
 			}
 
-			Action<StatusMessage> reportz = report;
-			ReportProgress(reportz, i++);
+			ReportProgress(report, i++);
 
 			var detectEncoding = resp.GetResponseEncodingThenGuess();
 
@@ -106,8 +99,7 @@ namespace Tool.Handler
 				UserAgent = AppConfig.C3
 			};
 
-			Action<StatusMessage> reportzz = report;
-			ReportProgress(reportzz, i++);
+			ReportProgress(report, i++);
 
 			var hosts = new List<string>();
 
@@ -122,8 +114,7 @@ namespace Tool.Handler
 
 			DeleteErrorRecord();
 
-			Action<StatusMessage> reportzzz = report;
-			ReportProgress(reportzzz, i++);
+			ReportProgress(report, i++);
 
 			RuntimeState.ReadWriteModel = new ReadWriteSettings
 			{
@@ -146,22 +137,21 @@ namespace Tool.Handler
 
 			RegexFilter.LoadRules(md);
 
-			Action<StatusMessage> reportzzzz = report;
-			ReportProgress(reportzzzz, i);
+			ReportProgress(report, i);
 
 			return true;
 		}
 
 		private static void ReportProgress(Action<StatusMessage> report, int i)
 		{
-			var strt = new StringBuilder();
+			var dots = new StringBuilder();
 
-			for (int is2 = 0; is2 < i; is2++)
+			for (int n = 0; n < i; n++)
 			{
-				strt.Append(".");
+				dots.Append(".");
 			}
 
-			StringExtensions2.Msg(report, $"{Dg.Og}{strt}");
+			StringExtensions2.Msg(report, $"{Dg.Og}{dots}");
 		}
 
 		private static void ConfigureReplacement(SpecialTagSet md)

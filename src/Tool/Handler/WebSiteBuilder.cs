@@ -19,7 +19,7 @@ namespace Tool.Handler
     {
         private static readonly DataRepository DaUrl = new DataRepository();
 
-        private static readonly object Obj = new object();
+        private static readonly object WriteLock = new object();
 
         /// <summary>
         /// 创建网站
@@ -190,14 +190,14 @@ namespace Tool.Handler
             // write them.
             var list = objectUrlModels.Where(obj => obj.FilePath != null && obj.FileName != null).ToList();
             var name = typeEnum.ToTypeName();
-            // The 200 ms value is passed to ForEachTask with every batch.
-            var millisecondsTimeout = 200;
+            // ForEachTask works through the list in batches of 200.
+            var batchSize = 200;
             UrlHelper.ForEachTask(list, action.Invoke, msg =>
             {
                 // Progress messages are prefixed with the resource type name so the report shows
                 // which batch produced them.
                 report.Msg($"{AppConstants.Ug}{name}: {msg}");
-            }, millisecondsTimeout);
+            }, batchSize);
         }
 
         /// <summary>
@@ -342,34 +342,33 @@ namespace Tool.Handler
             var path =
                 $"{UrlHelper.GetSaveDirPath()}{obj.FilePath}";
             path.CreateDirectory();
-            var state = Wt(path + obj.FileName, content);
-            if (state)
+            if (TryWriteFile(path + obj.FileName, content))
             {
                 return;
             }
 
             // A single retry after a short pause covers a transient write failure, such as a file
-            // briefly held open. A second failure is only logged inside Wt.
+            // briefly held open. A second failure is only logged inside TryWriteFile.
             Thread.Sleep(200);
-            Wt(path + obj.FileName, content);
+            TryWriteFile(path + obj.FileName, content);
         }
 
-        private static bool Wt(string p, string c)
+        private static bool TryWriteFile(string path, string content)
         {
             // All writes are serialised through one lock, because generation runs items in
             // parallel tasks.
-            lock (Obj)
+            lock (WriteLock)
             {
                 try
                 {
                     // The file is written in the configured encoding. The page charset meta is
                     // rewritten earlier so that it matches this encoding.
-                    System.IO.File.WriteAllText(p, c, RuntimeState.RequestModel.FileEncoding);
+                    System.IO.File.WriteAllText(path, content, RuntimeState.RequestModel.FileEncoding);
                     return true;
                 }
                 catch (Exception)
                 {
-                    ErrorLog.Log($"写入文件失败: {p}", null);
+                    ErrorLog.Log($"写入文件失败: {path}", null);
                     return false;
                 }
             }
@@ -417,14 +416,14 @@ namespace Tool.Handler
             var list = new ErrorUrlRepository().GetList<ErrorUrlRecord>();
             return new ErrorUrlResult
             {
-                Page = list.Where(p => p.TypeEnum == 1).ToList(),
-                Link = list.Where(p => p.TypeEnum == 2).ToList(),
-                Scriipt = list.Where(p => p.TypeEnum == 3).ToList(),
-                Picture = list.Where(p => p.TypeEnum == 4).ToList(),
-                BgImg = list.Where(p => p.TypeEnum == 5).ToList(),
-                Font = list.Where(p => p.TypeEnum == 6).ToList(),
-                Flash = list.Where(p => p.TypeEnum == 7).ToList(),
-                File = list.Where(p => p.TypeEnum == 8).ToList(),
+                Page = list.Where(p => p.TypeEnum == (int)ResourceType.Page).ToList(),
+                Link = list.Where(p => p.TypeEnum == (int)ResourceType.Css).ToList(),
+                Scriipt = list.Where(p => p.TypeEnum == (int)ResourceType.Script).ToList(),
+                Picture = list.Where(p => p.TypeEnum == (int)ResourceType.Picture).ToList(),
+                BgImg = list.Where(p => p.TypeEnum == (int)ResourceType.BgImg).ToList(),
+                Font = list.Where(p => p.TypeEnum == (int)ResourceType.Font).ToList(),
+                Flash = list.Where(p => p.TypeEnum == (int)ResourceType.Flash).ToList(),
+                File = list.Where(p => p.TypeEnum == (int)ResourceType.File).ToList(),
             };
         }
 
@@ -631,10 +630,10 @@ namespace Tool.Handler
                         }
                         else
                         {
-                            var kk = dataModel.A8.Find(p => p.ObjectUrl.IsEqualUrl(url));
-                            if (kk?.FilePath != null && kk.FileName != null)
+                            var page = dataModel.A8.Find(p => p.ObjectUrl.IsEqualUrl(url));
+                            if (page?.FilePath != null && page.FileName != null)
                             {
-                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(kk.FilePath + kk.FileName);
+                                var newUrl = (obj.FilePath + obj.FileName).GetRelativePath(page.FilePath + page.FileName);
                                 item.HtmlAttribute.Value = newUrl.AddMap(mum);
                             }
                         }
