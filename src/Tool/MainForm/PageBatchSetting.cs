@@ -406,8 +406,7 @@ namespace Tool.MainForm
         private void btnCu_Click(object sender, EventArgs e)
         {
             // Uses the first URL line, or an empty string when there is none.
-            var firstOrDefault = this.tbUrl.Lines.FirstOrDefault()?.Trim() ?? "";
-            var browser = new CustomBrowser(firstOrDefault, f1);
+            var browser = new CustomBrowser(this.tbUrl.Lines.FirstOrDefault()?.Trim() ?? "", f1);
             ControlExtensions.SetControlLocation(this, browser);
             browser.ShowDialog(Parent.Parent);
             browser.Dispose();

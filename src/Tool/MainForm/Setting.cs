@@ -177,8 +177,7 @@ namespace Tool.MainForm
                 // user sees the value before the next click starts the crawl.
                 if (string.IsNullOrWhiteSpace(tbDomain.Text))
                 {
-                    var i = new Uri(tbUrl.Text.Trim());
-                    tbDomain.Text = i.Host;
+                    tbDomain.Text = new Uri(tbUrl.Text.Trim()).Host;
                     tbDomain.Focus();
                     return;
                 }
@@ -400,12 +399,11 @@ namespace Tool.MainForm
 
         private void cbSimulation_SelectedIndexChanged_1(object sender, EventArgs e)
         {
-            var cbx = (ComboBox)sender;
-            var o = (ComboxItem)cbx.SelectedItem;
-            tbUserAgent.Text = o.RealValue;
+            var item = (ComboxItem)((ComboBox)sender).SelectedItem;
+            tbUserAgent.Text = item.RealValue;
             // An option with no value, such as the custom entry, clears the user agent and moves
             // focus there for typing.
-            if (string.IsNullOrWhiteSpace(o.RealValue))
+            if (string.IsNullOrWhiteSpace(item.RealValue))
             {
                 tbUserAgent.Focus();
             }

@@ -47,13 +47,12 @@ namespace Tool.MainForm
             Entity.ComboBoxExtensions.SetPc(cbPc);
 
             //整站图下载绑定数据
-            var imgDepth = new BoundControls()
+            ControlBinder.Def(new BoundControls()
             {
                 A = tbDepth,
                 B = tbPn,
                 F = cbTo
-            };
-            ControlBinder.Def(imgDepth);
+            });
 
             // Runs before the licence branch, so saved depth, page count and filters stay only
             // when the limits get unlocked; otherwise they are overwritten below.
@@ -204,8 +203,7 @@ namespace Tool.MainForm
                 {
                     // Uri throws on a relative or malformed address; this is not caught here.
                     // After the domain is filled in, the user has to click again.
-                    var uri = new Uri(tbUrl.Text.Trim());
-                    tbDomain.Text = uri.Host;
+                    tbDomain.Text = new Uri(tbUrl.Text.Trim()).Host;
                     tbDomain.Focus();
                     return;
                 }
@@ -346,8 +344,7 @@ namespace Tool.MainForm
         /// </summary>
         private void cbSimulation_SelectedIndexChanged_1(object sender, EventArgs e)
         {
-            var sf = (ComboBox)sender;
-            var item = (ComboxItem)sf.SelectedItem;
+            var item = (ComboxItem)((ComboBox)sender).SelectedItem;
             tbUserAgent.Text = item.RealValue;
 
             //["自定义"] 获取焦点

@@ -322,15 +322,13 @@ namespace Tool.MainForm
         static ContentNode CreateNode(IUrlHandler uc, string text, List<ContentNode> ns = null)
         {
             // The node takes the control's Name, which ShowSection uses to find the panel control.
-            var name = ((UserControl)uc).Name;
-            var n = new ContentNode
+            return new ContentNode
             {
-                Name = name,
+                Name = ((UserControl)uc).Name,
                 Controller = uc,
                 Text = text,
                 Childs = ns,
             };
-            return n;
         }
 
     }
