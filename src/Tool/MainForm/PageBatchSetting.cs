@@ -183,9 +183,9 @@ namespace Tool.MainForm
 
         private void Bgw_DoWork(object sender, DoWorkEventArgs e)
         {
-            RunState.R(f1, e, SiteKind.Batch);
+            RunState.R(DownloadBatches, e, SiteKind.Batch);
             return;
-            void f1(DoWorkEventArgs p)
+            void DownloadBatches(DoWorkEventArgs p)
             {
                 var setting = (DownloadSetting) p.Argument;
                 // Splits the URL list into batches according to A34.
@@ -200,7 +200,7 @@ namespace Tool.MainForm
                     // still run.
                     try
                     {
-                        var success = Crawler.B(split[i].Bu, f2);
+                        var success = Crawler.B(split[i].Bu, ReportStep);
                         if (success)
                         {
                             DaRes.Add(new Res{SiteUrls = split[i].Bu, Dir = UrlHelper.GetSaveDirPath(), IsSuccess = true, Reason = null, CreateDate = DateTime.Now});
@@ -217,13 +217,13 @@ namespace Tool.MainForm
                 
                     // Overall progress is computed from batches done and batch count, then
                     // reported as Type 2 for progressBar2.
-                    var schedule = ReportUtils.GetPercent(i + 1, split.Count);
-                    Bgw.ReportProgress(schedule, new ProgressReport{Type = 2});
+                    var percent = ReportUtils.GetPercent(i + 1, split.Count);
+                    Bgw.ReportProgress(percent, new ProgressReport{Type = 2});
                 }
                 Crawler.Pl();
 
                 return;
-                void f2(StatusMessage msg, int step)
+                void ReportStep(StatusMessage msg, int step)
                 {
                     // Per-page steps go out as Type 1 and drive progressBar1 and the message box.
                     Bgw.ReportProgress(step, new ProgressReport { Type = 1, Msg = msg.Message });
@@ -284,18 +284,18 @@ namespace Tool.MainForm
 
         private DownloadSetting GetSetting()
         {
-            var index = this.cbPc.Text.Trim();
+            var pc = this.cbPc.Text.Trim();
             var fpc = false;
             var fpcSec = 0;
             // Any choice other than Cx turns the strategy on and takes its seconds from the text.
-            if (index != ComboBoxStrings.Cx)
+            if (pc != ComboBoxStrings.Cx)
             {
                 fpc = true;
                 try
                 {
                     // The digits found by Qb are seconds; FpcSec stores milliseconds, so 3 becomes
                     // 3000. A parse error is logged and rethrown, which aborts the click.
-                    fpcSec = new Regex(ComboBoxStrings.Qb).Match(index).Value.ToInt();
+                    fpcSec = new Regex(ComboBoxStrings.Qb).Match(pc).Value.ToInt();
                 }
                 catch (Exception ex)
                 {
@@ -326,10 +326,10 @@ namespace Tool.MainForm
         }
         private void cbSimulation_SelectedIndexChanged_1(object sender, EventArgs e)
         {
-            var index = (ComboxItem)((ComboBox)sender).SelectedItem;
-            this.tbUserAgent.Text = index.RealValue;
+            var item = (ComboxItem)((ComboBox)sender).SelectedItem;
+            this.tbUserAgent.Text = item.RealValue;
             // An empty value means the user types the user agent, so focus moves there.
-            if (string.IsNullOrWhiteSpace(index.RealValue))
+            if (string.IsNullOrWhiteSpace(item.RealValue))
             {
                 this.tbUserAgent.Focus();
             }
@@ -406,12 +406,12 @@ namespace Tool.MainForm
         private void btnCu_Click(object sender, EventArgs e)
         {
             // Uses the first URL line, or an empty string when there is none.
-            var browser = new CustomBrowser(this.tbUrl.Lines.FirstOrDefault()?.Trim() ?? "", f1);
+            var browser = new CustomBrowser(this.tbUrl.Lines.FirstOrDefault()?.Trim() ?? "", FillFromBrowser);
             ControlExtensions.SetControlLocation(this, browser);
             browser.ShowDialog(Parent.Parent);
             browser.Dispose();
             return;
-            void f1(string cookie, string ua)
+            void FillFromBrowser(string cookie, string ua)
             {
                 // After browsing, the mode switches to Uc and the captured cookie and user agent
                 // fill the boxes.

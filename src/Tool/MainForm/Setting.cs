@@ -100,9 +100,9 @@ namespace Tool.MainForm
         /// Restores the settings saved for this URL. A null result means none were saved, and the
         /// defaults are kept.
         /// </summary>
-        private void Rs(string a)
+        private void Rs(string url)
         {
-            var o = SettingStore.Load<DownloadSetting2>(a);
+            var o = SettingStore.Load<DownloadSetting2>(url);
             if (o == null) return;
 
             tbDomain.Text = o.Domain;
@@ -267,14 +267,14 @@ namespace Tool.MainForm
         {
             RunState.R(p =>
             {
-                var a = (DownloadSetting)p.Argument;
+                var setting = (DownloadSetting)p.Argument;
 
                 // This runs on the worker thread. ReportProgress hands each message to
                 // Bgw_ProgressChanged on the UI thread.
-                ConcurrencyHandler.Scs(a);
+                ConcurrencyHandler.Scs(setting);
                 try
                 {
-                    Flag = Crawler.B(a.A1, (msg, step) =>
+                    Flag = Crawler.B(setting.A1, (msg, step) =>
                     {
                         Bgw.ReportProgress(step, msg.Message);
                     });
@@ -293,15 +293,15 @@ namespace Tool.MainForm
         private void Bgw_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             //进度
-            var idx1 = e.ProgressPercentage;
+            var step = e.ProgressPercentage;
             // The step maps onto the bar as step × 20 − 10, so step 3 shows 50 and step 5 shows
             // 90. Steps must stay within 0..5 to keep the value inside the bar's default range of
             // 0 to 100.
-            progressBar1.Value = idx1 == 0 ? 0 : idx1 * 20 - 10;
+            progressBar1.Value = step == 0 ? 0 : step * 20 - 10;
             //文本输出
             txtMsg.Text = e.UserState.ToString();
             // From step 2 on, stopping is no longer offered.
-            if (idx1 >= 2)
+            if (step >= 2)
                 btnDownload.Enabled = false;
         }
 
@@ -317,11 +317,11 @@ namespace Tool.MainForm
             if (Flag)
             {
                 var msg = StringLiterals.Wp.Split('|');
-                var dd = UrlHelper.GetSaveDirPath();
-                txtMsg.Text = msg[0] + Environment.NewLine + msg[1] + dd;
-                if (Directory.Exists(dd))
+                var dir = UrlHelper.GetSaveDirPath();
+                txtMsg.Text = msg[0] + Environment.NewLine + msg[1] + dir;
+                if (Directory.Exists(dir))
                 {
-                    Shell.Open(dd);
+                    Shell.Open(dir);
                 }
             }
             else
@@ -345,7 +345,7 @@ namespace Tool.MainForm
         {
             // The fields are read as they stand, since btnDownload_Click has already validated
             // depth, page count, timeout and encoding.
-            var si = tbUrl.Text.Trim();
+            var url = tbUrl.Text.Trim();
             var pc = cbPc.Text.Trim();
             var fpc = false;
             var fpcSec = 0;
@@ -369,8 +369,8 @@ namespace Tool.MainForm
 
             var setting = new DownloadSetting2
             {
-                Url = new List<string> { si },
-                Domain = string.IsNullOrWhiteSpace(tbDomain.Text) ? ReportUtils.GetSiteDomain(si) : tbDomain.Text.Trim(),
+                Url = new List<string> { url },
+                Domain = string.IsNullOrWhiteSpace(tbDomain.Text) ? ReportUtils.GetSiteDomain(url) : tbDomain.Text.Trim(),
                 Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? DateFormats.Xy : cbEncoding.Text.Trim(),
                 Cookie = tbCookie.Text.Trim(),
                 ExpUrl = tbExpUrl.Text.Trim(),
@@ -392,7 +392,7 @@ namespace Tool.MainForm
 
             // Saved under the URL so that Rs restores these values the next time the same URL is
             // opened.
-            SettingStore.Save(setting, si);
+            SettingStore.Save(setting, url);
 
             return SiteCrawler.GetSetting(setting, SiteKind.Setting);
         }
@@ -489,16 +489,16 @@ namespace Tool.MainForm
 
         private void btnCu_Click(object sender, EventArgs e)
         {
-            var nonmodal = new CustomBrowser(tbUrl.Text.Trim(), (cookie, ua) =>
+            var browser = new CustomBrowser(tbUrl.Text.Trim(), (cookie, ua) =>
             {
                 // Cookie and user agent taken from the browser mark the selection as Alerts.Ao.
                 cbSimulation.Text = Alerts.Ao;
                 tbCookie.Text = cookie;
                 tbUserAgent.Text = ua;
             });
-            ControlExtensions.SetControlLocation(this, nonmodal);
-            nonmodal.ShowDialog(Parent.Parent);
-            nonmodal.Dispose();
+            ControlExtensions.SetControlLocation(this, browser);
+            browser.ShowDialog(Parent.Parent);
+            browser.Dispose();
         }
 
         private void btnFoeld_Click(object sender, EventArgs e)

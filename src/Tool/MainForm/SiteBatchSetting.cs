@@ -115,11 +115,11 @@ namespace Tool.MainForm
         /// <summary>
         /// 初始化上次设置
         /// </summary>
-        /// <param name="saveFilePath"></param>
-        private void RestoreSettings(string saveFilePath)
+        /// <param name="key"></param>
+        private void RestoreSettings(string key)
         {
             //初始化上次设置
-            var history = SettingStore.Load<DownloadSetting2>(saveFilePath);
+            var history = SettingStore.Load<DownloadSetting2>(key);
             if (history != null)
             {
                 // Index 1 means true and index 0 means false, which matches GetSetting comparing
@@ -280,9 +280,9 @@ namespace Tool.MainForm
                     GlobalValues.A22 = i + 1;
                     // mod is shared across the whole loop, so when Gl fails, A10 keeps the value
                     // set for an earlier site.
-                    if (UrlMatcher.TryGetHostRoot(list[i], out var cu))
+                    if (UrlMatcher.TryGetHostRoot(list[i], out var hostRoot))
                     {
-                        mod.A10 = cu;
+                        mod.A10 = hostRoot;
                     }
                     ConcurrencyHandler.Scs(mod);
 
@@ -292,9 +292,9 @@ namespace Tool.MainForm
                     // moves on to the next site.
                     try
                     {
-                        var v = Crawler.B(new List<string> { list[i] },
+                        var success = Crawler.B(new List<string> { list[i] },
                             (msg, step) => { Bgw.ReportProgress(step, new ProgressReport { Type = 1, Msg = msg.Message }); });
-                        if (v)
+                        if (success)
                         {
                             DaRes.Add(new Res { SiteUrls = new List<string> { list[i] }, Dir = UrlHelper.GetSaveDirPath(), IsSuccess = true, Reason = null, CreateDate = DateTime.Now });
                         }
@@ -307,8 +307,8 @@ namespace Tool.MainForm
                     {
                         DaRes.Add(new Res { SiteUrls = new List<string> { list[i] }, Dir = path, IsSuccess = false, Reason = Hints.Bd, CreateDate = DateTime.Now });
                     }
-                    var t = ReportUtils.GetPercent(i + 1, list.Count);
-                    Bgw.ReportProgress(t, new ProgressReport { Type = 2 });
+                    var percent = ReportUtils.GetPercent(i + 1, list.Count);
+                    Bgw.ReportProgress(percent, new ProgressReport { Type = 2 });
                 }
                 Crawler.Pl();
             }
@@ -325,14 +325,14 @@ namespace Tool.MainForm
             var model = (ProgressReport)e.UserState;
             if (model.Type == 1)
             {
-                var m = e.ProgressPercentage;
+                var step = e.ProgressPercentage;
                 // The crawler step is expected in 0–5: step 0 shows 0, step 1 shows 10, step 3
                 // shows 50 and step 5 shows 90. The bar keeps its default 0–100 range, and a value
                 // outside that range throws.
-                progressBar1.Value = m == 0 ? 0 : m * 20 - 10;
+                progressBar1.Value = step == 0 ? 0 : step * 20 - 10;
                 txtMsg.Text = model.Msg;
                 // From step 2 onward, stopping is no longer offered until the next site starts.
-                btnDownload.Enabled = m < 2;
+                btnDownload.Enabled = step < 2;
             }
             else
             {
@@ -391,7 +391,7 @@ namespace Tool.MainForm
                 fpcSec = 0;
             }
 
-            var pv = new DownloadSetting2
+            var setting = new DownloadSetting2
             {
                 Url = tbUrl.Lines.ToList(),
                 Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? DateFormats.Xy : cbEncoding.Text.Trim(),
@@ -411,17 +411,17 @@ namespace Tool.MainForm
             };
             // The settings are saved under the same key that RestoreSettings reads at
             // construction.
-            SettingStore.Save(pv, FolderNames.Rs);
-            return SiteCrawler.GetSetting(pv, SiteKind.SiteBatch);
+            SettingStore.Save(setting, FolderNames.Rs);
+            return SiteCrawler.GetSetting(setting, SiteKind.SiteBatch);
         }
 
         private void cbSimulation_SelectedIndexChanged_1(object sender, EventArgs e)
         {
             // The cast assumes every item is a ComboxItem. An empty RealValue moves focus to the
             // box so a value can be typed.
-            var cbi = (ComboxItem)cbSimulation.SelectedItem;
-            tbUserAgent.Text = cbi.RealValue;
-            if (string.IsNullOrWhiteSpace(cbi.RealValue))
+            var item = (ComboxItem)cbSimulation.SelectedItem;
+            tbUserAgent.Text = item.RealValue;
+            if (string.IsNullOrWhiteSpace(item.RealValue))
             {
                 tbUserAgent.Focus();
             }

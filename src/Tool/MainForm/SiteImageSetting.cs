@@ -132,9 +132,9 @@ namespace Tool.MainForm
         private string Url { get; }
 
 
-        private void Rs(string a)
+        private void Rs(string url)
         {
-            var mod = Handler.SettingStore.Load<DownloadSetting2>(a);
+            var mod = Handler.SettingStore.Load<DownloadSetting2>(url);
             if (mod != null)
             {
                 this.tbDomain.Text = mod.Domain;
@@ -285,18 +285,18 @@ namespace Tool.MainForm
         private DownloadSetting GetSetting()
         {
             var url = tbUrl.Text.Trim();
-            var t1 = cbPc.Text.Trim();
+            var pc = cbPc.Text.Trim();
             var fpc = false;
             var sec = 0;
 
             // Cx means no pacing; any other option takes its seconds from the first Qb match, e.g.
             // 3 gives FpcSec 3000 ms.
-            if (t1 != ComboBoxStrings.Cx)
+            if (pc != ComboBoxStrings.Cx)
             {
                 fpc = true;
                 try
                 {
-                    sec = new Regex(ComboBoxStrings.Qb).Match(t1).Value.ToInt();
+                    sec = new Regex(ComboBoxStrings.Qb).Match(pc).Value.ToInt();
                 }
                 catch (Exception e)
                 {
@@ -305,7 +305,7 @@ namespace Tool.MainForm
                 }
             }
 
-            var d = new DownloadSetting2()
+            var setting = new DownloadSetting2()
             {
                 Url = new List<string>() { url },
                 Domain = string.IsNullOrWhiteSpace(tbDomain.Text) ? ReportUtils.GetSiteDomain(url) : tbDomain.Text.Trim(),
@@ -333,9 +333,9 @@ namespace Tool.MainForm
             };
             // Saved under the trimmed URL, which matches the key Rs reads only if the constructor
             // URL had no surrounding whitespace.
-            SettingStore.Save(d, url);
+            SettingStore.Save(setting, url);
 
-            return SiteCrawler.GetSetting(d, SiteKind.A);
+            return SiteCrawler.GetSetting(setting, SiteKind.A);
         }
 
         /// <summary>
@@ -461,11 +461,11 @@ namespace Tool.MainForm
                 // Wp needs at least two '|'-separated parts.
                 var msgs = StringLiterals.Wp.Split('|');
                 // The folder shown and opened comes from D4 and SaveDir, not from txtPath.
-                var dr = UrlHelper.GetSaveDirPath();
-                txtMsg.Text = msgs[0] + Environment.NewLine + msgs[1] + dr;
-                if (Directory.Exists(dr))
+                var dir = UrlHelper.GetSaveDirPath();
+                txtMsg.Text = msgs[0] + Environment.NewLine + msgs[1] + dir;
+                if (Directory.Exists(dir))
                 {
-                    Shell.Open(dr);
+                    Shell.Open(dir);
                 }
             }
             else

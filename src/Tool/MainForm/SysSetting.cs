@@ -43,7 +43,7 @@ namespace Tool.MainForm
 
             // A group node reuses its first child's control, so both share a Name and show the
             // same section.
-            var nsss = new List<ContentNode>
+            var nodes = new List<ContentNode>
             {
                CreateNode(nSysDefault,"系统设置"),
                CreateNode(nSysTag,"下载设置",new List<ContentNode>
@@ -70,7 +70,7 @@ namespace Tool.MainForm
                }),
 
             };
-            TreeNodeHelper.Generate(nsss, out var roots, out var ucs);
+            TreeNodeHelper.Generate(nodes, out var roots, out var ucs);
             TreeRoots = roots;
             UserControls = ucs;
         }
@@ -213,14 +213,14 @@ namespace Tool.MainForm
 
             // Sections are matched to nodes by control Name. Everything is hidden, then the first
             // match is shown.
-            var coe = panel1.Controls.Find(nn, true);
+            var matches = panel1.Controls.Find(nn, true);
             foreach (var c in panel1.Controls)
             {
                 ((Control)c).Visible = false;
             }
-            if (coe.Length != 0)
+            if (matches.Length != 0)
             {
-                coe[0].Visible = true;
+                matches[0].Visible = true;
             }
         }
 
@@ -235,19 +235,19 @@ namespace Tool.MainForm
             var con = SettingsStore.Get();
             foreach (var uc in UserControls)
             {
-                var b = uc.SetValue(uc, con);
-                if (!b.Ok)
+                var result = uc.SetValue(uc, con);
+                if (!result.Ok)
                 {
                     if (SelectedNode?.Name != uc.Name)
                     {
                         ShowSection(uc.Name);
                     }
-                    if (!b.Msg.IsWhiteSpace())
+                    if (!result.Msg.IsWhiteSpace())
                     {
-                        Toast.MakeText(this, b.Msg, 2500).ShowDialog();
+                        Toast.MakeText(this, result.Msg, 2500).ShowDialog();
                     }
                     // Text is selected only when there is some. Empty boxes just get focus.
-                    FocusInvalidInput(b);
+                    FocusInvalidInput(result);
                     return;
                 }
             }
