@@ -338,7 +338,7 @@ namespace Tool.MainForm
             // The elapsed time is turned into ticks (1 ms = 10,000 ticks) and wrapped in a
             // DateTime so it can be formatted. For example, 90.5 s becomes 905,000,000 ticks. Past
             // 24 hours, the excess carries into the date part.
-            lbTime.Text = new DateTime((long)(s.TotalMilliseconds * 10000)).ToString(DateFormats.Ut);
+            lbTime.Text = new DateTime((long)(s.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(DateFormats.Ut);
         }
 
         private DownloadSetting GetSetting()

@@ -364,7 +364,7 @@ namespace Tool.MainForm
             var p = DateTime.Now - (DateTime)((System.Windows.Forms.Timer)sender).Tag;
             // Milliseconds times 10,000 gives ticks of 100 ns. For example, 65,500 ms becomes
             // 655,000,000 ticks, so a time-of-day format shows 1 min 5.5 s.
-            lbTime.Text = new DateTime((long)(p.TotalMilliseconds * 10000d)).ToString(DateFormats.Ut);
+            lbTime.Text = new DateTime((long)(p.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(DateFormats.Ut);
         }
 
         private DownloadSetting GetSetting()
