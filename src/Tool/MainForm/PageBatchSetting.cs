@@ -40,7 +40,7 @@ namespace Tool.MainForm
             ComboBoxExtensions.SetTo(this.cbTo);
             ComboBoxExtensions.SetPc(this.cbPc);
             ComboBoxExtensions.SetBat(this.cbxBatch);
-            ControlBinder.Def(new BoundControls { C = this.cbCds, D = this.cbSt, E = this.cbEncoding, F = this.cbTo, G = this.cbToOutSite, H = this.cbIsDownFile });
+            ControlBinder.AllowDigitsOnly(new BoundControls { C = this.cbCds, D = this.cbSt, E = this.cbEncoding, F = this.cbTo, G = this.cbToOutSite, H = this.cbIsDownFile });
             LoadSetting(SharedConfig.Va);
             // With a license, the decoded token must name this machine and must end after the
             // stored ticks. Otherwise the constructor logs and returns.

@@ -50,7 +50,7 @@ namespace Tool.MainForm
             ComboBoxExtensions.SetSt(cbSt);
             ComboBoxExtensions.SetTo(cbTo);
             ComboBoxExtensions.SetPc(cbPc);
-            ControlBinder.Def(new BoundControls { A = tbDepth, B = tbPn, C = cbCds, D = cbSt, E = cbEncoding, F = cbTo, G = cbToOutSite, H = cbIsDownFile });
+            ControlBinder.AllowDigitsOnly(new BoundControls { A = tbDepth, B = tbPn, C = cbCds, D = cbSt, E = cbEncoding, F = cbTo, G = cbToOutSite, H = cbIsDownFile });
 
             Rs(url);
 

@@ -42,7 +42,7 @@ namespace Tool.MainForm
             ComboBoxExtensions.SetTo(cbTo);
             ComboBoxExtensions.SetPc(cbPc);
 
-            ControlBinder.Def(new BoundControls
+            ControlBinder.AllowDigitsOnly(new BoundControls
             {
                 A = tbxDepth,
                 B = tbxPage,

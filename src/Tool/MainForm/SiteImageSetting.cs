@@ -47,7 +47,7 @@ namespace Tool.MainForm
             Entity.ComboBoxExtensions.SetPc(cbPc);
 
             //整站图下载绑定数据
-            ControlBinder.Def(new BoundControls()
+            ControlBinder.AllowDigitsOnly(new BoundControls()
             {
                 A = tbDepth,
                 B = tbPn,
@@ -572,7 +572,7 @@ namespace Tool.MainForm
 
         private void ImgShow(object sender)
         {
-            ToolTips.Object.ShowNp(sender, Alerts.Tg);
+            ToolTips.Object.ShowIfReadOnly(sender, Alerts.Tg);
         }
         #endregion
     }

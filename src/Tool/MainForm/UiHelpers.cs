@@ -36,7 +36,7 @@ namespace Tool.MainForm
             /// <summary>
             /// 控件只读（无权限修改）时才显示提示
             /// </summary>
-            internal void ShowNp(object sender, string text)
+            internal void ShowIfReadOnly(object sender, string text)
             {
                 if (sender is TextBoxBase t && t.ReadOnly) Show(sender, text);
             }
@@ -66,7 +66,7 @@ namespace Tool.MainForm
         /// <summary>
         /// 深度、最多页面和超时只接受数字
         /// </summary>
-        internal static void Def(BoundControls m)
+        internal static void AllowDigitsOnly(BoundControls m)
         {
             foreach (var c in new Control[] { m.A, m.B, m.F })
             {
