@@ -46,19 +46,19 @@ namespace Tool.Common
         /// <summary>
         /// 附件扩展名
         /// </summary>
-        internal static List<string> Keywords { get; set; } = new List<string> { ".zip", ".rar", ".7z", ".gz", ".tar", ".pdf", ".doc", ".docx", ".xls", ".xlsx", ".ppt", ".pptx", ".txt", ".exe", ".apk", ".mp3", ".mp4" };
+        internal static List<string> AttachmentExtensions { get; set; } = new List<string> { ".zip", ".rar", ".7z", ".gz", ".tar", ".pdf", ".doc", ".docx", ".xls", ".xlsx", ".ppt", ".pptx", ".txt", ".exe", ".apk", ".mp3", ".mp4" };
         /// <summary>
         /// 图片扩展名
         /// </summary>
-        internal static List<string> ParsedParts { get; set; } = new List<string> { ".jpg", ".jpeg", ".png", ".gif", ".bmp", ".webp", ".ico", ".svg" };
+        internal static List<string> ImageExtensions { get; set; } = new List<string> { ".jpg", ".jpeg", ".png", ".gif", ".bmp", ".webp", ".ico", ".svg" };
         /// <summary>
         /// 文件名中不能有的字符
         /// </summary>
-        internal static char[] SeparatorChars { get; set; } = "\\/:*?\"<>|".ToCharArray();
+        internal static char[] InvalidFileNameChars { get; set; } = "\\/:*?\"<>|".ToCharArray();
         /// <summary>
         /// 路径中不能有的字符
         /// </summary>
-        internal static char[] TrimChars { get; set; } = ":*?\"<>|".ToCharArray();
+        internal static char[] InvalidPathChars { get; set; } = ":*?\"<>|".ToCharArray();
         /// <summary>
         /// 超链接、图片、图片 srcset、脚本的选择器
         /// </summary>

@@ -858,14 +858,14 @@ namespace Tool.Common
             var ext = url.GetUrlExtension();
             if (string.IsNullOrWhiteSpace(ext))
                 return false;
-            return AppSettings2.Keywords.Contains(ext, ComparerOptions.IgnoreCaseComparer);
+            return AppSettings2.AttachmentExtensions.Contains(ext, ComparerOptions.IgnoreCaseComparer);
         }
 
         internal static bool IsPicture(this string ext)
         {
             if (string.IsNullOrWhiteSpace(ext))
                 return false;
-            return AppSettings2.ParsedParts.Contains(ext, ComparerOptions.IgnoreCaseComparer);
+            return AppSettings2.ImageExtensions.Contains(ext, ComparerOptions.IgnoreCaseComparer);
         }
 
         internal static string ToPathQuery(this string url)
@@ -877,9 +877,9 @@ namespace Tool.Common
         {
             if (string.IsNullOrWhiteSpace(name))
                 return "";
-            // Whitespace and every character in SeparatorChars are removed. For example, "a b"
+            // Whitespace and every character in InvalidFileNameChars are removed. For example, "a b"
             // becomes "ab".
-            var chars = name.ToCharArray().Where(c => !string.IsNullOrWhiteSpace(c.ToString()) && !AppSettings2.SeparatorChars.Contains(c)).ToList();
+            var chars = name.ToCharArray().Where(c => !string.IsNullOrWhiteSpace(c.ToString()) && !AppSettings2.InvalidFileNameChars.Contains(c)).ToList();
 
             return string.Join("", chars);
         }
@@ -888,7 +888,7 @@ namespace Tool.Common
         {
             if (string.IsNullOrWhiteSpace(path))
                 return "";
-            var chars = path.ToCharArray().Where(c => !string.IsNullOrWhiteSpace(c.ToString()) && !AppSettings2.TrimChars.Contains(c)).ToList();
+            var chars = path.ToCharArray().Where(c => !string.IsNullOrWhiteSpace(c.ToString()) && !AppSettings2.InvalidPathChars.Contains(c)).ToList();
 
             return string.Join("", chars);
         }
