@@ -35,26 +35,26 @@ namespace Tool.Common
         /// <returns></returns>
         internal static string BuildDomainFolderName(string domain)
         {
-            string path;
+            string prefix;
             switch (AppSettings2.CurrentDocument)
             {
                 case SiteKind.C:
-                    path =SecondaryStrings.SecondaryText08;
+                    prefix =SecondaryStrings.SecondaryText08;
                     break;
 
                 case SiteKind.Py:
-                    path = SecondaryStrings.SecondaryText09;
+                    prefix = SecondaryStrings.SecondaryText09;
                     break;
 
-                case SiteKind.Dn: path = StringTable.DecodedText07; break;
-                case SiteKind.Df: path = StringTable.DecodedText08; break;
+                case SiteKind.Dn: prefix = StringTable.DecodedText07; break;
+                case SiteKind.Df: prefix = StringTable.DecodedText08; break;
                 default:
-                    path = SecondaryStrings.SecondaryText10;
+                    prefix = SecondaryStrings.SecondaryText10;
                     break;
             }
             // The folder name is a per-kind prefix, an underscore, then the domain with invalid
             // characters removed.
-            return path + "_" + domain.ToExcludeInvalidCharacters();
+            return prefix + "_" + domain.ToExcludeInvalidCharacters();
         }
         /// <summary>
         /// Returns the first name not already present under the active theme folder: "site", then
@@ -86,8 +86,7 @@ namespace Tool.Common
             string result;
             var sourcePath = StringTable.DecodedText24 + "\\" + TextDecoderE.DecodedFpText + dir;
 
-            var connection = AppSettings2.CurrentDocument;
-            switch (connection)
+            switch (AppSettings2.CurrentDocument)
             {
                 case SiteKind.C:
                 case SiteKind.Dn:

@@ -32,10 +32,9 @@ namespace Tool.Common
             // Splitting on both CR and LF with empty entries removed handles Windows, Unix and old
             // Mac line endings alike; whitespace-only lines are then dropped and the rest trimmed,
             // so an empty file yields an empty list.
-            var lines = FileHelper.ReadText(path).Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries).Where(p => !p.IsWhiteSpace())
+            return FileHelper.ReadText(path).Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries).Where(p => !p.IsWhiteSpace())
               .Select(p => p.Trim())
               .ToList();
-            return lines;
         }
     }
 }
