@@ -218,27 +218,27 @@ namespace Tool.Common
             return s;
         }
         //--------------------------------
-        private static List<CharMapEntry> Ccms { get; set; }
+        private static List<CharMapEntry> CharMap { get; set; }
         //---------------------------------
-        internal static string ConvertSimplifiedTraditional(string s, bool st)
+        internal static string ConvertSimplifiedTraditional(string s, bool toTraditional)
         {
             // The character map is built on first use; Intro must be at least as long as Greeting.
-            if (Ccms == null)
+            if (CharMap == null)
             {
-                Ccms = new List<CharMapEntry>();
+                CharMap = new List<CharMapEntry>();
                 for (var i = 0; i < TextCatalog.Greeting.Length; i++)
                 {
-                    Ccms.Add(new CharMapEntry() { A = TextCatalog.Greeting[i], B = TextCatalog.Intro[i] });
+                    CharMap.Add(new CharMapEntry() { A = TextCatalog.Greeting[i], B = TextCatalog.Intro[i] });
                 }
             }
             var list = s.ToCharArray().Select(t => new ConversionChar { Value = t }).ToList();
             // true maps characters from Greeting to Intro and false maps them back; characters not
             // in the map stay unchanged.
-            if (st)
+            if (toTraditional)
             {
                 // Join is used only for its side effect: the selector changes the matched items in
                 // place, and ToList forces it to run.
-                list.Join(Ccms, p => p.Value, p => p.A,
+                list.Join(CharMap, p => p.Value, p => p.A,
                     (p, q) =>
                     {
                         p.Value = q.B;
@@ -247,7 +247,7 @@ namespace Tool.Common
             }
             else
             {
-                list.Join(Ccms, p => p.Value, p => p.B,
+                list.Join(CharMap, p => p.Value, p => p.B,
                     (p, q) =>
                     {
                         p.Value = q.A;
@@ -258,34 +258,34 @@ namespace Tool.Common
             return s;
         }
         //---------------------------------
-        internal static string InsertRandomDecoys(string s, List<KeyValue> t1, List<string> t2, int v)
+        internal static string InsertRandomDecoys(string s, List<KeyValue> keywords, List<string> decoys, int countSetting)
         {
             // Keys found in the text are swapped for their values so the text can be split on
             // them, then swapped back at the end.
-            var t1s = t1.Where(p => s.Contains(p.Key)).ToList();
-            if (t1s.Count == 0)
+            var foundKeywords = keywords.Where(p => s.Contains(p.Key)).ToList();
+            if (foundKeywords.Count == 0)
             {
                 return s;
             }
-            foreach (var p in t1s)
+            foreach (var p in foundKeywords)
             {
                 s = s.Replace(p.Key, p.Value);
             }
-            var reg = Rg.Matches(s);
-            var proText = s.Split(t1s.Select(p => p.Value).ToArray(), StringSplitOptions.None).ToList();
+            var matches = Rg.Matches(s);
+            var pieces = s.Split(foundKeywords.Select(p => p.Value).ToArray(), StringSplitOptions.None).ToList();
             var sb = new StringBuilder();
-            for (var i = 0; i < proText.Count; i++)
+            for (var i = 0; i < pieces.Count; i++)
             {
-                sb.Append(proText[i]);
-                // Decoys go only before the first reg.Count pieces; later pieces get none.
-                if (reg.Count > i)
+                sb.Append(pieces[i]);
+                // Decoys go only before the first matches.Count pieces; later pieces get none.
+                if (matches.Count > i)
                 {
-                    var n = string.Join("", PickRandomItems(t2, Num(v)));
-                    sb.Append(n + reg[i].Value);
+                    var picked = string.Join("", PickRandomItems(decoys, Num(countSetting)));
+                    sb.Append(picked + matches[i].Value);
                 }
             }
             s = sb.ToString();
-            foreach (var p in t1s)
+            foreach (var p in foundKeywords)
             {
                 s = s.Replace(p.Value, p.Key);
             }
@@ -313,22 +313,22 @@ namespace Tool.Common
             return v1;
         }
         //-----------------------
-        internal static List<string> PickRandomItems(List<string> lis, int n)
+        internal static List<string> PickRandomItems(List<string> items, int n)
         {
             // When n is not below the list size, the same list instance is returned unshuffled.
-            if (lis.Count <= n)
+            if (items.Count <= n)
             {
-                return lis;
+                return items;
             }
             // Draws until n distinct indexes are collected, so the result has no repeated
             // positions.
-            var tmp = new HashSet<int>();
+            var indexes = new HashSet<int>();
             do
             {
-                var p = Rd.Next(0, lis.Count);
-                tmp.Add(p);
-            } while (tmp.Count < n);
-            return tmp.Select(p => lis[p]).ToList();
+                var p = Rd.Next(0, items.Count);
+                indexes.Add(p);
+            } while (indexes.Count < n);
+            return indexes.Select(p => items[p]).ToList();
         }
         //-----------------------
         private static readonly Random Rd = new Random();
