@@ -222,7 +222,7 @@ namespace Tool.Common
         /// start with the placeholder prefix are returned as they are, so a URL is never wrapped
         /// twice.
         /// </summary>
-        internal static string AddMap(this string newUrl, List<LinkPlaceholder> mum)
+        internal static string AddMap(this string newUrl, List<LinkPlaceholder> placeholders)
         {
             if (newUrl.IsWhiteSpace() || newUrl.IsStartsWith(TextCache.Text09))
             {
@@ -233,7 +233,7 @@ namespace Tool.Common
                 A = newUrl,
                 B = $"{TextCache.Text09}{Guid.NewGuid():N}"
             };
-            mum.Add(m);
+            placeholders.Add(m);
             return m.B;
         }
 
@@ -274,21 +274,21 @@ namespace Tool.Common
             };
         }
 
-        internal static string ReplaceBack(this HtmlWithLinks muc)
+        internal static string ReplaceBack(this HtmlWithLinks htmlWithLinks)
         {
-            if (muc == null)
+            if (htmlWithLinks == null)
             {
                 return null;
             }
 
             // Tokens are swapped back in list order. A token is a 32-character GUID, so it is very
             // unlikely to appear in the page by chance.
-            return (muc.Html.IsWhiteSpace() || muc.Mums == null || muc.Mums.Count == 0)
-                ? muc.Html
-                : muc.Mums.Aggregate(muc.Html, (c, pair) => c.Replace(pair.B, pair.A));
+            return (htmlWithLinks.Html.IsWhiteSpace() || htmlWithLinks.Mums == null || htmlWithLinks.Mums.Count == 0)
+                ? htmlWithLinks.Html
+                : htmlWithLinks.Mums.Aggregate(htmlWithLinks.Html, (c, pair) => c.Replace(pair.B, pair.A));
         }
 
-        private static readonly object Hs = new object();
+        private static readonly object HostSetLock = new object();
 
         internal static string ReplaceLink(this string content, string oldHref, string newHref, Guid pageGuid)
         {
@@ -304,7 +304,7 @@ namespace Tool.Common
             // HostSet is shared and nothing here ever removes keys from it. Later calls with the
             // same key return the content unchanged. The lock is there because downloads run on
             // several tasks at once.
-            lock (Hs)
+            lock (HostSetLock)
             {
                 if (RuntimeState.HostSet.Contains(gOld, ComparerOptions.IgnoreCaseComparer))
                 {
@@ -733,7 +733,7 @@ namespace Tool.Common
                     // The temp file name is the item GUID. Two different URLs therefore never
                     // share a cache file.
                     tt.TempFileName = tt.Guid.ToString();
-                    var jd = Task.Run(() =>
+                    var task = Task.Run(() =>
                        {
                            var res = action?.Invoke(tt);
                            // Only a response with a body and a status code outside SortOrders is
@@ -752,7 +752,7 @@ namespace Tool.Common
                     // once and progress is reported by TaskStatus roughly every 1000 ms.
                     if (AppSettings2.IsBusy)
                     {
-                        jd.Wait();
+                        task.Wait();
                         if (AppSettings2.MaxRetries > 0)
                         {
                             Thread.Sleep(AppSettings2.MaxRetries);
@@ -760,7 +760,7 @@ namespace Tool.Common
                         report.Msg($"{typeName}{TextCache.Text89}{downLoadNumber++}/{tasks.Count}：{tt.ObjectUrl}");
                     }
 
-                    temp.Add(jd);
+                    temp.Add(task);
                 }
 
                 if (!AppSettings2.IsBusy)
@@ -794,14 +794,14 @@ namespace Tool.Common
                 // Success and failure both depend on HttpStatusCode as set on each item. They do
                 // not depend on whether a file was written, so an item can be recorded as
                 // successful without having a body on disk.
-                var succss = tasks.Where(p => !AppSettings2.SortOrders.Contains(p.HttpStatusCode)).ToList();
+                var succeeded = tasks.Where(p => !AppSettings2.SortOrders.Contains(p.HttpStatusCode)).ToList();
 
-                if (succss.Count > 0)
+                if (succeeded.Count > 0)
                 {
                     // For an enum, GetHashCode returns its underlying integer value. That is the
                     // same value the error filter above compares with.
                     var tyId = typeEnum.GetHashCode();
-                    RuntimeState.ReadWriteModel.InsertBulk(succss.Select(p => new TempFileRecord
+                    RuntimeState.ReadWriteModel.InsertBulk(succeeded.Select(p => new TempFileRecord
                     {
                         TypeEnum = tyId,
                         Url = p.ObjectUrl,
@@ -907,11 +907,11 @@ namespace Tool.Common
 
         internal static void SetPathName<T>(this T item, string defaultName, ResourceType typeEnum) where T : IDbObject
         {
-            string jn;
-            string pf;
-            UrlHelper.SplitUrlToPathAndName(item.ObjectUrl, out jn, out pf, defaultName, typeEnum);
-            item.FilePath = jn;
-            item.FileName = pf;
+            string path;
+            string name;
+            UrlHelper.SplitUrlToPathAndName(item.ObjectUrl, out path, out name, defaultName, typeEnum);
+            item.FilePath = path;
+            item.FileName = name;
         }
 
         internal static string GetUrlExtension(this string url)
