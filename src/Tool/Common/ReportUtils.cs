@@ -174,16 +174,16 @@ namespace Tool.Common
             else if (batType.IsEquals(PathConstants.SecondPath))
             {
                 // new Uri throws on a relative or malformed URL.
-                var bmss = urls.Select(p => new KeyValue() { Key = p, Value = new Uri(p).Host })
+                var batches = urls.Select(p => new KeyValue() { Key = p, Value = new Uri(p).Host })
                     .ToList().GroupBy(p => p.Value, (p, q) => new { p, q })
                     .Select(m => new UrlBatch() { Bu = m.q.Select(g => g.Key).ToList() }).ToList();
-                list.AddRange(bmss);
+                list.AddRange(batches);
             }
             else if (batType.IsEquals(PathConstants.ThirdPath))
             {
-                var bmss = urls.Select(m => new UrlBatch() { Bu = new List<string>() { m } }).ToList();
+                var batches = urls.Select(m => new UrlBatch() { Bu = new List<string>() { m } }).ToList();
 
-                list.AddRange(bmss);
+                list.AddRange(batches);
             }
             return list;
         }
@@ -226,11 +226,11 @@ namespace Tool.Common
                 {
                     continue;
                 }
-                var tmp = h.Split('.').ToList();
+                var labels = h.Split('.').ToList();
                 // The suffix must equal one of the last two labels, so a match in the middle of
                 // the host is ignored.
-                var iw = tmp.Skip(tmp.Count - 2).Take(2).ToList().Exists(q => ("." + q).IsEquals(td));
-                if (!iw)
+                var isOneOfLastTwoLabels = labels.Skip(labels.Count - 2).Take(2).ToList().Exists(q => ("." + q).IsEquals(td));
+                if (!isOneOfLastTwoLabels)
                 {
                     continue;
                 }
@@ -246,24 +246,24 @@ namespace Tool.Common
         //------------------------------
         internal static string ExtractTrailingDomain(string u)
         {
-            var uu = u.Split('.').ToList();
+            var labels = u.Split('.').ToList();
             // With three labels, a short middle label such as "com" in x.com.cn keeps the whole
             // host.
-            if (uu.Count <= 2)
+            if (labels.Count <= 2)
             {
                 return u;
             }
-            if (uu.Count == 3)
+            if (labels.Count == 3)
             {
-                if (uu[1].Length <= 3)
+                if (labels[1].Length <= 3)
                 {
                     return u;
                 }
-                return string.Join(".", uu.Skip(1).Take(2));
+                return string.Join(".", labels.Skip(1).Take(2));
             }
-            uu.Reverse();
+            labels.Reverse();
             // With four or more labels, only the first label is dropped, e.g. a.b.c.d gives b.c.d.
-            return string.Join(".", uu.Take(uu.Count - 1).Reverse());
+            return string.Join(".", labels.Take(labels.Count - 1).Reverse());
         }
     }
 }
