@@ -25,17 +25,17 @@ namespace Tool.Common
             }
             // Lines without '|' are skipped; text after a second '|' is ignored, and keys and
             // values are trimmed.
-            var line = FileTextReader.ReadLines(a.E1).Select((string p) =>
+            var rules = FileTextReader.ReadLines(a.E1).Select((string p) =>
             {
-                var p1 = p.Split('|');
-                return p1.Length <= 1 ? null : new KeyValue() { Key = p1[0].Trim(), Value = p1[1].Trim() };
+                var parts = p.Split('|');
+                return parts.Length <= 1 ? null : new KeyValue() { Key = parts[0].Trim(), Value = parts[1].Trim() };
             }).Where(p => p != null).ToList();
-            if (line.Count == 0)
+            if (rules.Count == 0)
             {
                 Replacements = null;
                 return;
             }
-            Replacements = line;
+            Replacements = rules;
         }
         //-------------------------------------------
         internal static string ApplyReplacements(string s)

@@ -52,9 +52,9 @@ namespace Tool.Common
             }).ToList();
         }
 
-        internal static void ReplaceTexts(ref string html, List<TextItem> texts, List<TagMapping> map, Func<TextItem, string> fi)
+        internal static void ReplaceTexts(ref string html, List<TextItem> texts, List<TagMapping> map, Func<TextItem, string> translate)
         {
-            foreach (var v in texts) html = html.Replace(v.RepText, fi(v));
+            foreach (var v in texts) html = html.Replace(v.RepText, translate(v));
             foreach (var v in map) html = html.Replace(v.Id, v.Tag);
         }
 
@@ -95,9 +95,9 @@ namespace Tool.Common
             return ls;
         }
 
-        private static List<TagMapping> ProtectTagsMatching(ref string s, string t)
+        private static List<TagMapping> ProtectTagsMatching(ref string s, string pattern)
         {
-            Regex reg = new Regex(t, IgnoreCaseSinglelineOptions);
+            Regex reg = new Regex(pattern, IgnoreCaseSinglelineOptions);
 
             MatchCollection ms = reg.Matches(s);
             var rs = new List<string>();

@@ -15,7 +15,7 @@ namespace Tool.Common
     /// </summary>
     internal class UrlHelper
     {
-        static readonly Regex Reg = new Regex(@"\\");
+        static readonly Regex BackslashRegex = new Regex(@"\\");
 
         static readonly Regex RegBase64 = new Regex(TextCache.Text08, ComparerOptions.IgnoreCaseOptions);
         private static string CachedDeviceId { get; set; }
@@ -178,7 +178,7 @@ namespace Tool.Common
                 {
                     // Backslashes go back to forward slashes, and the result always ends in "/",
                     // e.g. "/css/a.css" gives "/css/".
-                    filePath = HttpUtility.UrlDecode(Reg.Replace(filePath, "/"));
+                    filePath = HttpUtility.UrlDecode(BackslashRegex.Replace(filePath, "/"));
                     if (!filePath.EndsWith("/"))
                     {
                         filePath += "/";
