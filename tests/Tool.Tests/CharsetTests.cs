@@ -51,9 +51,9 @@ namespace Tool.Tests
         public void CharsetMetaIsRewrittenOrAddedInTheHead()
         {
             Assert.Equal("<head><meta http-equiv=\"Content-Type\" content=\"text/html;charset=gbk\"></head>",
-                "<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\"></head>".ReplateHtmlCharsetEncoding("gbk"));
-            Assert.Equal("<head><meta charset=\"gbk\"></head>", "<head><meta charset=\"utf-8\"></head>".ReplateHtmlCharsetEncoding("gbk"));
-            Assert.Equal("<head>\r\n    <meta charset=\"gbk\"></head>", "<head></head>".ReplateHtmlCharsetEncoding("gbk"));
+                "<head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\"></head>".ReplaceHtmlCharsetEncoding("gbk"));
+            Assert.Equal("<head><meta charset=\"gbk\"></head>", "<head><meta charset=\"utf-8\"></head>".ReplaceHtmlCharsetEncoding("gbk"));
+            Assert.Equal("<head>\r\n    <meta charset=\"gbk\"></head>", "<head></head>".ReplaceHtmlCharsetEncoding("gbk"));
         }
 
         [Fact]

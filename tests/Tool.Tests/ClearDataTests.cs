@@ -23,7 +23,7 @@ namespace Tool.Tests
             Directory.CreateDirectory(site);
             File.WriteAllText(temp + "temp.db", "x");
             File.WriteAllText(site + "index.html", "x");
-            new SettingsDataAccess<SpecialTagSet>().Upone(new SpecialTagSet());
+            new SettingsDataAccess<SpecialTagSet>().Save(new SpecialTagSet());
             SettingStore.Save(new DownloadSetting2(), "http://a/");
             // xunit runs without its own AppDomain here (xunit.runner.json), so the program's log4net.config is read from the test folder
             log4net.Config.XmlConfigurator.Configure(new FileInfo(Path.Combine(Path.GetDirectoryName(typeof(ClearDataTests).Assembly.Location), "log4net.config")));

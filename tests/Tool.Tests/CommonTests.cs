@@ -113,7 +113,7 @@ namespace Tool.Tests
             var file = Path.Combine(TempDir(), "p.png");
             using (var bmp = new Bitmap(30, 10)) bmp.Save(file, System.Drawing.Imaging.ImageFormat.Png);
             AppSettings2.Heights = new[] { 0, 100 };
-            AppSettings2.Offsets = new[] { 0, 100 };
+            AppSettings2.SizeKbRange = new[] { 0, 100 };
             try
             {
                 AppSettings2.Widths = new[] { 0, 40 };
@@ -124,7 +124,7 @@ namespace Tool.Tests
             }
             finally
             {
-                AppSettings2.Widths = AppSettings2.Heights = AppSettings2.Offsets = new[] { 0, int.MaxValue };
+                AppSettings2.Widths = AppSettings2.Heights = AppSettings2.SizeKbRange = new[] { 0, int.MaxValue };
             }
         }
 
@@ -238,9 +238,9 @@ namespace Tool.Tests
             }
             finally { TextMasker.MaskConfig = null; }
 
-            Assert.Equal(3, ContentCleaner.Num(3));
-            Assert.Equal(0, ContentCleaner.Num(6));
-            Assert.InRange(ContentCleaner.Num(5), 2, 4);
+            Assert.Equal(3, ContentCleaner.GetDecoyCount(3));
+            Assert.Equal(0, ContentCleaner.GetDecoyCount(6));
+            Assert.InRange(ContentCleaner.GetDecoyCount(5), 2, 4);
         }
 
         [Fact]
@@ -257,15 +257,15 @@ namespace Tool.Tests
         {
             var names = new[] { SiteKind.C, SiteKind.Py, SiteKind.Dn, SiteKind.Df }.Select(k =>
             {
-                AppSettings2.CurrentDocument = k;
+                AppSettings2.TaskKind = k;
                 return DirectoryNamer.BuildDomainFolderName("www.a:b.com");
             }).ToList();
-            AppSettings2.CurrentDocument = default(SiteKind);
+            AppSettings2.TaskKind = default(SiteKind);
             Assert.All(names, n => Assert.EndsWith("_www.ab.com", n));
             Assert.Equal(4, names.Distinct().Count());
 
             var theme = TempDir();
-            AppSettings2.ActiveTheme = theme + "/";
+            AppSettings2.SaveDirectory = theme + "/";
             try
             {
                 Assert.Equal("site", DirectoryNamer.FindAvailableDirName("site"));
@@ -278,7 +278,7 @@ namespace Tool.Tests
             }
             finally
             {
-                AppSettings2.ActiveTheme = null;
+                AppSettings2.SaveDirectory = null;
                 RuntimeState.SaveDir = null;
             }
         }

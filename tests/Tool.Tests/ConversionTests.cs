@@ -41,7 +41,7 @@ namespace Tool.Tests
         {
             RuntimeState.SaveDir = _root + Guid.NewGuid().ToString("N") + "/";
             Directory.CreateDirectory(RuntimeState.SaveDir);
-            AppSettings2.ActiveTheme = null;
+            AppSettings2.SaveDirectory = null;
             RuntimeState.RequestModel.FileEncoding = Enc;
             var pages = htmls.Select((h, i) => new FileRecord { FilePath = "", FileName = $"p{i}.html", Depth = i + 1 }).ToList();
             for (var i = 0; i < htmls.Length; i++) File.WriteAllText(RuntimeState.SaveDir + pages[i].FileName, htmls[i], Enc);
@@ -85,8 +85,8 @@ namespace Tool.Tests
                 RuntimeState.AppConfig = new SpecialTagSet { H1 = 1, H2 = 3 };
                 var pv = new DownloadSetting2 { Url = new List<string> { host + "index.html" }, Domain = "127.0.0.1", Depth = 3, Pn = 100, To = 10, Encoding = Eb.Si, DirPath = _root + "out" };
                 var setting = SiteCrawler.GetSetting(pv, SiteKind.Download);
-                ConcurrencyHandler.Scs(setting);
-                Assert.True(Crawler.B(setting.A1, null));
+                ConcurrencyHandler.ApplySetting(setting);
+                Assert.True(Crawler.DownloadSite(setting.A1, null));
                 var dir = UrlHelper.GetSaveDirPath() + "/";
                 var index = File.ReadAllText(dir + "index.html");
                 Assert.Contains("<p>[譯]Hello 簡體</p>", index);
@@ -96,7 +96,7 @@ namespace Tool.Tests
             }
             finally
             {
-                Crawler.Pl();
+                Crawler.AfterAllSites();
                 site.Close();
                 service.Close();
                 RuntimeState.AppConfig = new SpecialTagSet();

@@ -68,14 +68,14 @@ namespace Tool.Tests
         {
             var pv = new DownloadSetting2 { Url = new List<string> { _host + "/index.html" }, Domain = "127.0.0.1", Depth = 3, Pn = 100, To = 10, Encoding = Eb.Si, DirPath = Path.Combine(_root, "out") };
             var setting = SiteCrawler.GetSetting(pv, SiteKind.Download);
-            ConcurrencyHandler.Scs(setting);
+            ConcurrencyHandler.ApplySetting(setting);
             try
             {
-                return Crawler.B(setting.A1, (m, k) => { steps.Add(k); onStep?.Invoke(k); });
+                return Crawler.DownloadSite(setting.A1, (m, k) => { steps.Add(k); onStep?.Invoke(k); });
             }
             finally
             {
-                Crawler.Pl();
+                Crawler.AfterAllSites();
             }
         }
 
@@ -143,10 +143,10 @@ namespace Tool.Tests
         public void TheCookieIsSentOnlyWhenGiven()
         {
             Page("/index.html", "x");
-            HttpService.Gpr(_host + "/index.html", "ua", "sid=abc123; lang=zh", 0);
+            HttpService.GetPage(_host + "/index.html", "ua", "sid=abc123; lang=zh", 0);
             Assert.Contains("sid=abc123", _cookie);
             Assert.Contains("lang=zh", _cookie);
-            HttpService.Gpr(_host + "/index.html", "ua", "", 0);
+            HttpService.GetPage(_host + "/index.html", "ua", "", 0);
             Assert.Null(_cookie);
         }
 

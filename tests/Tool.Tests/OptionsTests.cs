@@ -75,18 +75,18 @@ namespace Tool.Tests
 
         void Crawl(SpecialTagSet options, string start = "/index.html")
         {
-            new SettingsDataAccess<SpecialTagSet>().Upone(options);
+            new SettingsDataAccess<SpecialTagSet>().Save(options);
             RuntimeState.AppConfig = new SettingsDataAccess<SpecialTagSet>().Get();
             var pv = new DownloadSetting2 { Url = new List<string> { _host + start }, Domain = "127.0.0.1", Depth = 3, Pn = 100, To = 10, Encoding = Eb.Si, DirPath = Path.Combine(_root, "out") };
             var setting = SiteCrawler.GetSetting(pv, SiteKind.Download);
-            ConcurrencyHandler.Scs(setting);
+            ConcurrencyHandler.ApplySetting(setting);
             try
             {
-                Crawler.B(setting.A1, (m, k) => { });
+                Crawler.DownloadSite(setting.A1, (m, k) => { });
             }
             finally
             {
-                Crawler.Pl();
+                Crawler.AfterAllSites();
             }
         }
 

@@ -37,7 +37,7 @@ body{background:url(../img/body.png) no-repeat, url(data:image/png;base64,iVBORw
 
         static IRestResponse Get(IDbObject item)
         {
-            // 同 HttpService.Grc: 状态码记到下载项上
+            // 同 HttpService.GetStyleSheet: 状态码记到下载项上
             var found = Sheets.TryGetValue(item.ObjectUrl, out var css);
             item.HttpStatusCode = found ? 200 : 404;
             return found

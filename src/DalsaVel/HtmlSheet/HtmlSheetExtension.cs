@@ -22,9 +22,9 @@ namespace DalsaVel.HtmlSheet
         /// <summary>
         /// Html替换元素字符集编码
         /// </summary>
-        public static string ReplateHtmlCharsetEncoding(this string html, string contentEncoding)
+        public static string ReplaceHtmlCharsetEncoding(this string html, string contentEncoding)
         {
-            return HtmlSheetUtility.ReplateHtmlCharsetEncoding(html, contentEncoding);
+            return HtmlSheetUtility.ReplaceHtmlCharsetEncoding(html, contentEncoding);
         }
 
 

@@ -57,7 +57,7 @@ namespace DalsaVel.HtmlSheet
         /// <param name="html">Html文档</param>
         /// <param name="contentEncoding">编码格式</param>
         /// <returns></returns>
-        internal static string ReplateHtmlCharsetEncoding(string html, string contentEncoding)
+        internal static string ReplaceHtmlCharsetEncoding(string html, string contentEncoding)
         {
             if (string.IsNullOrWhiteSpace(html))
             {

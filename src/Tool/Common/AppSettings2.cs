@@ -18,31 +18,31 @@ namespace Tool.Common
         /// <summary>
         /// 保存目录
         /// </summary>
-        internal static string ActiveTheme { get; set; }
-        internal static SiteKind CurrentDocument { get; set; }
+        internal static string SaveDirectory { get; set; }
+        internal static SiteKind TaskKind { get; set; }
         /// <summary>
         /// 页面保存到根目录
         /// </summary>
-        internal static bool IsVerbose { get; set; }
+        internal static bool SavePagesToRoot { get; set; }
         /// <summary>
         /// 资源按类型保存到 static 目录
         /// </summary>
-        internal static bool IsEnabled { get; set; }
+        internal static bool SaveResourcesByType { get; set; }
         /// <summary>
-        /// 逐个下载，每个之间停 MaxRetries 毫秒
+        /// 逐个下载，每个之间停 DownloadPauseMs 毫秒
         /// </summary>
-        internal static bool IsBusy { get; set; }
-        internal static int MaxRetries { get; set; }
+        internal static bool DownloadOneByOne { get; set; }
+        internal static int DownloadPauseMs { get; set; }
         /// <summary>
         /// 图片宽、高（像素）与大小（KB）的 [最小, 最大]
         /// </summary>
         internal static int[] Widths { get; set; } = { 0, int.MaxValue };
         internal static int[] Heights { get; set; } = { 0, int.MaxValue };
-        internal static int[] Offsets { get; set; } = { 0, int.MaxValue };
+        internal static int[] SizeKbRange { get; set; } = { 0, int.MaxValue };
         /// <summary>
         /// 视为下载失败的状态码（0 为无响应）
         /// </summary>
-        internal static List<int> SortOrders { get; set; } = new List<int> { 0, 400, 401, 403, 404, 405, 408, 410, 500, 501, 502, 503, 504 };
+        internal static List<int> FailureStatusCodes { get; set; } = new List<int> { 0, 400, 401, 403, 404, 405, 408, 410, 500, 501, 502, 503, 504 };
         /// <summary>
         /// 附件扩展名
         /// </summary>

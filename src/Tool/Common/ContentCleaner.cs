@@ -280,7 +280,7 @@ namespace Tool.Common
                 // Decoys go only before the first matches.Count pieces; later pieces get none.
                 if (matches.Count > i)
                 {
-                    var picked = string.Join("", PickRandomItems(decoys, Num(countSetting)));
+                    var picked = string.Join("", PickRandomItems(decoys, GetDecoyCount(countSetting)));
                     sb.Append(picked + matches[i].Value);
                 }
             }
@@ -292,7 +292,7 @@ namespace Tool.Common
             return s;
         }
         //------------------------
-        internal static int Num(int v)
+        internal static int GetDecoyCount(int v)
         {
             // Values 1 to 4 are used as they are, 5 gives a random count from RandomHelper.New(2,
             // 5), and any other value gives 0.

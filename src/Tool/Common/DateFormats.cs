@@ -8,26 +8,26 @@ namespace Tool.Common
         /// <summary>
         /// 默认编码
         /// </summary>
-        internal const string Xy = "utf-8";
+        internal const string DefaultEncoding = "utf-8";
 
         /// <summary>
         /// 下载计时的显示格式
         /// </summary>
-        internal const string Ut = "HH:mm:ss";
+        internal const string ElapsedTimeFormat = "HH:mm:ss";
 
         /// <summary>
         /// base 标签
         /// </summary>
-        internal const string Fv = "base";
+        internal const string BaseTag = "base";
 
         /// <summary>
         /// href 属性
         /// </summary>
-        internal const string Gp = "href";
+        internal const string HrefAttribute = "href";
 
         /// <summary>
         /// src 属性
         /// </summary>
-        internal const string Wh = "src";
+        internal const string SrcAttribute = "src";
     }
 }

@@ -36,7 +36,7 @@ namespace Tool.Common
         internal static string BuildDomainFolderName(string domain)
         {
             string prefix;
-            switch (AppSettings2.CurrentDocument)
+            switch (AppSettings2.TaskKind)
             {
                 case SiteKind.C:
                     prefix =SecondaryStrings.SecondaryText08;
@@ -64,11 +64,11 @@ namespace Tool.Common
         internal static string FindAvailableDirName(string dir)
         {
             var index = 1;
-            var sourcePath = AppSettings2.ActiveTheme.TrimTrailingSlash() + "\\" + dir;
+            var sourcePath = AppSettings2.SaveDirectory.TrimTrailingSlash() + "\\" + dir;
             while (Directory.Exists(sourcePath))
             {
                 index++;
-                sourcePath = string.Format("{0}\\{1}_{2}", AppSettings2.ActiveTheme.TrimTrailingSlash(), dir, index);
+                sourcePath = string.Format("{0}\\{1}_{2}", AppSettings2.SaveDirectory.TrimTrailingSlash(), dir, index);
             }
             if (index != 1)
             {
@@ -86,7 +86,7 @@ namespace Tool.Common
             string result;
             var sourcePath = StringTable.DecodedText24 + "\\" + TextDecoderE.DecodedFpText + dir;
 
-            switch (AppSettings2.CurrentDocument)
+            switch (AppSettings2.TaskKind)
             {
                 case SiteKind.C:
                 case SiteKind.Dn:

@@ -117,7 +117,7 @@ namespace Tool.Common
                 var ww = bitmap.Width;
                 var hh = bitmap.Height;
                 var ds = GetFileSizeKb(p);
-                return IsImageWithinLimits(AppSettings2.Widths, AppSettings2.Heights, AppSettings2.Offsets, new[] { ww, hh, ds });
+                return IsImageWithinLimits(AppSettings2.Widths, AppSettings2.Heights, AppSettings2.SizeKbRange, new[] { ww, hh, ds });
             }
             catch (Exception)
             {

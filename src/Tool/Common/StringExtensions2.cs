@@ -671,10 +671,10 @@ namespace Tool.Common
                 lists.ForEach(p =>
                 {
                     var eModel = errorUrls.Find(h => string.Equals(h.Url, p.ObjectUrl, StringComparison.OrdinalIgnoreCase));
-                    // A URL that failed before with a status code in SortOrders is not requested
+                    // A URL that failed before with a status code in FailureStatusCodes is not requested
                     // again. It is marked as done, with that code, and passed to actionReadDisk
                     // with false.
-                    if (eModel != null && AppSettings2.SortOrders.Contains(eModel.HttpStatusCode))
+                    if (eModel != null && AppSettings2.FailureStatusCodes.Contains(eModel.HttpStatusCode))
                     {
                         p.HttpStatusCode = eModel.HttpStatusCode;
                         p.IsDown = true;
@@ -736,10 +736,10 @@ namespace Tool.Common
                     var task = Task.Run(() =>
                        {
                            var res = action?.Invoke(tt);
-                           // Only a response with a body and a status code outside SortOrders is
+                           // Only a response with a body and a status code outside FailureStatusCodes is
                            // written to disk. Other results leave no file, so a later run will not
                            // find a cache hit for them.
-                           if (res?.RawBytes != null && !AppSettings2.SortOrders.Contains((int)res.StatusCode))
+                           if (res?.RawBytes != null && !AppSettings2.FailureStatusCodes.Contains((int)res.StatusCode))
                            {
                                var fp = AppSettings2.BaseDirectoryWithSlash + tt.TempFilePath + tt.TempFileName;
                                fp.CreateDirByFilePath();
@@ -748,14 +748,14 @@ namespace Tool.Common
                            return tt;
                        });
                     // In busy mode each download is awaited before the next one starts, with a
-                    // pause of MaxRetries milliseconds between them. Otherwise all tasks run at
+                    // pause of DownloadPauseMs milliseconds between them. Otherwise all tasks run at
                     // once and progress is reported by TaskStatus roughly every 1000 ms.
-                    if (AppSettings2.IsBusy)
+                    if (AppSettings2.DownloadOneByOne)
                     {
                         task.Wait();
-                        if (AppSettings2.MaxRetries > 0)
+                        if (AppSettings2.DownloadPauseMs > 0)
                         {
-                            Thread.Sleep(AppSettings2.MaxRetries);
+                            Thread.Sleep(AppSettings2.DownloadPauseMs);
                         }
                         report.Msg($"{typeName}{TextCache.Text89}{downLoadNumber++}/{tasks.Count}：{tt.ObjectUrl}");
                     }
@@ -763,7 +763,7 @@ namespace Tool.Common
                     temp.Add(task);
                 }
 
-                if (!AppSettings2.IsBusy)
+                if (!AppSettings2.DownloadOneByOne)
                 {
                     var url = string.Empty;
                     temp.TaskStatus(1000, (tt, rs) =>
@@ -794,7 +794,7 @@ namespace Tool.Common
                 // Success and failure both depend on HttpStatusCode as set on each item. They do
                 // not depend on whether a file was written, so an item can be recorded as
                 // successful without having a body on disk.
-                var succeeded = tasks.Where(p => !AppSettings2.SortOrders.Contains(p.HttpStatusCode)).ToList();
+                var succeeded = tasks.Where(p => !AppSettings2.FailureStatusCodes.Contains(p.HttpStatusCode)).ToList();
 
                 if (succeeded.Count > 0)
                 {
@@ -815,7 +815,7 @@ namespace Tool.Common
                     }).ToList());
                 }
 
-                var failed = tasks.Where(p => AppSettings2.SortOrders.Contains(p.HttpStatusCode)).ToList();
+                var failed = tasks.Where(p => AppSettings2.FailureStatusCodes.Contains(p.HttpStatusCode)).ToList();
                 if (failed.Count > 0)
                 {
                     var tyId = typeEnum.GetHashCode();
@@ -940,7 +940,7 @@ namespace Tool.Common
         {
             // Returns null for a status code that does not mean failure. For a failing code it
             // returns text such as "(404)".
-            return AppSettings2.SortOrders.Contains(item.HttpStatusCode) == false
+            return AppSettings2.FailureStatusCodes.Contains(item.HttpStatusCode) == false
                 ? null
                 : $"({item.HttpStatusCode})";
         }

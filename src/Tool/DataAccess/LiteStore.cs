@@ -115,7 +115,7 @@ namespace Tool.DataAccess
 
         public void Upsert<T>(T item) => Col<T>().Upsert(item);
 
-        public void Trancate<T>() => Col<T>().DeleteAll();
+        public void Truncate<T>() => Col<T>().DeleteAll();
 
         public void Delete<T>(List<int> ids)
         {
@@ -175,7 +175,7 @@ namespace Tool.DataAccess
             return json == null ? new T() : Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json);
         }
 
-        internal bool Upone(T item)
+        internal bool Save(T item)
         {
             try
             {
@@ -200,7 +200,7 @@ namespace Tool.DataAccess
         internal List<T> GetListAndDelete()
         {
             var list = GetList<T>();
-            Trancate<T>();
+            Truncate<T>();
             return list;
         }
     }
@@ -214,7 +214,7 @@ namespace Tool.DataAccess
 
         internal void AddKaMi(string k, string s)
         {
-            Trancate<D23>();
+            Truncate<D23>();
             Insert(new D23 { K = k, S = s });
         }
 

@@ -17,7 +17,7 @@ namespace Tool.Handler
         /// 依次执行 0 初始化、1 下载页面、2 分析链接、3 下载资源、4 生成路径、5 生成网站，
         /// 每步的提示带上步骤号；返回网站是否已写出
         /// </summary>
-        internal static bool B(List<string> urls, Action<StatusMessage, int> report)
+        internal static bool DownloadSite(List<string> urls, Action<StatusMessage, int> report)
         {
             Action<StatusMessage> Step(int k) => m => report?.Invoke(m, k);
 
@@ -43,7 +43,7 @@ namespace Tool.Handler
         /// <summary>
         /// 一次任务的全部站点完成后（包括出错时）执行：释放存储，运行设置的程序
         /// </summary>
-        internal static void Pl()
+        internal static void AfterAllSites()
         {
             LiteStore.CloseAll();
             var run = RuntimeState.AppConfig?.I1;

@@ -1,15 +1,10 @@
 // Other names of these classes, as the licence checks use them.
-global using CommonUtil = Tool.Common.StringExtensions2;
 global using DeviceInfo = Tool.Common.UrlHelper;
-global using ImageChecker = Tool.Common.ReportUtils;
 global using GuidMetadata = Tool.Common.MachineIdentity;
 global using Toh = Tool.Common.TokenService;
 global using AppConfig2 = Tool.Common.RuntimeState;
-global using AppConfig = Tool.Common.AppSettings2;
 global using AppState = Tool.Common.GlobalValues;
 global using DeviceMode = Tool.Common.IndexedNumbers;
-global using DownloadType = Tool.Models.ResourceType;
-global using D2 = Tool.Models.RequestSettings;
 global using TokenPayload = Tool.Models.LicenseClaims;
 global using It = Tool.Common.JsonNetSerializer;
 global using JsonSerializerAdapter = Tool.Common.JsonNetSerializer;

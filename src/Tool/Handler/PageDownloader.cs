@@ -34,7 +34,7 @@ namespace Tool.Handler
             #region 是否加密
             // Archive-download sites are checked before any URL is queued, so an early return
             // leaves the store untouched and nothing is downloaded.
-            if (AppConfig.CurrentDocument == SiteKind.ArchiveDownload)
+            if (AppSettings2.TaskKind == SiteKind.ArchiveDownload)
             {
                 #region 私有存档下载
                 if (AppState.A19)
@@ -112,7 +112,7 @@ namespace Tool.Handler
             // the next one starts.
             var ds = allLists.Where(p => p.IsDown == false && (p.FileCustomType == 1 || p.FileCustomType == 4)).OrderBy(p => p.Depth).ThenBy(t => t.CreateDate).Take(batchSize).ToList();
             //不为子层级时，只取深度为1的资源
-            if (AppSettings2.CurrentDocument == SiteKind.ChildArchiveDownload) { ds = ds.Where(p => p.Depth == 1).ToList(); }
+            if (AppSettings2.TaskKind == SiteKind.ChildArchiveDownload) { ds = ds.Where(p => p.Depth == 1).ToList(); }
             if (ds.Count == 0) { StringExtensions2.Msg(report, Messages2.Ib); return false; }
             // Counted from the snapshot taken before this batch, so the progress total is previous
             // downloads plus this round's counter.
@@ -126,13 +126,13 @@ namespace Tool.Handler
             var number = 0;
             StringExtensions2.ForEachTask(ds, item =>
             {
-                var res = HttpService.Gpr(item.ObjectUrl, 0);
+                var res = HttpService.GetPage(item.ObjectUrl, 0);
                 item.HttpStatusCode = (int)res.StatusCode;
                 item.TempFilePath = tpath;
                 item.TempFileName = item.Guid.ToString();
                 // A status code listed in G6 counts as a failure. The record gets type 0 and empty
                 // type fields, and it is later logged as an error rather than as a saved file.
-                if (!AppSettings2.SortOrders.Contains((int)res.StatusCode))
+                if (!AppSettings2.FailureStatusCodes.Contains((int)res.StatusCode))
                 {
                     switch (res.GetFileType())
                     {
@@ -179,7 +179,7 @@ namespace Tool.Handler
             {
                 // This second callback also re-extracts links, from the HTML saved on disk, so
                 // pages handled this way still feed the link queue.
-                if (flag && !AppSettings2.SortOrders.Contains(model.HttpStatusCode) && model.IsHtml())
+                if (flag && !AppSettings2.FailureStatusCodes.Contains(model.HttpStatusCode) && model.IsHtml())
                 {
                     GetPageHyperLink(ref model, model.ReadHtmlSheet());
                 }
@@ -382,7 +382,7 @@ namespace Tool.Handler
             StringExtensions2.Msg(report, StepMessages.Ea ?? "");
             // Successful downloads are recorded once per URL. Records already in the store, or
             // failed by status code, are skipped.
-            var alist = lists.Where(p => !AppSettings2.SortOrders.Contains(p.HttpStatusCode) && !temps.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new TempFileRecord()
+            var alist = lists.Where(p => !AppSettings2.FailureStatusCodes.Contains(p.HttpStatusCode) && !temps.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new TempFileRecord()
             {
                 ContentType = m.ContentType,
                 FileExtensionName = m.FileExtensionName,
@@ -402,7 +402,7 @@ namespace Tool.Handler
 
             // Failures are recorded once per URL, checked against the error list read at the start
             // of this step.
-            var alist2 = lists.Where(p => AppSettings2.SortOrders.Contains(p.HttpStatusCode) && !errors.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new ErrorUrlRecord()
+            var alist2 = lists.Where(p => AppSettings2.FailureStatusCodes.Contains(p.HttpStatusCode) && !errors.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new ErrorUrlRecord()
             {
                 ContentType = m.ContentType,
                 CreateDate = DateTime.Now,

@@ -55,7 +55,7 @@ namespace Tool.Handler
                 });
                 // For SiteKind.J8, A2, A5 and A6 are never stored, and A1 and A3 are stored only
                 // when G17 is set. A4 is always stored.
-                if (AppSettings2.CurrentDocument == SiteKind.J8)
+                if (AppSettings2.TaskKind == SiteKind.J8)
                 {
                     if (AppSettings2.G17)
                     {
@@ -118,7 +118,7 @@ namespace Tool.Handler
                 // The second group follows the same rules as the first: A9 and A12 take the place
                 // of A1 and A3, A10 takes the place of A2, A11 that of A4, and A13 and A14 those
                 // of A5 and A6.
-                if (AppSettings2.CurrentDocument == SiteKind.J8)
+                if (AppSettings2.TaskKind == SiteKind.J8)
                 {
                     if (AppSettings2.G17)
                     {
@@ -191,7 +191,7 @@ namespace Tool.Handler
             };
             // model1 is passed by ref, so the method may replace the instance. The lists read
             // below come from whatever it leaves in model1.
-            CssDocumentParser.GetCssLinkByDocument(ref model1, HttpService.Grc, report);
+            CssDocumentParser.GetCssLinkByDocument(ref model1, HttpService.GetStyleSheet, report);
 
             // The same anti-join as for pages: items whose GUID is already stored are not inserted
             // twice. A3 and A5 are inserted without this check.

@@ -22,7 +22,7 @@ namespace Tool.Handler
             // pictures and, when G17 is set, background images are named, because that mode gives
             // images flat MD5-based names.
             var error = GetErrorUrlResult();
-            if (AppSettings2.CurrentDocument == SiteKind.ZipJpg)
+            if (AppSettings2.TaskKind == SiteKind.ZipJpg)
             {
                 // Files are named first in both modes. Page naming reads the stored FileModel rows
                 // to copy temp and target names onto pages.
@@ -84,7 +84,7 @@ namespace Tool.Handler
 
             StringExtensions2.Msg(report, Messages.Pa);
             // 将首页文件名设为默认首页文件名
-            if (AppSettings2.CurrentDocument == SiteKind.DownloadKeepNameAndReplace || AppSettings2.CurrentDocument == SiteKind.Download || AppSettings2.CurrentDocument == SiteKind.Downloadkqi)
+            if (AppSettings2.TaskKind == SiteKind.DownloadKeepNameAndReplace || AppSettings2.TaskKind == SiteKind.Download || AppSettings2.TaskKind == SiteKind.Downloadkqi)
             {
                 // The first page is taken as the home page only when B3 is set and no page in its
                 // folder already has the default index name. Every page with the same MD5 is then
@@ -144,7 +144,7 @@ namespace Tool.Handler
             GeneratePathName(ref items, GeneratePathNameCore.Script, ResourceType.Script, p => p.FileName + Tool.Common.ImageExtensions.Nq, report);
 
             StringExtensions2.Msg(report, Messages.Wv);
-            DaUrl.Trancate<LinkUrlTagRecord>();
+            DaUrl.Truncate<LinkUrlTagRecord>();
             DaUrl.InsertBulk(items);
         }
 
@@ -170,13 +170,13 @@ namespace Tool.Handler
             }, report);
 
             // 生成 FilePath
-            if (AppSettings2.CurrentDocument == SiteKind.ZipJpg)
+            if (AppSettings2.TaskKind == SiteKind.ZipJpg)
             {
                 GenerateImgPath(ref items);
             }
 
             StringExtensions2.Msg(report, Messages.Ww);
-            DaUrl.Trancate<PictureModel>();
+            DaUrl.Truncate<PictureModel>();
             DaUrl.InsertBulk(items);
         }
 
@@ -200,13 +200,13 @@ namespace Tool.Handler
             }, report);
 
             // 生成 FilePath
-            if (AppSettings2.CurrentDocument == SiteKind.ZipJpg)
+            if (AppSettings2.TaskKind == SiteKind.ZipJpg)
             {
                 GenerateImgPath(ref items);
             }
 
             StringExtensions2.Msg(report, Messages.Jb);
-            DaUrl.Trancate<BgImgModel>();
+            DaUrl.Truncate<BgImgModel>();
             DaUrl.InsertBulk(items);
         }
 
@@ -232,7 +232,7 @@ namespace Tool.Handler
             }, report);
 
             StringExtensions2.Msg(report, Messages.Ry);
-            DaUrl.Trancate<FontModel>();
+            DaUrl.Truncate<FontModel>();
             DaUrl.InsertBulk(items);
         }
 
@@ -256,7 +256,7 @@ namespace Tool.Handler
             }, report);
 
             StringExtensions2.Msg(report, Messages.Qj);
-            DaUrl.Trancate<FlashModel>();
+            DaUrl.Truncate<FlashModel>();
             DaUrl.InsertBulk(items);
         }
 
@@ -275,7 +275,7 @@ namespace Tool.Handler
             }, report);
 
             // 生成 FilePath
-            if (AppSettings2.CurrentDocument == SiteKind.ZipJpg)
+            if (AppSettings2.TaskKind == SiteKind.ZipJpg)
             {
                 GenerateImgPath(ref items);
             }
@@ -565,7 +565,7 @@ namespace Tool.Handler
 
             internal static void Font(FontModel item)
             {
-                CommonUtil.SetPathName(item, AppConfig.F6, DownloadType.Font);
+                StringExtensions2.SetPathName(item, AppSettings2.F6, ResourceType.Font);
             }
 
             internal static void Flash(FlashModel item)

@@ -24,7 +24,7 @@ namespace Tool.Handler
             var pageSize = ConfigReader.GetBatchSize(AppSettings2.G3);
             // File sites fetch only background images (when G17 is set), pictures and files. Other
             // sites fetch every kind, scripts first.
-            if (AppSettings2.CurrentDocument == SiteKind.File)
+            if (AppSettings2.TaskKind == SiteKind.File)
             {
                 if (AppSettings2.G17)
                 {

@@ -21,7 +21,7 @@ namespace Tool.Handler
         /// </summary>
         internal static bool Running { get; private set; }
 
-        internal static void R(Action<DoWorkEventArgs> work, DoWorkEventArgs e, SiteKind kind)
+        internal static void Run(Action<DoWorkEventArgs> work, DoWorkEventArgs e, SiteKind kind)
         {
             AppSettings2.E1 = false;
             Running = true;
@@ -45,7 +45,7 @@ namespace Tool.Handler
     /// </summary>
     internal static class Cleanup
     {
-        internal static void A()
+        internal static void AfterRun()
         {
             AppSettings2.E1 = false;
             LiteStore.CloseAll();

@@ -32,7 +32,7 @@ namespace Tool.Handler
 
 			SystemSettingsLoader.ConfigFilter();
 
-			if (AppSettings2.CurrentDocument == SiteKind.F && UrlMatcher.TryGetAfterMatch(url, out string dsUrl))
+			if (AppSettings2.TaskKind == SiteKind.F && UrlMatcher.TryGetAfterMatch(url, out string dsUrl))
 			{
 				string host = StringExtensions2.ToUri(dsUrl).Host;
 
@@ -66,7 +66,7 @@ namespace Tool.Handler
 
 			ReportProgress(report, i++);
 
-			Task<IRestResponse> task = Task.Run(() => HttpService.Gpr(url, AppConfig.C3, AppConfig.B2, 0));
+			Task<IRestResponse> task = Task.Run(() => HttpService.GetPage(url, AppSettings2.C3, AppSettings2.B2, 0));
 
 			task.TaskStatus(1000, () =>
 			{
@@ -86,17 +86,17 @@ namespace Tool.Handler
 
 			var encodingType = StringExtensions2.IsEqual(AppSettings2.B1, Eb.Si) ? detectEncoding : AppSettings2.B1;
 
-			AppConfig2.RequestModel = new D2
+			RuntimeState.RequestModel = new RequestSettings
 			{
-				FileEncoding = CommonUtil.IsEqual(encodingType, Go.Xy) ? new UTF8Encoding(false) : Encoding.GetEncoding(encodingType),
+				FileEncoding = StringExtensions2.IsEqual(encodingType, DateFormats.DefaultEncoding) ? new UTF8Encoding(false) : Encoding.GetEncoding(encodingType),
 
 				FileEncodingName = encodingType,
 
 				ByteEncodingString = detectEncoding,
 
-				Cookies = AppConfig.B2,
+				Cookies = AppSettings2.B2,
 
-				UserAgent = AppConfig.C3
+				UserAgent = AppSettings2.C3
 			};
 
 			ReportProgress(report, i++);
@@ -221,7 +221,7 @@ namespace Tool.Handler
 
 			list.ForEach(p =>
 			{
-				if (!AppSettings2.SortOrders.Contains(p.HttpStatusCode))
+				if (!AppSettings2.FailureStatusCodes.Contains(p.HttpStatusCode))
 				{
 					ids.Add(p._id);
 				}

@@ -28,7 +28,7 @@ namespace Tool.Handler
         {
             // Custom-interface sites only copy images, background images and other files. No
             // pages, stylesheets or scripts are generated for them.
-            if (AppConfig.CurrentDocument == SiteKind.CustomInterface)
+            if (AppSettings2.TaskKind == SiteKind.CustomInterface)
             {
                 var dataModelInterface = new PageContent()
                 {
@@ -65,7 +65,7 @@ namespace Tool.Handler
                     // strings. int.Parse throws if a constant is not numeric.
                     AppSettings2.Widths = new[] { Constants.Ql, Constants.Aw }.Select(int.Parse).ToArray();
                     AppSettings2.Heights = new[] { Constants.Ql, Constants.Aw }.Select(int.Parse).ToArray();
-                    AppSettings2.Offsets = new[] { Constants.Ql, Constants.Jc }.Select(int.Parse).ToArray();
+                    AppSettings2.SizeKbRange = new[] { Constants.Ql, Constants.Jc }.Select(int.Parse).ToArray();
                 }
 
                 if (dataModelInterface.A11.Count > 0)
@@ -89,7 +89,7 @@ namespace Tool.Handler
                     // Other-type files go through the same image check as pictures, so any file
                     // that fails it is skipped.
                     dataModelInterface.A15 = dataModelInterface.A15.Where(item =>
-                        ImageChecker.IsImageWithinLimits(AppConfig.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName)
+                        ReportUtils.IsImageWithinLimits(AppSettings2.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName)
                     ).ToList();
                 }
 
@@ -317,7 +317,7 @@ namespace Tool.Handler
         /// </summary>
         internal static void File(PageContent dataModel, Action<StatusMessage> report)
         {
-            GenerateFiles(dataModel.A15, DownloadType.其他类型文件, CopyFile, report);
+            GenerateFiles(dataModel.A15, ResourceType.其他类型文件, CopyFile, report);
         }
 
         /// <summary>
@@ -442,7 +442,7 @@ namespace Tool.Handler
                 var enc = html.GetEncodingByHtml();
                 if (enc == null || !enc.IsEqual(RuntimeState.RequestModel.FileEncodingName))
                 {
-                    html = html.ReplateHtmlCharsetEncoding(RuntimeState.RequestModel.FileEncodingName);
+                    html = html.ReplaceHtmlCharsetEncoding(RuntimeState.RequestModel.FileEncodingName);
                 }
 
                 // Cleaning happens before parsing, so the selectors below see the cleaned markup.

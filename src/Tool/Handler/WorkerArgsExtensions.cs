@@ -4,7 +4,7 @@ namespace Tool.Handler
 {
 	internal static class WorkerArgsExtensions
 	{
-		internal static string ToStirng(this DoWorkEventArgs e)
+		internal static string DecodeArgument(this DoWorkEventArgs e)
 		{
 			return new ArgumentDecoder().Decode(e.Argument.ToString());
 		}

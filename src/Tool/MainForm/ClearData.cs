@@ -114,7 +114,7 @@ namespace Tool.MainForm
             foreach (var store in new LiteStore[] { new SettingsDataAccess<SpecialTagSet>(), new LiteStore(LiteStore.DataFile("setting.db")) })
             {
                 n += store.GetList<StoredSetting>().Count;
-                store.Trancate<StoredSetting>();
+                store.Truncate<StoredSetting>();
             }
             // 内存中的选项也回到默认
             RuntimeState.AppConfig = new SpecialTagSet();

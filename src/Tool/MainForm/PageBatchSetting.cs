@@ -183,7 +183,7 @@ namespace Tool.MainForm
 
         private void Bgw_DoWork(object sender, DoWorkEventArgs e)
         {
-            RunState.R(DownloadBatches, e, SiteKind.Batch);
+            RunState.Run(DownloadBatches, e, SiteKind.Batch);
             return;
             void DownloadBatches(DoWorkEventArgs p)
             {
@@ -193,14 +193,14 @@ namespace Tool.MainForm
                 for (var i = 0; i < split.Count; i++)
                 {
                     // Called before every batch, including the first.
-                    ConcurrencyHandler.Scs(setting);
+                    ConcurrencyHandler.ApplySetting(setting);
 
                     // Each batch adds exactly one Res record, whether it succeeds, fails or
                     // throws. An exception is recorded with Bd and swallowed, so later batches
                     // still run.
                     try
                     {
-                        var success = Crawler.B(split[i].Bu, ReportStep);
+                        var success = Crawler.DownloadSite(split[i].Bu, ReportStep);
                         if (success)
                         {
                             DaRes.Add(new Res{SiteUrls = split[i].Bu, Dir = UrlHelper.GetSaveDirPath(), IsSuccess = true, Reason = null, CreateDate = DateTime.Now});
@@ -220,7 +220,7 @@ namespace Tool.MainForm
                     var percent = ReportUtils.GetPercent(i + 1, split.Count);
                     Bgw.ReportProgress(percent, new ProgressReport{Type = 2});
                 }
-                Crawler.Pl();
+                Crawler.AfterAllSites();
 
                 return;
                 void ReportStep(StatusMessage msg, int step)
@@ -269,7 +269,7 @@ namespace Tool.MainForm
             // records, oldest first.
             var resList = DaRes.GetListAndDelete().OrderBy(p => p.CreateDate).ToList();
             this.txtMsg.Text = ReportUtils.ShowResultMessage(Hints.Dr, resList);
-            Cleanup.A();
+            Cleanup.AfterRun();
 
         }
 
@@ -279,7 +279,7 @@ namespace Tool.MainForm
             // Elapsed time becomes a DateTime so it can use a time format; 1 ms is 10,000 ticks.
             // For example, 65,500 ms becomes 655,000,000 ticks, shown as 00:01:05.5 on day one.
             // Past 24 hours the day part rolls over and the clock restarts.
-            this.lbTime.Text = new DateTime((long)(time.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(DateFormats.Ut);
+            this.lbTime.Text = new DateTime((long)(time.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(DateFormats.ElapsedTimeFormat);
         }
 
         private DownloadSetting GetSetting()
@@ -306,7 +306,7 @@ namespace Tool.MainForm
             DownloadSetting2 set = new DownloadSetting2
             {
                 Url = tbUrl.Lines.ToList(),
-                Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? DateFormats.Xy : cbEncoding.Text.Trim(),
+                Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? DateFormats.DefaultEncoding : cbEncoding.Text.Trim(),
                 Cookie = this.tbCookie.Text.Trim(),
                 UserAgent = this.tbUserAgent.Text.Trim(),
                 UserAgentSelected = this.cbSimulation.Text,

@@ -265,16 +265,16 @@ namespace Tool.MainForm
 
         private void Bgw_DoWork(object sender, DoWorkEventArgs e)
         {
-            RunState.R(p =>
+            RunState.Run(p =>
             {
                 var setting = (DownloadSetting)p.Argument;
 
                 // This runs on the worker thread. ReportProgress hands each message to
                 // Bgw_ProgressChanged on the UI thread.
-                ConcurrencyHandler.Scs(setting);
+                ConcurrencyHandler.ApplySetting(setting);
                 try
                 {
-                    Flag = Crawler.B(setting.A1, (msg, step) =>
+                    Flag = Crawler.DownloadSite(setting.A1, (msg, step) =>
                     {
                         Bgw.ReportProgress(step, msg.Message);
                     });
@@ -286,7 +286,7 @@ namespace Tool.MainForm
 
                 // Pl runs after the catch, so it also runs when the crawl throws. In that case
                 // Flag stays false.
-                Crawler.Pl();
+                Crawler.AfterAllSites();
             }, e, SiteKind.Setting);
         }
 
@@ -329,7 +329,7 @@ namespace Tool.MainForm
                 txtMsg.Text = Alerts.Ep;
             }
             // Cleanup runs on both outcomes.
-            Cleanup.A();
+            Cleanup.AfterRun();
         }
 
         private void timers_Tick(object sender, EventArgs e)
@@ -338,7 +338,7 @@ namespace Tool.MainForm
             // The elapsed time is turned into ticks (1 ms = 10,000 ticks) and wrapped in a
             // DateTime so it can be formatted. For example, 90.5 s becomes 905,000,000 ticks. Past
             // 24 hours, the excess carries into the date part.
-            lbTime.Text = new DateTime((long)(s.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(DateFormats.Ut);
+            lbTime.Text = new DateTime((long)(s.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(DateFormats.ElapsedTimeFormat);
         }
 
         private DownloadSetting GetSetting()
@@ -371,7 +371,7 @@ namespace Tool.MainForm
             {
                 Url = new List<string> { url },
                 Domain = string.IsNullOrWhiteSpace(tbDomain.Text) ? ReportUtils.GetSiteDomain(url) : tbDomain.Text.Trim(),
-                Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? DateFormats.Xy : cbEncoding.Text.Trim(),
+                Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? DateFormats.DefaultEncoding : cbEncoding.Text.Trim(),
                 Cookie = tbCookie.Text.Trim(),
                 ExpUrl = tbExpUrl.Text.Trim(),
                 UserAgent = tbUserAgent.Text.Trim(),

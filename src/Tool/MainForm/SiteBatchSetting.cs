@@ -243,7 +243,7 @@ namespace Tool.MainForm
 
         private void Bgw_DoWork(object sender, DoWorkEventArgs e1)
         {
-            RunState.R(DownloadSites, e1, SiteKind.SiteBatch);
+            RunState.Run(DownloadSites, e1, SiteKind.SiteBatch);
 
             void DownloadSites(DoWorkEventArgs g)
             {
@@ -284,7 +284,7 @@ namespace Tool.MainForm
                     {
                         mod.A10 = hostRoot;
                     }
-                    ConcurrencyHandler.Scs(mod);
+                    ConcurrencyHandler.ApplySetting(mod);
 
                     // Failed results are recorded with a null Dir.
                     const string path = null;
@@ -292,7 +292,7 @@ namespace Tool.MainForm
                     // moves on to the next site.
                     try
                     {
-                        var success = Crawler.B(new List<string> { list[i] },
+                        var success = Crawler.DownloadSite(new List<string> { list[i] },
                             (msg, step) => { Bgw.ReportProgress(step, new ProgressReport { Type = 1, Msg = msg.Message }); });
                         if (success)
                         {
@@ -310,7 +310,7 @@ namespace Tool.MainForm
                     var percent = ReportUtils.GetPercent(i + 1, list.Count);
                     Bgw.ReportProgress(percent, new ProgressReport { Type = 2 });
                 }
-                Crawler.Pl();
+                Crawler.AfterAllSites();
             }
         }
 
@@ -356,7 +356,7 @@ namespace Tool.MainForm
             // in processing order.
             var resList = DaRes.GetListAndDelete().OrderBy(p => p.CreateDate).ToList();
             txtMsg.Text = ReportUtils.ShowResultMessage(Hints.Cr, resList);
-            Cleanup.A();
+            Cleanup.AfterRun();
         }
 
         private void timers_Tick(object sender, EventArgs e)
@@ -364,7 +364,7 @@ namespace Tool.MainForm
             var p = DateTime.Now - (DateTime)((System.Windows.Forms.Timer)sender).Tag;
             // Milliseconds times 10,000 gives ticks of 100 ns. For example, 65,500 ms becomes
             // 655,000,000 ticks, so a time-of-day format shows 1 min 5.5 s.
-            lbTime.Text = new DateTime((long)(p.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(DateFormats.Ut);
+            lbTime.Text = new DateTime((long)(p.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(DateFormats.ElapsedTimeFormat);
         }
 
         private DownloadSetting GetSetting()
@@ -394,7 +394,7 @@ namespace Tool.MainForm
             var setting = new DownloadSetting2
             {
                 Url = tbUrl.Lines.ToList(),
-                Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? DateFormats.Xy : cbEncoding.Text.Trim(),
+                Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? DateFormats.DefaultEncoding : cbEncoding.Text.Trim(),
                 Cookie = tbCookie.Text.Trim(),
                 UserAgent = tbUserAgent.Text.Trim(),
                 UserAgentSelected = cbSimulation.Text,

@@ -317,7 +317,7 @@ namespace Tool.MainForm
                 Pn = tbPn.Text.Trim().ToInt(),
                 IncludeUrl = tbInclude.Text.Trim(),
                 To = cbTo.Text.Trim().ToInt(),
-                Encoding = DateFormats.Xy,
+                Encoding = DateFormats.DefaultEncoding,
                 IsDf = false,
                 Fpc = fpc,
                 FpcSec = sec * 1000,
@@ -412,15 +412,15 @@ namespace Tool.MainForm
         private void Bgw_DoWork(object sender, DoWorkEventArgs e)
         {
             // Runs on the worker thread; ReportProgress hands each message to the UI thread.
-            RunState.R(p =>
+            RunState.Run(p =>
             {
                 var model = (DownloadSetting)p.Argument;
-                ConcurrencyHandler.Scs(model);
+                ConcurrencyHandler.ApplySetting(model);
                 try
                 {
                     // Flag is only assigned when B returns, so a thrown crawl leaves it false and
                     // is only logged; Pl still runs afterwards.
-                    Flag = Crawler.B(model.A1, (msg, step) =>
+                    Flag = Crawler.DownloadSite(model.A1, (msg, step) =>
                     {
                         Bgw.ReportProgress(step, msg.Message);
                     });
@@ -429,7 +429,7 @@ namespace Tool.MainForm
                 {
                     ErrorLog.Log(LogMessages.Wb, ex);
                 }
-                Crawler.Pl();
+                Crawler.AfterAllSites();
             }, e, SiteKind.A);
         }
 
@@ -473,7 +473,7 @@ namespace Tool.MainForm
                 txtMsg.Text = Alerts.Ep;
             }
 
-            Cleanup.A();
+            Cleanup.AfterRun();
         }
 
         /// <summary>
@@ -486,7 +486,7 @@ namespace Tool.MainForm
             //获取当前时间和病开始时间的差值
             var span = DateTime.Now - (DateTime)((Timer)sender).Tag;
             //展示下载时长
-            lbTime.Text = new DateTime(Convert.ToInt64(span.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(DateFormats.Ut);
+            lbTime.Text = new DateTime(Convert.ToInt64(span.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(DateFormats.ElapsedTimeFormat);
         }
 
         #endregion

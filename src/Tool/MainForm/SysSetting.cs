@@ -253,7 +253,7 @@ namespace Tool.MainForm
             }
 
             // As with the reset, a failed store keeps the edited values and shows no success.
-            if (SettingsStore.Upone(con))
+            if (SettingsStore.Save(con))
             {
                 Toast.MakeText(this, Alerts.Tx, 500).ShowDialog();
                 // Reload so every section and RuntimeState.AppConfig reflect the stored settings.
@@ -287,7 +287,7 @@ namespace Tool.MainForm
         {
             // A new SpecialTagSet is stored as the defaults. Sections reload only if the store
             // reports success.
-            if (SettingsStore.Upone(new SpecialTagSet()))
+            if (SettingsStore.Save(new SpecialTagSet()))
             {
                 Toast.MakeText(this, Tg.Jc, 500).ShowDialog();
                 Reload(false);

@@ -147,7 +147,7 @@ namespace Tool.MainForm
             {
                 var record = JsonConvert.SerializeObject(new { Id = UrlHelper.DeviceId, Reg = new RegistrationManager().GetRegCode(), Url = url, Kind = kind, Time = DateTime.Now.Ticks });
                 var bgw = new BackgroundWorker();
-                bgw.DoWork += (s, e) => e.Result = Send(e.ToStirng());
+                bgw.DoWork += (s, e) => e.Result = Send(e.DecodeArgument());
                 bgw.RunWorkerCompleted += (s, e) =>
                 {
                     if (e.Error == null && e.Result is true) MessageBox.Show("软件有新的版本或通知，请到软件主页查看。", "更新");

@@ -4,7 +4,7 @@ using System.Linq;
 namespace Tool.Models
 {
     /// <summary>
-    /// 一次下载的设置（由 SiteCrawler.GetSetting 生成，ConcurrencyHandler.Scs 读取）
+    /// 一次下载的设置（由 SiteCrawler.GetSetting 生成，ConcurrencyHandler.ApplySetting 读取）
     /// </summary>
     internal class DownloadSetting
     {
@@ -31,7 +31,7 @@ namespace Tool.Models
         /// <summary>超链接、图片、脚本的选择器（特殊标签加在其后）</summary>
         public List<TagSelector> A12 { get; set; } = Tags("a[href]", "area[href]", "iframe[src]", "frame[src]");
         public List<TagSelector> A13 { get; set; } = Tags("img[src]", "input[src]");
-        public List<D4> A15 { get; set; } = Tags("script[src]");
+        public List<TagSelector> A15 { get; set; } = Tags("script[src]");
         /// <summary>保存到static目录</summary>
         public bool A16 { get; set; }
         /// <summary>保存到根目录</summary>

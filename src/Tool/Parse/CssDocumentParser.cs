@@ -149,7 +149,7 @@ namespace Tool.Parse
                         var model = restResponse.GetResponseEncoding();
                         // When the detected encoding is empty or equals Go.Xy, the content is left
                         // as it is.
-                        if (!string.IsNullOrWhiteSpace(model.ByteEncoding) && !model.ByteEncoding.IsEqual(DateFormats.Xy))
+                        if (!string.IsNullOrWhiteSpace(model.ByteEncoding) && !model.ByteEncoding.IsEqual(DateFormats.DefaultEncoding))
                         {
                             try
                             {

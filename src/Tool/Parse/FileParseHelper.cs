@@ -25,10 +25,10 @@ namespace Tool.Parse
         {
             // Only the first node matching Go.Fv is used. If several are present, later ones are
             // ignored.
-            HtmlNode baseNode = param.Doc.QuerySelector(DateFormats.Fv);
+            HtmlNode baseNode = param.Doc.QuerySelector(DateFormats.BaseTag);
             // The attribute name is lower-cased before comparing, so the match is
             // case-insensitive.
-            HtmlAttribute attBaseHref = baseNode?.Attributes.FirstOrDefault(attr => attr.Name.ToLower() == DateFormats.Gp);
+            HtmlAttribute attBaseHref = baseNode?.Attributes.FirstOrDefault(attr => attr.Name.ToLower() == DateFormats.HrefAttribute);
             // BaseUrl changes only when the attribute has a value, ResUri is known and TryParseUri
             // succeeds. Otherwise the earlier BaseUrl, or null, stays and callers fall back to
             // ResUri.
@@ -45,7 +45,7 @@ namespace Tool.Parse
         {
             // Removes only the first node matching Go.Fv. Once it is gone, SetBaseHref finds
             // nothing and keeps the BaseUrl it already set.
-            doc.QuerySelector(DateFormats.Fv)?.Remove();
+            doc.QuerySelector(DateFormats.BaseTag)?.Remove();
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace Tool.Parse
                             else
                             {
                                 //跳过不是base的匹配
-                                if (!val.Name.IsEqual(DateFormats.Gp) && !val.Name.IsEqual(DateFormats.Wh))
+                                if (!val.Name.IsEqual(DateFormats.HrefAttribute) && !val.Name.IsEqual(DateFormats.SrcAttribute))
                                 {
                                     continue;
                                 }
@@ -272,7 +272,7 @@ namespace Tool.Parse
                             else
                             {
                                 //跳过不是base的匹配
-                                if (!val.Name.IsEqual(DateFormats.Wh))
+                                if (!val.Name.IsEqual(DateFormats.SrcAttribute))
                                 {
                                     continue;
                                 }
@@ -484,7 +484,7 @@ namespace Tool.Parse
                             else
                             {
                                 //跳过不是Wh的匹配
-                                if (!val.Name.IsEqual(DateFormats.Wh))
+                                if (!val.Name.IsEqual(DateFormats.SrcAttribute))
                                 {
                                     continue;
                                 }
@@ -567,7 +567,7 @@ namespace Tool.Parse
             {
                 HtmlAttribute val = node
                     .Attributes
-                    .FirstOrDefault(attr => attr.Name == DateFormats.Gp);
+                    .FirstOrDefault(attr => attr.Name == DateFormats.HrefAttribute);
 
                 if (val != null)
                 {
@@ -663,7 +663,7 @@ namespace Tool.Parse
             {
                 HtmlAttribute val = node
                     .Attributes
-                    .FirstOrDefault(attr => attr.Name == DateFormats.Wh);
+                    .FirstOrDefault(attr => attr.Name == DateFormats.SrcAttribute);
 
                 if (val != null)
                 {

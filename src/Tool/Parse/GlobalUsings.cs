@@ -5,7 +5,6 @@ global using Rif = Tool.Models.LicenseClaims;
 global using Gv = Tool.Common.GlobalValues;
 global using Ns = Tool.Common.IndexedNumbers;
 global using E = Tool.Common.AppSettings2;
-global using Go = Tool.Common.DateFormats;
 global using Dej = Tool.Common.JwtDecoder;
 global using En = Tool.Common.JsonNetSerializer;
 global using Uk = Tool.Common.JsonNetSerializer;

@@ -58,7 +58,7 @@ namespace Tool.Parse
                 {
                     // Matches without the exact-case Go.Wh attribute are skipped. Parsing errors
                     // are swallowed, so one malformed match does not stop the others.
-                    HtmlAttribute att = HtmlNode.CreateNode(item.Value)?.Attributes?.FirstOrDefault(attr => attr.Name == DateFormats.Wh);
+                    HtmlAttribute att = HtmlNode.CreateNode(item.Value)?.Attributes?.FirstOrDefault(attr => attr.Name == DateFormats.SrcAttribute);
 
                     if (att != null)
                     {
@@ -93,7 +93,7 @@ namespace Tool.Parse
                 {
                     // Matches without the exact-case Go.Gp attribute, or that fail to parse, are
                     // skipped without error.
-                    HtmlAttribute att = HtmlNode.CreateNode(item.Value)?.Attributes?.FirstOrDefault(attr => attr.Name == DateFormats.Gp);
+                    HtmlAttribute att = HtmlNode.CreateNode(item.Value)?.Attributes?.FirstOrDefault(attr => attr.Name == DateFormats.HrefAttribute);
 
                     if (att != null)
                     {

@@ -11,19 +11,19 @@ namespace Tool.Service
     internal static class HttpService
     {
         /// <summary>
-        /// 超时（秒），由 ConcurrencyHandler.Scs 按本次设置写入
+        /// 超时（秒），由 ConcurrencyHandler.ApplySetting 按本次设置写入
         /// </summary>
         internal static int Timeout { get; set; } = 30;
 
         /// <summary>
         /// 按本次请求设置的 UserAgent 与 Cookie 获取页面
         /// </summary>
-        internal static IRestResponse Gpr(string url, int retry)
+        internal static IRestResponse GetPage(string url, int retry)
         {
-            return Gpr(url, RuntimeState.RequestModel?.UserAgent, RuntimeState.RequestModel?.Cookies, retry);
+            return GetPage(url, RuntimeState.RequestModel?.UserAgent, RuntimeState.RequestModel?.Cookies, retry);
         }
 
-        internal static IRestResponse Gpr(string url, string userAgent, string cookies, int retry)
+        internal static IRestResponse GetPage(string url, string userAgent, string cookies, int retry)
         {
             var client = new RestClient(url.ToProxiedUrl()) { Timeout = Timeout * 1000 };
             if (!string.IsNullOrWhiteSpace(userAgent))
@@ -46,7 +46,7 @@ namespace Tool.Service
             // 只在未得到响应时重试
             if (res.ResponseStatus != ResponseStatus.Completed && retry > 0)
             {
-                return Gpr(url, userAgent, cookies, retry - 1);
+                return GetPage(url, userAgent, cookies, retry - 1);
             }
 
             return res;
@@ -65,14 +65,14 @@ namespace Tool.Service
         /// <summary>
         /// 下载样式表
         /// </summary>
-        internal static IRestResponse Grc(IDbObject item) => Get(item, 0);
+        internal static IRestResponse GetStyleSheet(IDbObject item) => Get(item, 0);
 
         /// <summary>
         /// 响应的状态码与类型记到下载项上，供记录失败与按类型命名
         /// </summary>
         private static IRestResponse Get(IDbObject item, int retry)
         {
-            var res = Gpr(item.ObjectUrl, retry);
+            var res = GetPage(item.ObjectUrl, retry);
             item.HttpStatusCode = (int)res.StatusCode;
             item.ContentType = res.ContentType;
             return res;
