@@ -128,7 +128,7 @@ namespace Tool.Handler
 
         internal static void GenerateScriptPathName(Action<StatusMessage> report, ErrorUrlResult error)
         {
-            // Script URLs are de-duplicated with Co.Sc. Each survivor gets a new Guid row, and the
+            // Script URLs are de-duplicated with ComparerOptions.IgnoreCaseComparer. Each survivor gets a new Guid row, and the
             // table is truncated and rebuilt afterwards, so earlier records of this type are
             // replaced rather than merged.
             var items = DaUrl.GetList<ScriptItem>()

@@ -88,7 +88,7 @@ namespace Tool.Handler
 
 			RuntimeState.RequestModel = new RequestSettings
 			{
-				FileEncoding = StringExtensions2.IsEqual(encodingType, DateFormats.DefaultEncoding) ? new UTF8Encoding(false) : Encoding.GetEncoding(encodingType),
+				FileEncoding = StringExtensions2.IsEqual(encodingType, FormatNames.DefaultEncoding) ? new UTF8Encoding(false) : Encoding.GetEncoding(encodingType),
 
 				FileEncodingName = encodingType,
 

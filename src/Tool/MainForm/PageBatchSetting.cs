@@ -279,7 +279,7 @@ namespace Tool.MainForm
             // Elapsed time becomes a DateTime so it can use a time format; 1 ms is 10,000 ticks.
             // For example, 65,500 ms becomes 655,000,000 ticks, shown as 00:01:05.5 on day one.
             // Past 24 hours the day part rolls over and the clock restarts.
-            this.lbTime.Text = new DateTime((long)(time.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(DateFormats.ElapsedTimeFormat);
+            this.lbTime.Text = new DateTime((long)(time.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(FormatNames.ElapsedTimeFormat);
         }
 
         private DownloadSetting GetSetting()
@@ -306,7 +306,7 @@ namespace Tool.MainForm
             DownloadSetting2 set = new DownloadSetting2
             {
                 Url = tbUrl.Lines.ToList(),
-                Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? DateFormats.DefaultEncoding : cbEncoding.Text.Trim(),
+                Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? FormatNames.DefaultEncoding : cbEncoding.Text.Trim(),
                 Cookie = this.tbCookie.Text.Trim(),
                 UserAgent = this.tbUserAgent.Text.Trim(),
                 UserAgentSelected = this.cbSimulation.Text,

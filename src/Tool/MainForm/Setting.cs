@@ -338,7 +338,7 @@ namespace Tool.MainForm
             // The elapsed time is turned into ticks (1 ms = 10,000 ticks) and wrapped in a
             // DateTime so it can be formatted. For example, 90.5 s becomes 905,000,000 ticks. Past
             // 24 hours, the excess carries into the date part.
-            lbTime.Text = new DateTime((long)(s.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(DateFormats.ElapsedTimeFormat);
+            lbTime.Text = new DateTime((long)(s.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(FormatNames.ElapsedTimeFormat);
         }
 
         private DownloadSetting GetSetting()
@@ -371,7 +371,7 @@ namespace Tool.MainForm
             {
                 Url = new List<string> { url },
                 Domain = string.IsNullOrWhiteSpace(tbDomain.Text) ? ReportUtils.GetSiteDomain(url) : tbDomain.Text.Trim(),
-                Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? DateFormats.DefaultEncoding : cbEncoding.Text.Trim(),
+                Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? FormatNames.DefaultEncoding : cbEncoding.Text.Trim(),
                 Cookie = tbCookie.Text.Trim(),
                 ExpUrl = tbExpUrl.Text.Trim(),
                 UserAgent = tbUserAgent.Text.Trim(),

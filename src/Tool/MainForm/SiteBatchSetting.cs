@@ -364,7 +364,7 @@ namespace Tool.MainForm
             var p = DateTime.Now - (DateTime)((System.Windows.Forms.Timer)sender).Tag;
             // Milliseconds times 10,000 gives ticks of 100 ns. For example, 65,500 ms becomes
             // 655,000,000 ticks, so a time-of-day format shows 1 min 5.5 s.
-            lbTime.Text = new DateTime((long)(p.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(DateFormats.ElapsedTimeFormat);
+            lbTime.Text = new DateTime((long)(p.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(FormatNames.ElapsedTimeFormat);
         }
 
         private DownloadSetting GetSetting()
@@ -394,7 +394,7 @@ namespace Tool.MainForm
             var setting = new DownloadSetting2
             {
                 Url = tbUrl.Lines.ToList(),
-                Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? DateFormats.DefaultEncoding : cbEncoding.Text.Trim(),
+                Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? FormatNames.DefaultEncoding : cbEncoding.Text.Trim(),
                 Cookie = tbCookie.Text.Trim(),
                 UserAgent = tbUserAgent.Text.Trim(),
                 UserAgentSelected = cbSimulation.Text,

@@ -317,7 +317,7 @@ namespace Tool.MainForm
                 Pn = tbPn.Text.Trim().ToInt(),
                 IncludeUrl = tbInclude.Text.Trim(),
                 To = cbTo.Text.Trim().ToInt(),
-                Encoding = DateFormats.DefaultEncoding,
+                Encoding = FormatNames.DefaultEncoding,
                 IsDf = false,
                 Fpc = fpc,
                 FpcSec = sec * 1000,
@@ -486,7 +486,7 @@ namespace Tool.MainForm
             //获取当前时间和病开始时间的差值
             var span = DateTime.Now - (DateTime)((Timer)sender).Tag;
             //展示下载时长
-            lbTime.Text = new DateTime(Convert.ToInt64(span.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(DateFormats.ElapsedTimeFormat);
+            lbTime.Text = new DateTime(Convert.ToInt64(span.TotalMilliseconds * TimeSpan.TicksPerMillisecond)).ToString(FormatNames.ElapsedTimeFormat);
         }
 
         #endregion

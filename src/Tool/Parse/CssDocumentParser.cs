@@ -147,9 +147,9 @@ namespace Tool.Parse
                     if (!restResponse.Content.IsWhiteSpace() || restResponse.GetFileType() == FileTypeEnum.Css)
                     {
                         var model = restResponse.GetResponseEncoding();
-                        // When the detected encoding is empty or equals Go.Xy, the content is left
+                        // When the detected encoding is empty or equals FormatNames.DefaultEncoding, the content is left
                         // as it is.
-                        if (!string.IsNullOrWhiteSpace(model.ByteEncoding) && !model.ByteEncoding.IsEqual(DateFormats.DefaultEncoding))
+                        if (!string.IsNullOrWhiteSpace(model.ByteEncoding) && !model.ByteEncoding.IsEqual(FormatNames.DefaultEncoding))
                         {
                             try
                             {

@@ -15,7 +15,7 @@ namespace Tool.Parse
     {
         /// <summary>
         /// Each target list has its own lock object, because stylesheets are parsed concurrently by
-        /// Mes.ForEachTask.
+        /// UrlHelper.ForEachTask.
         /// </summary>
         static readonly object FontLock = new object();
 
@@ -167,7 +167,7 @@ namespace Tool.Parse
                             continue;
                         }
 
-                        // The path passes through Rq before it is stored, as it does for top-level
+                        // The path passes through RemoveMatches before it is stored, as it does for top-level
                         // rules.
                         var path = primitiveTerm.Value.ToString().RemoveMatches();
                         paths.Add(path);

@@ -13,8 +13,8 @@ namespace Tool.Parse
 
     /// <summary>
     /// Collects the URLs a page refers to, resolving relative ones against the page's base address.
-    /// All methods are static and work on the HtmlDocument inside D3. Results go either into a
-    /// returned list or into the lists of the shared D1.
+    /// All methods are static and work on the HtmlDocument inside HtmlParseContext. Results go either into a
+    /// returned list or into the lists of the shared PageContent.
     /// </summary>
     internal abstract class FileParseHelper
     {
@@ -23,12 +23,12 @@ namespace Tool.Parse
         /// </summary>
         private static void SetBaseHref(ref HtmlParseContext param)
         {
-            // Only the first node matching Go.Fv is used. If several are present, later ones are
+            // Only the first node matching FormatNames.BaseTag is used. If several are present, later ones are
             // ignored.
-            HtmlNode baseNode = param.Doc.QuerySelector(DateFormats.BaseTag);
+            HtmlNode baseNode = param.Doc.QuerySelector(FormatNames.BaseTag);
             // The attribute name is lower-cased before comparing, so the match is
             // case-insensitive.
-            HtmlAttribute attBaseHref = baseNode?.Attributes.FirstOrDefault(attr => attr.Name.ToLower() == DateFormats.HrefAttribute);
+            HtmlAttribute attBaseHref = baseNode?.Attributes.FirstOrDefault(attr => attr.Name.ToLower() == FormatNames.HrefAttribute);
             // BaseUrl changes only when the attribute has a value, ResUri is known and TryParseUri
             // succeeds. Otherwise the earlier BaseUrl, or null, stays and callers fall back to
             // ResUri.
@@ -43,9 +43,9 @@ namespace Tool.Parse
         /// </summary>
         internal static void RemovePageBaseTag(ref HtmlDocument doc)
         {
-            // Removes only the first node matching Go.Fv. Once it is gone, SetBaseHref finds
+            // Removes only the first node matching FormatNames.BaseTag. Once it is gone, SetBaseHref finds
             // nothing and keeps the BaseUrl it already set.
-            doc.QuerySelector(DateFormats.BaseTag)?.Remove();
+            doc.QuerySelector(FormatNames.BaseTag)?.Remove();
         }
 
         /// <summary>
@@ -127,7 +127,7 @@ namespace Tool.Parse
             return haLists;
         }
         /// <summary>
-        /// Adds one D7 for each node whose configured attribute passes the regex, prefix, domain,
+        /// Adds one HyperLinkItem for each node whose configured attribute passes the regex, prefix, domain,
         /// exclusion and inclusion filters, in that order.
         /// </summary>
         private static void GetHyperLinkUrlDetail(bool isAllDomain, HtmlParseContext param, TagSelector querySelector, ref List<HyperLinkItem> haLists, Boolean useExclusion, Boolean userInclude)
@@ -167,7 +167,7 @@ namespace Tool.Parse
                             else
                             {
                                 //跳过不是base的匹配
-                                if (!val.Name.IsEqual(DateFormats.HrefAttribute) && !val.Name.IsEqual(DateFormats.SrcAttribute))
+                                if (!val.Name.IsEqual(FormatNames.HrefAttribute) && !val.Name.IsEqual(FormatNames.SrcAttribute))
                                 {
                                     continue;
                                 }
@@ -178,7 +178,7 @@ namespace Tool.Parse
                         }
                     }
 
-                    // A regex-extracted value skips the E.G4 prefix filter. Raw values that start
+                    // A regex-extracted value skips the AppSettings2.G4 prefix filter. Raw values that start
                     // with any listed prefix are dropped.
                     if (isRegexExtracted || !AppSettings2.G4.Exists(p => hrefValue.IsStartsWith(p)))
                     {
@@ -234,8 +234,8 @@ namespace Tool.Parse
             }
         }
         /// <summary>
-        /// Adds one D16 for each image attribute that passes the regex. Inline base64 images and
-        /// URLs containing any E.A3 fragment are not added.
+        /// Adds one PictureItem for each image attribute that passes the regex. Inline base64 images and
+        /// URLs containing any AppSettings2.A3 fragment are not added.
         /// </summary>
         private static void GetPictureUrlDetail(HtmlParseContext param, TagSelector querySelector, ref PageContent dataModel)
         {
@@ -272,7 +272,7 @@ namespace Tool.Parse
                             else
                             {
                                 //跳过不是base的匹配
-                                if (!val.Name.IsEqual(DateFormats.SrcAttribute))
+                                if (!val.Name.IsEqual(FormatNames.SrcAttribute))
                                 {
                                     continue;
                                 }
@@ -291,7 +291,7 @@ namespace Tool.Parse
 
                         if (!string.IsNullOrWhiteSpace(toUrl))
                         {
-                            // E.A3 is an exclusion list. When it is empty, every resolved URL is
+                            // AppSettings2.A3 is an exclusion list. When it is empty, every resolved URL is
                             // kept.
                             if (AppSettings2.A3.Count <= 0 || !AppSettings2.A3.Exists(p => toUrl.IsContain(p)))
                             {
@@ -327,7 +327,7 @@ namespace Tool.Parse
             }
         }
         /// <summary>
-        /// Each srcset candidate becomes its own D16 with IsSrcSet set. All candidates share the
+        /// Each srcset candidate becomes its own PictureItem with IsSrcSet set. All candidates share the
         /// same HtmlAttribute, and IsReplace is never set.
         /// </summary>
         private static void GetPictureUrlDetailSrcset(HtmlParseContext param, TagSelector querySelector, ref PageContent dataModel)
@@ -484,7 +484,7 @@ namespace Tool.Parse
                             else
                             {
                                 //跳过不是Wh的匹配
-                                if (!val.Name.IsEqual(DateFormats.SrcAttribute))
+                                if (!val.Name.IsEqual(FormatNames.SrcAttribute))
                                 {
                                     continue;
                                 }
@@ -567,7 +567,7 @@ namespace Tool.Parse
             {
                 HtmlAttribute val = node
                     .Attributes
-                    .FirstOrDefault(attr => attr.Name == DateFormats.HrefAttribute);
+                    .FirstOrDefault(attr => attr.Name == FormatNames.HrefAttribute);
 
                 if (val != null)
                 {
@@ -578,7 +578,7 @@ namespace Tool.Parse
                         .FirstOrDefault(attr => attr.Name == Cx.En)) != null)
                     {
                         // IsPreFile is set when the Cx.En attribute contains any fragment from
-                        // E.G7.
+                        // AppSettings2.G7.
                         if (AppSettings2.G7.Exists(p => expLinks.Value.IsContain(p)))
                         {
                             isPrePart = true;
@@ -663,7 +663,7 @@ namespace Tool.Parse
             {
                 HtmlAttribute val = node
                     .Attributes
-                    .FirstOrDefault(attr => attr.Name == DateFormats.SrcAttribute);
+                    .FirstOrDefault(attr => attr.Name == FormatNames.SrcAttribute);
 
                 if (val != null)
                 {

@@ -56,9 +56,9 @@ namespace Tool.Parse
             {
                 try
                 {
-                    // Matches without the exact-case Go.Wh attribute are skipped. Parsing errors
+                    // Matches without the exact-case FormatNames.SrcAttribute attribute are skipped. Parsing errors
                     // are swallowed, so one malformed match does not stop the others.
-                    HtmlAttribute att = HtmlNode.CreateNode(item.Value)?.Attributes?.FirstOrDefault(attr => attr.Name == DateFormats.SrcAttribute);
+                    HtmlAttribute att = HtmlNode.CreateNode(item.Value)?.Attributes?.FirstOrDefault(attr => attr.Name == FormatNames.SrcAttribute);
 
                     if (att != null)
                     {
@@ -91,9 +91,9 @@ namespace Tool.Parse
             {
                 try
                 {
-                    // Matches without the exact-case Go.Gp attribute, or that fail to parse, are
+                    // Matches without the exact-case FormatNames.HrefAttribute attribute, or that fail to parse, are
                     // skipped without error.
-                    HtmlAttribute att = HtmlNode.CreateNode(item.Value)?.Attributes?.FirstOrDefault(attr => attr.Name == DateFormats.HrefAttribute);
+                    HtmlAttribute att = HtmlNode.CreateNode(item.Value)?.Attributes?.FirstOrDefault(attr => attr.Name == FormatNames.HrefAttribute);
 
                     if (att != null)
                     {

@@ -1,9 +1,9 @@
 namespace Tool.Common
 {
     /// <summary>
-    /// 格式与默认编码; Go 为其别名
+    /// 默认编码、时间格式与页面解析用的标签和属性名
     /// </summary>
-    internal static class DateFormats
+    internal static class FormatNames
     {
         /// <summary>
         /// 默认编码
