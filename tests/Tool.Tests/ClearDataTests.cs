@@ -24,7 +24,7 @@ namespace Tool.Tests
             File.WriteAllText(temp + "temp.db", "x");
             File.WriteAllText(site + "index.html", "x");
             new SettingsDataAccess<SpecialTagSet>().Save(new SpecialTagSet());
-            SettingStore.Save(new DownloadSetting2(), "http://a/");
+            SettingStore.Save(new PanelSetting(), "http://a/");
             // xunit runs without its own AppDomain here (xunit.runner.json), so the program's log4net.config is read from the test folder
             log4net.Config.XmlConfigurator.Configure(new FileInfo(Path.Combine(Path.GetDirectoryName(typeof(ClearDataTests).Assembly.Location), "log4net.config")));
             ErrorLog.Log("clear");
@@ -34,9 +34,9 @@ namespace Tool.Tests
             Assert.Equal(new[] { "临时文件 1 个文件" }, ClearData.Clear(new ClearModel { Temp = true }));
             Assert.True(File.Exists(site + "index.html") && !Directory.Exists(temp));
             Assert.Equal(new[] { "已下载网站 1 个文件" }, ClearData.Clear(new ClearModel { Website = true }));
-            Assert.NotNull(SettingStore.Load<DownloadSetting2>("http://a/"));
+            Assert.NotNull(SettingStore.Load<PanelSetting>("http://a/"));
             Assert.Equal(new[] { "设置 2 项" }, ClearData.Clear(new ClearModel { Setting = true }));
-            Assert.Null(SettingStore.Load<DownloadSetting2>("http://a/"));
+            Assert.Null(SettingStore.Load<PanelSetting>("http://a/"));
         }
     }
 }

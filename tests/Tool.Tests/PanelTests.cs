@@ -142,7 +142,7 @@ namespace Tool.Tests
             var dir = NewDir();
             Run(Forward<Setting>(0, Site), dir);
             Assert.True(Files(UrlHelper.GetSaveDirPath(), "*.html").Length >= 2);
-            Assert.Equal(dir, SettingStore.Load<DownloadSetting2>(Site).DirPath);
+            Assert.Equal(dir, SettingStore.Load<PanelSetting>(Site).DirPath);
         }
 
         [Fact]

@@ -83,7 +83,7 @@ namespace Tool.Common
             filePath = "/";
             fileName = "404";
 
-            var uri = StringExtensions2.ToUri(url);
+            var uri = CommonUtil.ToUri(url);
             if (uri == null)
             {
                 return;
@@ -195,24 +195,24 @@ namespace Tool.Common
         internal static bool RepairUrl(string url, out string newUrl)
         {
             //取消默认，需要显式指定http
-            if (StringExtensions2.IsStartsWith(url, "www."))
+            if (CommonUtil.IsStartsWith(url, "www."))
             {
                 newUrl = "//" + url;
                 return true;
             }
-            else if (StringExtensions2.IsStartsWith(url, "http//"))
+            else if (CommonUtil.IsStartsWith(url, "http//"))
             {
                 var reg = new Regex("^http//", ComparerOptions.IgnoreCaseOptions);
                 newUrl = reg.Replace(url, StringTable.DecodedText47);
                 return true;
             }
-            else if (StringExtensions2.IsStartsWith(url, "https//"))
+            else if (CommonUtil.IsStartsWith(url, "https//"))
             {
                 var reg = new Regex("^https//", ComparerOptions.IgnoreCaseOptions);
                 newUrl = reg.Replace(url, StringTable.DecodedText46);
                 return true;
             }
-            else if (StringExtensions2.IsStartsWith(url, "http:"))
+            else if (CommonUtil.IsStartsWith(url, "http:"))
             {
                 var reg = new Regex("^http:(?=[^/])", ComparerOptions.IgnoreCaseOptions);
                 if (reg.IsMatch(url))
@@ -221,7 +221,7 @@ namespace Tool.Common
                     return true;
                 }
             }
-            else if (StringExtensions2.IsStartsWith(url, "https:"))
+            else if (CommonUtil.IsStartsWith(url, "https:"))
             {
                 var reg = new Regex("^https:(?=[^/])", ComparerOptions.IgnoreCaseOptions);
                 if (reg.IsMatch(url))
@@ -230,7 +230,7 @@ namespace Tool.Common
                     return true;
                 }
             }
-            else if (StringExtensions2.IsStartsWith(url, "://"))
+            else if (CommonUtil.IsStartsWith(url, "://"))
             {
                 // Only the leading "://" becomes "//"; one inside the query stays.
                 newUrl = url.Substring(1);

@@ -60,7 +60,7 @@ namespace Tool.Handler
             }
             #endregion
 
-            StringExtensions2.Msg(report, Messages2.On);
+            CommonUtil.Msg(report, Messages2.On);
             urls.ForEach(AddUrl);
 
             var batchSize = ConfigReader.GetBatchSize(AppSettings2.G3);
@@ -86,7 +86,7 @@ namespace Tool.Handler
                 PageGuid = g,//使用全局guid
                 ObjectUrl = url,
                 CreateDate = DateTime.Now,
-                TempFilePath = StringExtensions2.ToTempPath(ResourceType.AsBackups),
+                TempFilePath = CommonUtil.ToTempPath(ResourceType.AsBackups),
                 TempFileName = g.ToString(),
                 IsDown = false,
                 ContentType = null,
@@ -113,18 +113,18 @@ namespace Tool.Handler
             var ds = allLists.Where(p => p.IsDown == false && (p.FileCustomType == 1 || p.FileCustomType == 4)).OrderBy(p => p.Depth).ThenBy(t => t.CreateDate).Take(batchSize).ToList();
             //不为子层级时，只取深度为1的资源
             if (AppSettings2.TaskKind == SiteKind.ChildArchiveDownload) { ds = ds.Where(p => p.Depth == 1).ToList(); }
-            if (ds.Count == 0) { StringExtensions2.Msg(report, Messages2.Ib); return false; }
+            if (ds.Count == 0) { CommonUtil.Msg(report, Messages2.Ib); return false; }
             // Counted from the snapshot taken before this batch, so the progress total is previous
             // downloads plus this round's counter.
             var downTotal = allLists.Count(p => p.IsDown);//之前已下载总数
             #endregion
 
-            var tpath = StringExtensions2.ToTempPath(ResourceType.AsBackups);
-            var isContent = StringExtensions2.IsContent(ResourceType.AsBackups);
+            var tpath = CommonUtil.ToTempPath(ResourceType.AsBackups);
+            var isContent = CommonUtil.IsContent(ResourceType.AsBackups);
 
             #region 下载资源
             var number = 0;
-            StringExtensions2.ForEachTask(ds, item =>
+            CommonUtil.ForEachTask(ds, item =>
             {
                 var res = HttpService.GetPage(item.ObjectUrl, 0);
                 item.HttpStatusCode = (int)res.StatusCode;
@@ -185,7 +185,7 @@ namespace Tool.Handler
                 }
 
                 number++;
-                StringExtensions2.Msg(report, $"{Messages2.Os}{downTotal + number}/{allLists.Count}：{model.ObjectUrl.ToPathQuery()}");
+                CommonUtil.Msg(report, $"{Messages2.Os}{downTotal + number}/{allLists.Count}：{model.ObjectUrl.ToPathQuery()}");
 
             }, isContent);
 
@@ -200,7 +200,7 @@ namespace Tool.Handler
             //深度判断及筛选
             ProcessBatch(ds, allLists, report, taskMaxDepth, taskMaxNumber);
 
-            StringExtensions2.Msg(report, Messages2.Nm + "\r\n");
+            CommonUtil.Msg(report, Messages2.Nm + "\r\n");
 
             return true;
         }
@@ -275,19 +275,19 @@ namespace Tool.Handler
                 return DaTemp.GetList<TempFileRecord>();
             });
 
-            StringExtensions2.Msg(report, Messages2.Pk ?? "");
+            CommonUtil.Msg(report, Messages2.Pk ?? "");
             var allPageHyperLinks = new List<HyperLinkItem>();
             lists.ForEach(item =>
             {
                 allPageHyperLinks.AddRange(item.PageHyperLinks);
             });
 
-            StringExtensions2.Msg(report, Messages2.Xf ?? "");
+            CommonUtil.Msg(report, Messages2.Xf ?? "");
 
             //获取本域的超链接
             var domainLinks = allPageHyperLinks.GroupBy(p => new { PageHyperLinkToUrl = p.PageHyperLinkToUrl.ToLowerIfCaseInsensitive() }).Select(m => new { m.Key.PageHyperLinkToUrl, MinDepth = m.Min(p => p.Depth) }).Where(m => m.PageHyperLinkToUrl.IsDomainUrl()).ToList();
 
-            StringExtensions2.Msg(report, Messages2.Ys ?? "");
+            CommonUtil.Msg(report, Messages2.Ys ?? "");
 
             //获取本域未入队的url
             var unqueuedLinks = domainLinks.GroupJoin(allLists, a => a.PageHyperLinkToUrl.ToLowerIfCaseInsensitive(), b => b.ObjectUrl.ToLowerIfCaseInsensitive(), (a, ts) => new { a, ts }).Where(a => !a.ts.Any()).Select(a => a.a).ToList();
@@ -297,7 +297,7 @@ namespace Tool.Handler
             //获取下载失败的url
             var errors = tasks.Result;
 
-            StringExtensions2.Msg(report, Messages2.Gc ?? "");
+            CommonUtil.Msg(report, Messages2.Gc ?? "");
 
             //组合未入队的url
             var s = unqueuedLinks.GroupJoin(errors, depth => depth.PageHyperLinkToUrl.ToLowerIfCaseInsensitive(), error => error.Url.ToLowerIfCaseInsensitive(), (depth, ts) => new { depth, ts }).Where(a => !a.ts.Any()).Select(a => a.depth).Select(p => new FileRecord()
@@ -357,14 +357,14 @@ namespace Tool.Handler
             }
 
 
-            StringExtensions2.Msg(report, StepMessages.Hw ?? "");
+            CommonUtil.Msg(report, StepMessages.Hw ?? "");
             //查询出入库数量
             var add = SelectBatchToSave(allLists, maxDepth, maxPages, s);
 
             Da.InsertBulk(ExcludeFilter.RemoveExcluded(add));
 
             //清除超链
-            StringExtensions2.Msg(report, StepMessages.Lh ?? "");
+            CommonUtil.Msg(report, StepMessages.Lh ?? "");
             lists.ForEach(item =>
             {
                 item.PageHyperLinks = null;
@@ -375,11 +375,11 @@ namespace Tool.Handler
 
 
             #region 记录已下载数据
-            StringExtensions2.Msg(report, StepMessages.Pc ?? "");
+            CommonUtil.Msg(report, StepMessages.Pc ?? "");
             tasks2.Wait();
 
             var temps = tasks2.Result;
-            StringExtensions2.Msg(report, StepMessages.Ea ?? "");
+            CommonUtil.Msg(report, StepMessages.Ea ?? "");
             // Successful downloads are recorded once per URL. Records already in the store, or
             // failed by status code, are skipped.
             var alist = lists.Where(p => !AppSettings2.FailureStatusCodes.Contains(p.HttpStatusCode) && !temps.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new TempFileRecord()
@@ -398,7 +398,7 @@ namespace Tool.Handler
             //已下载文件入库
             DaTemp.InsertBulk(alist.ToList());
 
-            StringExtensions2.Msg(report, StepMessages.Oj ?? "");
+            CommonUtil.Msg(report, StepMessages.Oj ?? "");
 
             // Failures are recorded once per URL, checked against the error list read at the start
             // of this step.

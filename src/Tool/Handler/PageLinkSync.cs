@@ -16,7 +16,7 @@ namespace Tool.Handler
 
         internal static void GetAllLinks(Action<StatusMessage> report)
         {
-            StringExtensions2.Msg(report, Messages.Ia);
+            CommonUtil.Msg(report, Messages.Ia);
             // Pages already recorded in PageRecord were handled by an earlier run, so their GUIDs
             // are collected to exclude their files below.
             var validGuidList = DaUrl.GetList<PageRecord>().Select(p => p.PageGuid).Distinct()
@@ -177,7 +177,7 @@ namespace Tool.Handler
                 // The page is marked done only after all its inserts. A page that throws earlier
                 // gets no PageRecord and is picked up again on the next run.
                 DaUrl.Add(new PageRecord { _id = obj._id, PageGuid = obj.PageGuid });
-            }), msg => { StringExtensions2.Msg(report, Messages.Sm + " " + msg); }, batchSize);
+            }), msg => { CommonUtil.Msg(report, Messages.Sm + " " + msg); }, batchSize);
             // The stored GUIDs are snapshotted before stylesheet parsing, so links the parser adds
             // can be filtered against the items already stored.
             var allLinks = DaUrl.GetList<LinkItem>();
@@ -221,7 +221,7 @@ namespace Tool.Handler
             // Type 2 files are always included; type 3 files only when G8 is set. The records are
             // keyed by ObjectUrl so each address yields one FileModel, and each FileModel gets a
             // new GUID and the current time.
-            var images = Da.GetList<FileRecord>().Where(p => p.FileCustomType == 2 || (AppSettings2.G8 && p.FileCustomType == 3)).ToDict(p => new UrlKey2<string>(p.ObjectUrl),
+            var images = Da.GetList<FileRecord>().Where(p => p.FileCustomType == 2 || (AppSettings2.G8 && p.FileCustomType == 3)).ToDict(p => new UrlKey<string>(p.ObjectUrl),
                 p => p, true).Select(
                     m => new FileModel
                     {

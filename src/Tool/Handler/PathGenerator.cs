@@ -82,7 +82,7 @@ namespace Tool.Handler
                 }
                 ).ToList();
 
-            StringExtensions2.Msg(report, Messages.Pa);
+            CommonUtil.Msg(report, Messages.Pa);
             // 将首页文件名设为默认首页文件名
             if (AppSettings2.TaskKind == SiteKind.DownloadKeepNameAndReplace || AppSettings2.TaskKind == SiteKind.Download || AppSettings2.TaskKind == SiteKind.Downloadkqi)
             {
@@ -122,7 +122,7 @@ namespace Tool.Handler
             var items_css = items.Where(p => p.ContentType.IsContains("text/css")).ToList();
             GeneratePathName(ref items_css, GeneratePathNameCore.Css, ResourceType.Css, p => p.FileName + Tool.Common.ImageExtensions.Uy, report);
 
-            StringExtensions2.Msg(report, Messages.Gf);
+            CommonUtil.Msg(report, Messages.Gf);
             DaUrl.Upserts(items_css);
         }
 
@@ -143,7 +143,7 @@ namespace Tool.Handler
 
             GeneratePathName(ref items, GeneratePathNameCore.Script, ResourceType.Script, p => p.FileName + Tool.Common.ImageExtensions.Nq, report);
 
-            StringExtensions2.Msg(report, Messages.Wv);
+            CommonUtil.Msg(report, Messages.Wv);
             DaUrl.Truncate<LinkUrlTagRecord>();
             DaUrl.InsertBulk(items);
         }
@@ -162,10 +162,10 @@ namespace Tool.Handler
 
             GeneratePathName(ref items, GeneratePathNameCore.Picture, ResourceType.Picture, p =>
             {
-                var ext = StringExtensions2.GetUrlExtension(p.ObjectUrl);
+                var ext = CommonUtil.GetUrlExtension(p.ObjectUrl);
                 // If the URL has no recognised picture extension, the fixed extension
                 // ImageExtensions.Ey is used instead.
-                if (StringExtensions2.IsPicture(ext)) return p.FileName + ext;
+                if (CommonUtil.IsPicture(ext)) return p.FileName + ext;
                 else return p.FileName + Tool.Common.ImageExtensions.Ey;
             }, report);
 
@@ -175,7 +175,7 @@ namespace Tool.Handler
                 GenerateImgPath(ref items);
             }
 
-            StringExtensions2.Msg(report, Messages.Ww);
+            CommonUtil.Msg(report, Messages.Ww);
             DaUrl.Truncate<PictureModel>();
             DaUrl.InsertBulk(items);
         }
@@ -194,8 +194,8 @@ namespace Tool.Handler
 
             GeneratePathName(ref items, GeneratePathNameCore.BgImg, ResourceType.BgImg, p =>
             {
-                var ext = StringExtensions2.GetUrlExtension(p.ObjectUrl);
-                if (StringExtensions2.IsPicture(ext)) return p.FileName + ext;
+                var ext = CommonUtil.GetUrlExtension(p.ObjectUrl);
+                if (CommonUtil.IsPicture(ext)) return p.FileName + ext;
                 else return p.FileName + Tool.Common.ImageExtensions.Ey;
             }, report);
 
@@ -205,7 +205,7 @@ namespace Tool.Handler
                 GenerateImgPath(ref items);
             }
 
-            StringExtensions2.Msg(report, Messages.Jb);
+            CommonUtil.Msg(report, Messages.Jb);
             DaUrl.Truncate<BgImgModel>();
             DaUrl.InsertBulk(items);
         }
@@ -224,14 +224,14 @@ namespace Tool.Handler
 
             GeneratePathName(ref items, GeneratePathNameCore.Font, ResourceType.Font, p => 
             {
-                var ext = StringExtensions2.GetUrlExtension(p.ObjectUrl);
+                var ext = CommonUtil.GetUrlExtension(p.ObjectUrl);
                 // A font without an extension in its URL keeps its bare name, and a null name
                 // becomes empty.
                 if (!string.IsNullOrWhiteSpace(ext)) return p.FileName + ext;
                 else return p.FileName ?? "";
             }, report);
 
-            StringExtensions2.Msg(report, Messages.Ry);
+            CommonUtil.Msg(report, Messages.Ry);
             DaUrl.Truncate<FontModel>();
             DaUrl.InsertBulk(items);
         }
@@ -250,12 +250,12 @@ namespace Tool.Handler
 
             GeneratePathName(ref items, GeneratePathNameCore.Flash, ResourceType.Flash, p =>
             {
-                var ext = StringExtensions2.GetUrlExtension(p.ObjectUrl);
+                var ext = CommonUtil.GetUrlExtension(p.ObjectUrl);
                 if (!string.IsNullOrWhiteSpace(ext)) return p.FileName + ext;
                 else return p.FileName + Tool.Common.ImageExtensions.Ce;
             }, report);
 
-            StringExtensions2.Msg(report, Messages.Qj);
+            CommonUtil.Msg(report, Messages.Qj);
             DaUrl.Truncate<FlashModel>();
             DaUrl.InsertBulk(items);
         }
@@ -269,7 +269,7 @@ namespace Tool.Handler
             {
                 // An extension already stored on the row takes priority over one parsed from the
                 // URL.
-                var ext = !string.IsNullOrWhiteSpace(p.FileExtensionName) ? p.FileExtensionName : StringExtensions2.GetUrlExtension(p.ObjectUrl);
+                var ext = !string.IsNullOrWhiteSpace(p.FileExtensionName) ? p.FileExtensionName : CommonUtil.GetUrlExtension(p.ObjectUrl);
                 if (!string.IsNullOrWhiteSpace(ext)) return p.FileName + ext;
                 else return p.FileName ?? "";
             }, report);
@@ -280,7 +280,7 @@ namespace Tool.Handler
                 GenerateImgPath(ref items);
             }
 
-            StringExtensions2.Msg(report, Messages.Dk);
+            CommonUtil.Msg(report, Messages.Dk);
             DaUrl.Upserts(items);
         }
 
@@ -296,7 +296,7 @@ namespace Tool.Handler
                 if (item == null) continue;
 
                 item.FilePath = "/";
-                var ext = StringExtensions2.GetUrlExtension(item.ObjectUrl);
+                var ext = CommonUtil.GetUrlExtension(item.ObjectUrl);
                 if (ext.IsWhiteSpace()) ext = ImageExtensions.Ey;
                 item.FileName = item.Md5Value + ext;
             }
@@ -307,7 +307,7 @@ namespace Tool.Handler
         {
             // urls is changed in place: each step below writes into the same row objects, and
             // callers persist the list after this returns.
-            var typeEnumName = StringExtensions2.ToTypeName(typeEnum);
+            var typeEnumName = CommonUtil.ToTypeName(typeEnum);
 
             // 获取文件信息，文件MD5
             var files = Da.GetListByTypeEnum(typeEnum);
@@ -316,7 +316,7 @@ namespace Tool.Handler
             // Batches of 2000 rows only pace the progress messages; the work inside a batch is the
             // same as without batching.
             var batchSize = 2000;
-            StringExtensions2.Msg(report, Constants.Xw + typeEnumName + Constants.Ec);
+            CommonUtil.Msg(report, Constants.Xw + typeEnumName + Constants.Ec);
 
             // 对相同文件，写入临时路径与文件名
             urls.Join(
@@ -341,7 +341,7 @@ namespace Tool.Handler
 
             urls.ForBatch(batchSize, (rs, start, end) =>
             {
-                StringExtensions2.Msg(report, Messages.Ja + typeEnumName + ImageExtensions.Rd + ": " + start + "-" + end + "/" + total);
+                CommonUtil.Msg(report, Messages.Ja + typeEnumName + ImageExtensions.Rd + ": " + start + "-" + end + "/" + total);
 
                 // 重组 Md5、文件与文件路径
                 foreach (var item in rs)
@@ -378,7 +378,7 @@ namespace Tool.Handler
             }).ToList();
 
             // 【同一格式下 FilePath FileName 重复】，FileName相同但MD5不同的处理：循环现象的处理：重新改名并且反复执行直至不存在现象停止
-            StringExtensions2.Msg(report, ImageExtensions.Hj + typeEnumName + ImageExtensions.Ds);
+            CommonUtil.Msg(report, ImageExtensions.Hj + typeEnumName + ImageExtensions.Ds);
             var totalRepeat = 0;
             // Renaming one clash can create a new one (for example "a1" already used by another
             // file). The scan therefore repeats until no clashes remain, but at most ten passes
@@ -409,11 +409,11 @@ namespace Tool.Handler
                 var num = 0;
                 foreach (var row in repeats)
                 {
-                    StringExtensions2.Msg(report, ImageExtensions.Bn + typeEnumName + ImageExtensions.Ds + ": " + (++num) + "/" + repeats.Count);
+                    CommonUtil.Msg(report, ImageExtensions.Bn + typeEnumName + ImageExtensions.Ds + ": " + (++num) + "/" + repeats.Count);
 
                     // Ordering by Depth, then by _id, makes the shallowest, earliest stored row
                     // keep the original name. Later rows with different content are renumbered.
-                    var samepath = rows.Where(p => StringExtensions2.IsEqual(p.FilePath, row.FilePath) && StringExtensions2.IsEqual(p.FileName, row.FileName) && p.FileExtensionName.IsEquals(row.FileExtensionName))
+                    var samepath = rows.Where(p => CommonUtil.IsEqual(p.FilePath, row.FilePath) && CommonUtil.IsEqual(p.FileName, row.FileName) && p.FileExtensionName.IsEquals(row.FileExtensionName))
                         .OrderBy(p => p.Depth)
                         .ThenBy(p => ((IDb)p)._id)
                         .ToList();
@@ -429,7 +429,7 @@ namespace Tool.Handler
                         {
                             // A later row whose content matches one already kept reuses that row's
                             // path and name instead of getting a suffix.
-                            var same = result.Find(p => StringExtensions2.IsEqual(item.Md5Value, p.Md5Value));
+                            var same = result.Find(p => CommonUtil.IsEqual(item.Md5Value, p.Md5Value));
                             // FilePath Md5Value 相同
                             if (same != null)
                             {
@@ -444,7 +444,7 @@ namespace Tool.Handler
                                 // "logo", "logo1", "logo2" and so on. After 100 attempts a random
                                 // 10-character name replaces it, which breaks a loop that could
                                 // otherwise run forever.
-                                while (result.Exists(path => StringExtensions2.IsEqual(item.FileName, path.FileName)))
+                                while (result.Exists(path => CommonUtil.IsEqual(item.FileName, path.FileName)))
                                 {
                                     item.FileName = nexttag + next;
                                     next++;
@@ -478,9 +478,9 @@ namespace Tool.Handler
                     {
                         // Progress is reported only on every tenth group: the counter is read
                         // before the increment, so groups 1, 11, 21 and so on are reported.
-                        if (num2++ % 10 == 0) StringExtensions2.Msg(report, ImageExtensions.Bn + typeEnumName + ImageExtensions.Ds + ": " + num2 + "/" + repeats.Count);
+                        if (num2++ % 10 == 0) CommonUtil.Msg(report, ImageExtensions.Bn + typeEnumName + ImageExtensions.Ds + ": " + num2 + "/" + repeats.Count);
 
-                        var samepath = rows.Where(p => StringExtensions2.IsEqual(p.Md5Value, row.Md5Value))
+                        var samepath = rows.Where(p => CommonUtil.IsEqual(p.Md5Value, row.Md5Value))
                             .OrderBy(p => p.Depth)
                             .ThenBy(p => ((IDb)p)._id)
                             .ToList();
@@ -494,7 +494,7 @@ namespace Tool.Handler
                             }
                             else
                             {
-                                var same = result.Find(p => StringExtensions2.IsEqual(item.Md5Value, p.Md5Value));
+                                var same = result.Find(p => CommonUtil.IsEqual(item.Md5Value, p.Md5Value));
                                 // FilePath Md5Value 相同
                                 if (same != null)
                                 {
@@ -505,7 +505,7 @@ namespace Tool.Handler
                                 {
                                     var next = 1;
                                     var nexttag = item.FileName;
-                                    while (result.Exists(path => StringExtensions2.IsEqual(item.FileName, path.FileName)))
+                                    while (result.Exists(path => CommonUtil.IsEqual(item.FileName, path.FileName)))
                                     {
                                         item.FileName = nexttag + next;
                                         next++;
@@ -524,7 +524,7 @@ namespace Tool.Handler
 
             urls.ForBatch(batchSize, (items, start, end) =>
             {
-                StringExtensions2.Msg(report, ImageExtensions.Qw + typeEnumName + ImageExtensions.Na + ": " + start + "-" + end + "/" + total);
+                CommonUtil.Msg(report, ImageExtensions.Qw + typeEnumName + ImageExtensions.Na + ": " + start + "-" + end + "/" + total);
                 foreach (var item in items)
                 {
                     // The extension is appended only at the end, after all the clash checks that
@@ -540,42 +540,42 @@ namespace Tool.Handler
         {
             internal static void Page(FileRecord item)
             {
-                StringExtensions2.SetPathName(item, AppSettings2.F1, ResourceType.Page);
+                CommonUtil.SetPathName(item, AppSettings2.F1, ResourceType.Page);
             }
 
             internal static void Css(LinkUrlRecord item)
             {
-                StringExtensions2.SetPathName(item, AppSettings2.F3, ResourceType.Css);
+                CommonUtil.SetPathName(item, AppSettings2.F3, ResourceType.Css);
             }
 
             internal static void Script(LinkUrlTagRecord item)
             {
-                StringExtensions2.SetPathName(item, AppSettings2.F2, ResourceType.Script);
+                CommonUtil.SetPathName(item, AppSettings2.F2, ResourceType.Script);
             }
 
             internal static void Picture(PictureModel item)
             {
-                StringExtensions2.SetPathName(item, AppSettings2.F4, ResourceType.Picture);
+                CommonUtil.SetPathName(item, AppSettings2.F4, ResourceType.Picture);
             }
 
             internal static void BgImg(BgImgModel item)
             {
-                StringExtensions2.SetPathName(item, AppSettings2.F5, ResourceType.BgImg);
+                CommonUtil.SetPathName(item, AppSettings2.F5, ResourceType.BgImg);
             }
 
             internal static void Font(FontModel item)
             {
-                StringExtensions2.SetPathName(item, AppSettings2.F6, ResourceType.Font);
+                CommonUtil.SetPathName(item, AppSettings2.F6, ResourceType.Font);
             }
 
             internal static void Flash(FlashModel item)
             {
-                StringExtensions2.SetPathName(item, AppSettings2.F7, ResourceType.Flash);
+                CommonUtil.SetPathName(item, AppSettings2.F7, ResourceType.Flash);
             }
 
             internal static void File(FileModel item)
             {
-                StringExtensions2.SetPathName(item, AppSettings2.F8, ResourceType.File);
+                CommonUtil.SetPathName(item, AppSettings2.F8, ResourceType.File);
             }
         }
     }

@@ -114,7 +114,7 @@ namespace Tool.Handler
                 return list;
             }
 
-            return list.Where(p => !Excludes.Exists(x => p.ObjectUrl.IsContain(x) || StringExtensions2.GetUrlExtension(p.ObjectUrl).IsEqual(x))).ToList();
+            return list.Where(p => !Excludes.Exists(x => p.ObjectUrl.IsContain(x) || CommonUtil.GetUrlExtension(p.ObjectUrl).IsEqual(x))).ToList();
         }
     }
 

@@ -34,7 +34,7 @@ namespace Tool.Handler
 
 			if (AppSettings2.TaskKind == SiteKind.F && UrlMatcher.TryGetAfterMatch(url, out string dsUrl))
 			{
-				string host = StringExtensions2.ToUri(dsUrl).Host;
+				string host = CommonUtil.ToUri(dsUrl).Host;
 
 				RuntimeState.TempSaveDir = DirectoryNamer.BuildTempDirName(host);
 
@@ -42,7 +42,7 @@ namespace Tool.Handler
 			}
 			else
 			{
-				string folderName = DirectoryNamer.BuildDomainFolderName(StringExtensions2.ToUri(url).Host);
+				string folderName = DirectoryNamer.BuildDomainFolderName(CommonUtil.ToUri(url).Host);
 
 				RuntimeState.TempSaveDir = DirectoryNamer.BuildTempDirName(folderName);
 
@@ -51,9 +51,9 @@ namespace Tool.Handler
 
 			ReportProgress(report, i++);
 
-			StringExtensions2.CreateDirectory(AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir);
+			CommonUtil.CreateDirectory(AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir);
 
-			StringExtensions2.CreateDirectory(AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Iq);
+			CommonUtil.CreateDirectory(AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Iq);
 
 			FileHelper.DeleteFiles(new[]
 			{
@@ -84,11 +84,11 @@ namespace Tool.Handler
 
 			var detectEncoding = resp.GetResponseEncodingThenGuess();
 
-			var encodingType = StringExtensions2.IsEqual(AppSettings2.B1, Eb.Si) ? detectEncoding : AppSettings2.B1;
+			var encodingType = CommonUtil.IsEqual(AppSettings2.B1, Eb.Si) ? detectEncoding : AppSettings2.B1;
 
 			RuntimeState.RequestModel = new RequestSettings
 			{
-				FileEncoding = StringExtensions2.IsEqual(encodingType, FormatNames.DefaultEncoding) ? new UTF8Encoding(false) : Encoding.GetEncoding(encodingType),
+				FileEncoding = CommonUtil.IsEqual(encodingType, FormatNames.DefaultEncoding) ? new UTF8Encoding(false) : Encoding.GetEncoding(encodingType),
 
 				FileEncodingName = encodingType,
 
@@ -151,7 +151,7 @@ namespace Tool.Handler
 				dots.Append(".");
 			}
 
-			StringExtensions2.Msg(report, $"{Dg.Og}{dots}");
+			CommonUtil.Msg(report, $"{Dg.Og}{dots}");
 		}
 
 		private static void ConfigureReplacement(SpecialTagSet md)
@@ -230,7 +230,7 @@ namespace Tool.Handler
 			DaTemp.Delete<ErrorUrlRecord>(ids);
 		}
 
-		internal static DownloadSetting GetSetting(DownloadSetting2 pv, SiteKind pl)
+		internal static DownloadSetting GetSetting(PanelSetting pv, SiteKind pl)
 		{
 			var s = new DownloadSetting
 			{

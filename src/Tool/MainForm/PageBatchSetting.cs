@@ -84,7 +84,7 @@ namespace Tool.MainForm
         }
         private void LoadSetting(string key)
         {
-            var set = SettingStore.Load<DownloadSetting2>(key);
+            var set = SettingStore.Load<PanelSetting>(key);
             // With nothing saved, the defaults set in the constructor stay.
             if (set == null) return;
             // A stored true selects index 1 and false selects index 0. This mirrors GetSetting,
@@ -303,7 +303,7 @@ namespace Tool.MainForm
                     throw;
                 }
             }
-            DownloadSetting2 set = new DownloadSetting2
+            PanelSetting set = new PanelSetting
             {
                 Url = tbUrl.Lines.ToList(),
                 Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? FormatNames.DefaultEncoding : cbEncoding.Text.Trim(),

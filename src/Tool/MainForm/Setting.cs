@@ -102,7 +102,7 @@ namespace Tool.MainForm
         /// </summary>
         private void Rs(string url)
         {
-            var o = SettingStore.Load<DownloadSetting2>(url);
+            var o = SettingStore.Load<PanelSetting>(url);
             if (o == null) return;
 
             tbDomain.Text = o.Domain;
@@ -367,7 +367,7 @@ namespace Tool.MainForm
                 }
             }
 
-            var setting = new DownloadSetting2
+            var setting = new PanelSetting
             {
                 Url = new List<string> { url },
                 Domain = string.IsNullOrWhiteSpace(tbDomain.Text) ? ReportUtils.GetSiteDomain(url) : tbDomain.Text.Trim(),

@@ -119,7 +119,7 @@ namespace Tool.MainForm
         private void RestoreSettings(string key)
         {
             //初始化上次设置
-            var history = SettingStore.Load<DownloadSetting2>(key);
+            var history = SettingStore.Load<PanelSetting>(key);
             if (history != null)
             {
                 // Index 1 means true and index 0 means false, which matches GetSetting comparing
@@ -391,7 +391,7 @@ namespace Tool.MainForm
                 fpcSec = 0;
             }
 
-            var setting = new DownloadSetting2
+            var setting = new PanelSetting
             {
                 Url = tbUrl.Lines.ToList(),
                 Encoding = string.IsNullOrWhiteSpace(cbEncoding.Text) ? FormatNames.DefaultEncoding : cbEncoding.Text.Trim(),

@@ -134,7 +134,7 @@ namespace Tool.MainForm
 
         private void Rs(string url)
         {
-            var mod = Handler.SettingStore.Load<DownloadSetting2>(url);
+            var mod = Handler.SettingStore.Load<PanelSetting>(url);
             if (mod != null)
             {
                 this.tbDomain.Text = mod.Domain;
@@ -305,7 +305,7 @@ namespace Tool.MainForm
                 }
             }
 
-            var setting = new DownloadSetting2()
+            var setting = new PanelSetting()
             {
                 Url = new List<string>() { url },
                 Domain = string.IsNullOrWhiteSpace(tbDomain.Text) ? ReportUtils.GetSiteDomain(url) : tbDomain.Text.Trim(),

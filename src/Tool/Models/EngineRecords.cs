@@ -39,23 +39,23 @@ namespace Tool.Models
     /// <summary>
     /// 字典键：按值比较，网址不区分大小写
     /// </summary>
-    internal class UrlKey2<T> : IEquatable<UrlKey2<T>>
+    internal class UrlKey<T> : IEquatable<UrlKey<T>>
     {
-        public UrlKey2(T value)
+        public UrlKey(T value)
         {
             Value = value;
         }
 
         public T Value { get; }
 
-        public bool Equals(UrlKey2<T> other)
+        public bool Equals(UrlKey<T> other)
         {
             if (other == null) return false;
             if (Value is string a && other.Value is string b) return string.Equals(a, b, StringComparison.OrdinalIgnoreCase);
             return Equals(Value, other.Value);
         }
 
-        public override bool Equals(object obj) => Equals(obj as UrlKey2<T>);
+        public override bool Equals(object obj) => Equals(obj as UrlKey<T>);
 
         public override int GetHashCode() => Value is string s ? StringComparer.OrdinalIgnoreCase.GetHashCode(s) : Value?.GetHashCode() ?? 0;
     }

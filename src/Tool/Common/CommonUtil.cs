@@ -26,7 +26,7 @@ namespace Tool.Common
     /// Extension helpers shared by the crawl, download and rewrite steps. Most of them treat a null
     /// or blank input as an empty result instead of throwing.
     /// </summary>
-    internal static class StringExtensions2
+    internal static class CommonUtil
     {
         #region 公用
 

@@ -5,7 +5,7 @@ namespace Tool.Models
     /// <summary>
     /// 界面填写的下载设置，按网址保存（SettingStore）
     /// </summary>
-    internal class DownloadSetting2
+    internal class PanelSetting
     {
         public List<string> Url { get; set; } = new List<string>();
         public string Domain { get; set; }
