@@ -16,8 +16,8 @@ namespace Tool.Tests
         public void EachChoiceRemovesOnlyItsOwnKind()
         {
             var root = Path.Combine(Path.GetTempPath(), "clear-" + Guid.NewGuid().ToString("N"));
-            AppSettings2.BaseDirectory = AppSettings2.D6 = root;
-            var temp = AppSettings2.BaseDirectoryWithSlash + StringTable.DecodedText24 + "/site_a/";
+            AppConfig.BaseDirectory = AppConfig.D6 = root;
+            var temp = AppConfig.BaseDirectoryWithSlash + StringTable.DecodedText24 + "/site_a/";
             var site = ReportUtils.GetOutputPath() + "/site_a/";
             Directory.CreateDirectory(temp);
             Directory.CreateDirectory(site);

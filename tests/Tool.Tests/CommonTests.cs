@@ -112,19 +112,19 @@ namespace Tool.Tests
 
             var file = Path.Combine(TempDir(), "p.png");
             using (var bmp = new Bitmap(30, 10)) bmp.Save(file, System.Drawing.Imaging.ImageFormat.Png);
-            AppSettings2.Heights = new[] { 0, 100 };
-            AppSettings2.SizeKbRange = new[] { 0, 100 };
+            AppConfig.Heights = new[] { 0, 100 };
+            AppConfig.SizeKbRange = new[] { 0, 100 };
             try
             {
-                AppSettings2.Widths = new[] { 0, 40 };
+                AppConfig.Widths = new[] { 0, 40 };
                 Assert.True(ReportUtils.IsImageWithinLimits(file));
-                AppSettings2.Widths = new[] { 0, 20 };
+                AppConfig.Widths = new[] { 0, 20 };
                 Assert.False(ReportUtils.IsImageWithinLimits(file));
                 Assert.False(ReportUtils.IsImageWithinLimits(file + ".none"));
             }
             finally
             {
-                AppSettings2.Widths = AppSettings2.Heights = AppSettings2.SizeKbRange = new[] { 0, int.MaxValue };
+                AppConfig.Widths = AppConfig.Heights = AppConfig.SizeKbRange = new[] { 0, int.MaxValue };
             }
         }
 
@@ -257,15 +257,15 @@ namespace Tool.Tests
         {
             var names = new[] { SiteKind.C, SiteKind.Py, SiteKind.Dn, SiteKind.Df }.Select(k =>
             {
-                AppSettings2.TaskKind = k;
+                AppConfig.TaskKind = k;
                 return DirectoryNamer.BuildDomainFolderName("www.a:b.com");
             }).ToList();
-            AppSettings2.TaskKind = default(SiteKind);
+            AppConfig.TaskKind = default(SiteKind);
             Assert.All(names, n => Assert.EndsWith("_www.ab.com", n));
             Assert.Equal(4, names.Distinct().Count());
 
             var theme = TempDir();
-            AppSettings2.SaveDirectory = theme + "/";
+            AppConfig.SaveDirectory = theme + "/";
             try
             {
                 Assert.Equal("site", DirectoryNamer.FindAvailableDirName("site"));
@@ -278,7 +278,7 @@ namespace Tool.Tests
             }
             finally
             {
-                AppSettings2.SaveDirectory = null;
+                AppConfig.SaveDirectory = null;
                 RuntimeState.SaveDir = null;
             }
         }

@@ -23,7 +23,7 @@ namespace Tool.Tests
     {
         static readonly Encoding Enc = Encoding.GetEncoding("gb18030");
         readonly string _root = Path.Combine(Path.GetTempPath(), "conv-" + Guid.NewGuid().ToString("N")) + "/";
-        readonly string _base = AppSettings2.BaseDirectory, _data = AppSettings2.D6;
+        readonly string _base = AppConfig.BaseDirectory, _data = AppConfig.D6;
 
         public ConversionTests() => Directory.CreateDirectory(_root);
 
@@ -41,7 +41,7 @@ namespace Tool.Tests
         {
             RuntimeState.SaveDir = _root + Guid.NewGuid().ToString("N") + "/";
             Directory.CreateDirectory(RuntimeState.SaveDir);
-            AppSettings2.SaveDirectory = null;
+            AppConfig.SaveDirectory = null;
             RuntimeState.RequestModel.FileEncoding = Enc;
             var pages = htmls.Select((h, i) => new FileRecord { FilePath = "", FileName = $"p{i}.html", Depth = i + 1 }).ToList();
             for (var i = 0; i < htmls.Length; i++) File.WriteAllText(RuntimeState.SaveDir + pages[i].FileName, htmls[i], Enc);
@@ -79,7 +79,7 @@ namespace Tool.Tests
             }) { IsBackground = true }.Start();
             TranslationHandler.Url = FreePrefix();
             var service = TranslateService.Start(TranslationHandler.Url);
-            AppSettings2.BaseDirectory = AppSettings2.D6 = _root;
+            AppConfig.BaseDirectory = AppConfig.D6 = _root;
             try
             {
                 RuntimeState.AppConfig = new SpecialTagSet { H1 = 1, H2 = 3 };
@@ -169,8 +169,8 @@ namespace Tool.Tests
         public void Dispose()
         {
             LiteStore.CloseAll();
-            AppSettings2.BaseDirectory = _base;
-            AppSettings2.D6 = _data;
+            AppConfig.BaseDirectory = _base;
+            AppConfig.D6 = _data;
             try { Directory.Delete(_root, true); } catch (Exception) { }
         }
     }

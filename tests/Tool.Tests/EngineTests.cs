@@ -27,7 +27,7 @@ namespace Tool.Tests
         readonly string _root = Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid().ToString("N"));
         readonly string _host;
         string _cookie;
-        readonly string _base = AppSettings2.BaseDirectory, _data = AppSettings2.D6;
+        readonly string _base = AppConfig.BaseDirectory, _data = AppConfig.D6;
 
         public EngineTests()
         {
@@ -39,7 +39,7 @@ namespace Tool.Tests
             _http.Start();
             new Thread(Serve) { IsBackground = true }.Start();
             Directory.CreateDirectory(_root);
-            AppSettings2.BaseDirectory = AppSettings2.D6 = _root;
+            AppConfig.BaseDirectory = AppConfig.D6 = _root;
         }
 
         void Serve()
@@ -123,7 +123,7 @@ namespace Tool.Tests
 
             // 同一站点再下载一次：上次的记录不会带进这次；缓存文件没了的资源重新下载，缓存记录只留一条
             var cached = new ErrorUrlRepository().GetList<TempFileRecord>().Single(p => p.Url == _host + "/fonts/f.woff");
-            File.Delete(AppSettings2.BaseDirectoryWithSlash + cached.TempPathName + cached.TempFileName);
+            File.Delete(AppConfig.BaseDirectoryWithSlash + cached.TempPathName + cached.TempFileName);
             Assert.True(Crawl(new HashSet<int>()));
             Assert.Single(new ErrorUrlRepository().GetList<TempFileRecord>(), p => p.Url == _host + "/fonts/f.woff");
         }
@@ -157,7 +157,7 @@ namespace Tool.Tests
             for (var i = 1; i <= 4; i++) Page(i == 1 ? "/index.html" : "/d" + i + ".html", "<a href=\"d" + (i + 1) + ".html\">next</a>");
 
             // 第一轮中按下停止：只保存首页（先于完整下载，下载过的页面会从缓存取用）
-            Crawl(new HashSet<int>(), k => { if (k == 1) AppSettings2.E1 = true; });
+            Crawl(new HashSet<int>(), k => { if (k == 1) AppConfig.E1 = true; });
             Assert.True(File.Exists(Saved("index.html")));
             Assert.False(File.Exists(Saved("d2.html")));
 
@@ -182,8 +182,8 @@ namespace Tool.Tests
         {
             _http.Close();
             LiteStore.CloseAll();
-            AppSettings2.BaseDirectory = _base;
-            AppSettings2.D6 = _data;
+            AppConfig.BaseDirectory = _base;
+            AppConfig.D6 = _data;
             try { Directory.Delete(_root, true); } catch (Exception) { }
         }
     }

@@ -27,7 +27,7 @@ namespace Tool.Tests
         readonly Dictionary<string, string> _site = new Dictionary<string, string>();
         readonly string _root = Path.Combine(Path.GetTempPath(), "options-" + Guid.NewGuid().ToString("N"));
         readonly string _host;
-        readonly string _base = AppSettings2.BaseDirectory, _data = AppSettings2.D6;
+        readonly string _base = AppConfig.BaseDirectory, _data = AppConfig.D6;
 
         public OptionsTests()
         {
@@ -55,7 +55,7 @@ namespace Tool.Tests
                 }
             }) { IsBackground = true }.Start();
             Directory.CreateDirectory(_root);
-            AppSettings2.BaseDirectory = AppSettings2.D6 = _root;
+            AppConfig.BaseDirectory = AppConfig.D6 = _root;
         }
 
         /// <summary>C1 每次保存换新编号，只比较种类与内容</summary>
@@ -193,8 +193,8 @@ namespace Tool.Tests
             _http.Close();
             LiteStore.CloseAll();
             RuntimeState.AppConfig = new SpecialTagSet();
-            AppSettings2.BaseDirectory = _base;
-            AppSettings2.D6 = _data;
+            AppConfig.BaseDirectory = _base;
+            AppConfig.D6 = _data;
             try { Directory.Delete(_root, true); } catch (Exception) { }
         }
     }

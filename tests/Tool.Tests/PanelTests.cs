@@ -25,20 +25,20 @@ namespace Tool.Tests
     public class PanelTests : IDisposable
     {
         readonly string _root = NewDir();
-        readonly string _base = AppSettings2.BaseDirectory, _data = AppSettings2.D6;
+        readonly string _base = AppConfig.BaseDirectory, _data = AppConfig.D6;
         readonly List<Form> _windows = new List<Form>();
 
         public PanelTests()
         {
-            AppSettings2.BaseDirectory = AppSettings2.D6 = _root;
+            AppConfig.BaseDirectory = AppConfig.D6 = _root;
         }
 
         public void Dispose()
         {
             _windows.ForEach(w => w.Dispose());
             LiteStore.CloseAll();
-            AppSettings2.BaseDirectory = _base;
-            AppSettings2.D6 = _data;
+            AppConfig.BaseDirectory = _base;
+            AppConfig.D6 = _data;
         }
 
         // 本机上的小站：首页链到第二页，两张图片中有一张宽于未注册时的 1000 像素上限

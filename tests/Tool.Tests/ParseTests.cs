@@ -51,12 +51,12 @@ body{background:url(../img/body.png) no-repeat, url(data:image/png;base64,iVBORw
             var dir = Path.Combine(Path.GetTempPath(), "tooltest_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path.Combine(dir, "page"));
             File.WriteAllText(Path.Combine(dir, "page", "p1"), Page);
-            var oldBase = AppSettings2.BaseDirectory;
-            AppSettings2.BaseDirectory = dir;
+            var oldBase = AppConfig.BaseDirectory;
+            AppConfig.BaseDirectory = dir;
             RuntimeState.TempSaveDir = "t";
             RuntimeState.ReadWriteModel = new ReadWriteSettings { InsertBulk = _ => { }, DeleteBulk = _ => { }, InsertBulkError = _ => { } };
-            AppSettings2.B4 = new List<TagSelector> { new TagSelector { Selector = "img[src]", Attribute = "src" } };
-            AppSettings2.C1 = new List<TagSelector> { new TagSelector { Selector = "script[src]", Attribute = "src" } };
+            AppConfig.B4 = new List<TagSelector> { new TagSelector { Selector = "img[src]", Attribute = "src" } };
+            AppConfig.C1 = new List<TagSelector> { new TagSelector { Selector = "script[src]", Attribute = "src" } };
             try
             {
                 var page = new FileRecord { PageGuid = Guid.NewGuid(), ObjectUrl = "http://a.com/x/i.html", ResUrl = "http://a.com/x/i.html", ContentType = "text/html", TempFilePath = "page/", TempFileName = "p1" };
@@ -81,8 +81,8 @@ body{background:url(../img/body.png) no-repeat, url(data:image/png;base64,iVBORw
             }
             finally
             {
-                AppSettings2.BaseDirectory = oldBase;
-                AppSettings2.B4 = AppSettings2.C1 = null;
+                AppConfig.BaseDirectory = oldBase;
+                AppConfig.B4 = AppConfig.C1 = null;
             }
         }
 
@@ -93,7 +93,7 @@ body{background:url(../img/body.png) no-repeat, url(data:image/png;base64,iVBORw
 <a href=""data:text/html,hi"">3</a><a href=""javascript:void(0)"">4</a><a href=""/admin/z"">5</a><a href=""/shop/w"">6</a><a onclick=""go('/go/q.html')"">7</a>";
             HtmlParseContext Ctx() => new HtmlParseContext { Doc = html.AsHtmlDocument(), Url = "http://a.com/p/i.html", ResUri = new Uri("http://a.com/p/i.html") };
             List<string> Urls(bool allDomains, bool exclude, bool include) => FileParseHelper.GetHyperLinkUrl(allDomains, Ctx(), exclude, include).Select(p => p.PageHyperLinkToUrl).ToList();
-            AppSettings2.B3 = new List<TagSelector>
+            AppConfig.B3 = new List<TagSelector>
             {
                 new TagSelector { Selector = "a[href]", Attribute = "href" },
                 new TagSelector { Selector = "a[onclick]", Attribute = "onclick", Regex = "/go/[^']+" }
@@ -105,17 +105,17 @@ body{background:url(../img/body.png) no-repeat, url(data:image/png;base64,iVBORw
                 Assert.True(FileParseHelper.GetHyperLinkUrl(false, Ctx(), false, false).Last().IsReplace);
                 Assert.Contains("http://other.com/y", Urls(true, false, false));
 
-                AppSettings2.E5 = new List<string> { "/admin/" };
-                AppSettings2.A2 = new List<string> { "/shop/", "/admin/" };
+                AppConfig.E5 = new List<string> { "/admin/" };
+                AppConfig.A2 = new List<string> { "/shop/", "/admin/" };
                 Assert.Equal(new[] { "http://a.com/shop/w" }, Urls(false, true, true));
                 Assert.Equal(new[] { "http://a.com/admin/z", "http://a.com/shop/w" }, Urls(false, false, true));
                 Assert.Equal(4, Urls(false, false, false).Count);
             }
             finally
             {
-                AppSettings2.E5 = new List<string>();
-                AppSettings2.A2 = new List<string>();
-                AppSettings2.B3 = null;
+                AppConfig.E5 = new List<string>();
+                AppConfig.A2 = new List<string>();
+                AppConfig.B3 = null;
                 RuntimeState.Hosts = new List<string>();
             }
         }

@@ -674,7 +674,7 @@ namespace Tool.Common
                     // A URL that failed before with a status code in FailureStatusCodes is not requested
                     // again. It is marked as done, with that code, and passed to actionReadDisk
                     // with false.
-                    if (eModel != null && AppSettings2.FailureStatusCodes.Contains(eModel.HttpStatusCode))
+                    if (eModel != null && AppConfig.FailureStatusCodes.Contains(eModel.HttpStatusCode))
                     {
                         p.HttpStatusCode = eModel.HttpStatusCode;
                         p.IsDown = true;
@@ -685,7 +685,7 @@ namespace Tool.Common
                         var model = oldTempUrlPathNameModels.Find(g => string.Equals(g.Url, p.ObjectUrl, StringComparison.OrdinalIgnoreCase));
                         if (model != null)
                         {
-                            var fileTemp = AppSettings2.BaseDirectoryWithSlash + model.TempPathName + model.TempFileName;
+                            var fileTemp = AppConfig.BaseDirectoryWithSlash + model.TempPathName + model.TempFileName;
 
                             // A record whose temp file has been removed from disk is downloaded
                             // again. Its old record is put on a list for deletion so that the
@@ -725,7 +725,7 @@ namespace Tool.Common
 
                 var temp = new List<Task<T>>();
 
-                (AppSettings2.BaseDirectoryWithSlash + dir).CreateDirectory();
+                (AppConfig.BaseDirectoryWithSlash + dir).CreateDirectory();
                 foreach (var tt in tasks)
                 {
                     tt.IsDown = true;
@@ -739,9 +739,9 @@ namespace Tool.Common
                            // Only a response with a body and a status code outside FailureStatusCodes is
                            // written to disk. Other results leave no file, so a later run will not
                            // find a cache hit for them.
-                           if (res?.RawBytes != null && !AppSettings2.FailureStatusCodes.Contains((int)res.StatusCode))
+                           if (res?.RawBytes != null && !AppConfig.FailureStatusCodes.Contains((int)res.StatusCode))
                            {
-                               var fp = AppSettings2.BaseDirectoryWithSlash + tt.TempFilePath + tt.TempFileName;
+                               var fp = AppConfig.BaseDirectoryWithSlash + tt.TempFilePath + tt.TempFileName;
                                fp.CreateDirByFilePath();
                                File.WriteAllBytes(fp, res.RawBytes);
                            }
@@ -750,12 +750,12 @@ namespace Tool.Common
                     // In busy mode each download is awaited before the next one starts, with a
                     // pause of DownloadPauseMs milliseconds between them. Otherwise all tasks run at
                     // once and progress is reported by TaskStatus roughly every 1000 ms.
-                    if (AppSettings2.DownloadOneByOne)
+                    if (AppConfig.DownloadOneByOne)
                     {
                         task.Wait();
-                        if (AppSettings2.DownloadPauseMs > 0)
+                        if (AppConfig.DownloadPauseMs > 0)
                         {
-                            Thread.Sleep(AppSettings2.DownloadPauseMs);
+                            Thread.Sleep(AppConfig.DownloadPauseMs);
                         }
                         report.Msg($"{typeName}{TextCache.Text89}{downLoadNumber++}/{tasks.Count}：{tt.ObjectUrl}");
                     }
@@ -763,7 +763,7 @@ namespace Tool.Common
                     temp.Add(task);
                 }
 
-                if (!AppSettings2.DownloadOneByOne)
+                if (!AppConfig.DownloadOneByOne)
                 {
                     var url = string.Empty;
                     temp.TaskStatus(1000, (tt, rs) =>
@@ -794,7 +794,7 @@ namespace Tool.Common
                 // Success and failure both depend on HttpStatusCode as set on each item. They do
                 // not depend on whether a file was written, so an item can be recorded as
                 // successful without having a body on disk.
-                var succeeded = tasks.Where(p => !AppSettings2.FailureStatusCodes.Contains(p.HttpStatusCode)).ToList();
+                var succeeded = tasks.Where(p => !AppConfig.FailureStatusCodes.Contains(p.HttpStatusCode)).ToList();
 
                 if (succeeded.Count > 0)
                 {
@@ -815,7 +815,7 @@ namespace Tool.Common
                     }).ToList());
                 }
 
-                var failed = tasks.Where(p => AppSettings2.FailureStatusCodes.Contains(p.HttpStatusCode)).ToList();
+                var failed = tasks.Where(p => AppConfig.FailureStatusCodes.Contains(p.HttpStatusCode)).ToList();
                 if (failed.Count > 0)
                 {
                     var tyId = typeEnum.GetHashCode();
@@ -858,14 +858,14 @@ namespace Tool.Common
             var ext = url.GetUrlExtension();
             if (string.IsNullOrWhiteSpace(ext))
                 return false;
-            return AppSettings2.AttachmentExtensions.Contains(ext, ComparerOptions.IgnoreCaseComparer);
+            return AppConfig.AttachmentExtensions.Contains(ext, ComparerOptions.IgnoreCaseComparer);
         }
 
         internal static bool IsPicture(this string ext)
         {
             if (string.IsNullOrWhiteSpace(ext))
                 return false;
-            return AppSettings2.ImageExtensions.Contains(ext, ComparerOptions.IgnoreCaseComparer);
+            return AppConfig.ImageExtensions.Contains(ext, ComparerOptions.IgnoreCaseComparer);
         }
 
         internal static string ToPathQuery(this string url)
@@ -879,7 +879,7 @@ namespace Tool.Common
                 return "";
             // Whitespace and every character in InvalidFileNameChars are removed. For example, "a b"
             // becomes "ab".
-            var chars = name.ToCharArray().Where(c => !string.IsNullOrWhiteSpace(c.ToString()) && !AppSettings2.InvalidFileNameChars.Contains(c)).ToList();
+            var chars = name.ToCharArray().Where(c => !string.IsNullOrWhiteSpace(c.ToString()) && !AppConfig.InvalidFileNameChars.Contains(c)).ToList();
 
             return string.Join("", chars);
         }
@@ -888,7 +888,7 @@ namespace Tool.Common
         {
             if (string.IsNullOrWhiteSpace(path))
                 return "";
-            var chars = path.ToCharArray().Where(c => !string.IsNullOrWhiteSpace(c.ToString()) && !AppSettings2.InvalidPathChars.Contains(c)).ToList();
+            var chars = path.ToCharArray().Where(c => !string.IsNullOrWhiteSpace(c.ToString()) && !AppConfig.InvalidPathChars.Contains(c)).ToList();
 
             return string.Join("", chars);
         }
@@ -940,7 +940,7 @@ namespace Tool.Common
         {
             // Returns null for a status code that does not mean failure. For a failing code it
             // returns text such as "(404)".
-            return AppSettings2.FailureStatusCodes.Contains(item.HttpStatusCode) == false
+            return AppConfig.FailureStatusCodes.Contains(item.HttpStatusCode) == false
                 ? null
                 : $"({item.HttpStatusCode})";
         }
@@ -1026,7 +1026,7 @@ namespace Tool.Common
 
         internal static string ReadHtmlSheet<T>(this T model) where T : IDbObject
         {
-            var f = AppSettings2.BaseDirectoryWithSlash + model.TempFilePath + model.TempFileName;
+            var f = AppConfig.BaseDirectoryWithSlash + model.TempFilePath + model.TempFileName;
 
             // A missing or unreadable cache file gives "", not an exception.
             if (!File.Exists(f))
@@ -1052,7 +1052,7 @@ namespace Tool.Common
 
         internal static string ReadStyleSheet<T>(this T model) where T : IDbObject
         {
-            var f = AppSettings2.BaseDirectoryWithSlash + model.TempFilePath + model.TempFileName;
+            var f = AppConfig.BaseDirectoryWithSlash + model.TempFilePath + model.TempFileName;
 
             if (!File.Exists(f))
             {

@@ -61,7 +61,7 @@ namespace Tool.Common
     /// </summary>
     internal static class PathBuilder
     {
-        internal static string BasePath => AppSettings2.SaveDirectory.IsWhiteSpace() ? ReportUtils.GetOutputPath() : AppSettings2.SaveDirectory.TrimTrailingSlash();
+        internal static string BasePath => AppConfig.SaveDirectory.IsWhiteSpace() ? ReportUtils.GetOutputPath() : AppConfig.SaveDirectory.TrimTrailingSlash();
         internal static string FullPath => System.IO.Path.Combine(BasePath, "下载报告_" + DateTime.Now.ToString("yyyyMMddHHmmss") + FileExtensions.Html);
     }
 }

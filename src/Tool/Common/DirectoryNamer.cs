@@ -36,7 +36,7 @@ namespace Tool.Common
         internal static string BuildDomainFolderName(string domain)
         {
             string prefix;
-            switch (AppSettings2.TaskKind)
+            switch (AppConfig.TaskKind)
             {
                 case SiteKind.C:
                     prefix =SecondaryStrings.SecondaryText08;
@@ -64,11 +64,11 @@ namespace Tool.Common
         internal static string FindAvailableDirName(string dir)
         {
             var index = 1;
-            var sourcePath = AppSettings2.SaveDirectory.TrimTrailingSlash() + "\\" + dir;
+            var sourcePath = AppConfig.SaveDirectory.TrimTrailingSlash() + "\\" + dir;
             while (Directory.Exists(sourcePath))
             {
                 index++;
-                sourcePath = string.Format("{0}\\{1}_{2}", AppSettings2.SaveDirectory.TrimTrailingSlash(), dir, index);
+                sourcePath = string.Format("{0}\\{1}_{2}", AppConfig.SaveDirectory.TrimTrailingSlash(), dir, index);
             }
             if (index != 1)
             {
@@ -86,7 +86,7 @@ namespace Tool.Common
             string result;
             var sourcePath = StringTable.DecodedText24 + "\\" + TextDecoderE.DecodedFpText + dir;
 
-            switch (AppSettings2.TaskKind)
+            switch (AppConfig.TaskKind)
             {
                 case SiteKind.C:
                 case SiteKind.Dn:
@@ -98,11 +98,11 @@ namespace Tool.Common
                     var index = 1;
                     // Existence is probed under the base directory, but the returned name omits
                     // that prefix.
-                    var newSourcePath = string.Format("{0}{1}_{2}", AppSettings2.BaseDirectoryWithSlash, sourcePath, index);
+                    var newSourcePath = string.Format("{0}{1}_{2}", AppConfig.BaseDirectoryWithSlash, sourcePath, index);
                     while (Directory.Exists(newSourcePath))
                     {
                         index++;
-                        newSourcePath = string.Format("{0}{1}_{2}", AppSettings2.BaseDirectoryWithSlash, sourcePath, index);
+                        newSourcePath = string.Format("{0}{1}_{2}", AppConfig.BaseDirectoryWithSlash, sourcePath, index);
                     }
                     result = string.Format("{0}_{1}", sourcePath, index);
                     break;

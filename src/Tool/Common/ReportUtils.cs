@@ -92,7 +92,7 @@ namespace Tool.Common
         //------------------------------
         internal static string GetOutputPath()
         {
-            return AppSettings2.BaseDirectory + "\\" + StringTable.DecodedText22;
+            return AppConfig.BaseDirectory + "\\" + StringTable.DecodedText22;
         }
         //------------------------------
         internal static int GetFileSizeKb(string p)
@@ -117,7 +117,7 @@ namespace Tool.Common
                 var ww = bitmap.Width;
                 var hh = bitmap.Height;
                 var ds = GetFileSizeKb(p);
-                return IsImageWithinLimits(AppSettings2.Widths, AppSettings2.Heights, AppSettings2.SizeKbRange, new[] { ww, hh, ds });
+                return IsImageWithinLimits(AppConfig.Widths, AppConfig.Heights, AppConfig.SizeKbRange, new[] { ww, hh, ds });
             }
             catch (Exception)
             {

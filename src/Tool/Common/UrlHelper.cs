@@ -113,7 +113,7 @@ namespace Tool.Common
 
             // With the verbose setting on, type-a resources always go to the root folder, ignoring
             // the URL path.
-            if (AppSettings2.SavePagesToRoot && typeEnum == ResourceType.a)
+            if (AppConfig.SavePagesToRoot && typeEnum == ResourceType.a)
             {
                 filePath = "/";
                 return;
@@ -121,7 +121,7 @@ namespace Tool.Common
 
             // When enabled, types b to h get a fixed folder per type in place of the URL path;
             // other types keep the path from the URL.
-            if (AppSettings2.SaveResourcesByType)
+            if (AppConfig.SaveResourcesByType)
             {
                 switch (typeEnum)
                 {
@@ -273,9 +273,9 @@ namespace Tool.Common
         }
         internal static string GetSaveDirPath()
         {
-            if (!string.IsNullOrWhiteSpace(AppSettings2.SaveDirectory))
+            if (!string.IsNullOrWhiteSpace(AppConfig.SaveDirectory))
             {
-                return AppSettings2.SaveDirectory.TrimTrailingSlash() + "\\" + RuntimeState.SaveDir;
+                return AppConfig.SaveDirectory.TrimTrailingSlash() + "\\" + RuntimeState.SaveDir;
             }
             // Without an active theme the save dir is returned as is, or empty when unset.
             return RuntimeState.SaveDir ?? "";

@@ -39,12 +39,12 @@ namespace Tool.DataAccess
         /// <summary>
         /// 每站临时目录下的库
         /// </summary>
-        internal static Func<string> SiteFile(string name) => () => AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + name;
+        internal static Func<string> SiteFile(string name) => () => AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + name;
 
         /// <summary>
         /// 数据目录下的库
         /// </summary>
-        internal static Func<string> DataFile(string name) => () => Path.Combine(AppSettings2.D6 ?? AppSettings2.BaseDirectory, name);
+        internal static Func<string> DataFile(string name) => () => Path.Combine(AppConfig.D6 ?? AppConfig.BaseDirectory, name);
 
         protected LiteDatabase Db
         {

@@ -14,7 +14,7 @@ namespace Tool.Handler
         /// </summary>
         internal static void Initialize()
         {
-            GlobalValues.A5 = AppSettings2.D6;
+            GlobalValues.A5 = AppConfig.D6;
             GlobalValues.A3 = GlobalValues.A5 + "/" + CollectionNames.A1();
             GlobalValues.A4 = GlobalValues.A5 + "/" + CollectionNames.A2();
             GlobalValues.A7 = UrlHelper.DeviceId;

@@ -34,7 +34,7 @@ namespace Tool.Handler
             #region 是否加密
             // Archive-download sites are checked before any URL is queued, so an early return
             // leaves the store untouched and nothing is downloaded.
-            if (AppSettings2.TaskKind == SiteKind.ArchiveDownload)
+            if (AppConfig.TaskKind == SiteKind.ArchiveDownload)
             {
                 #region 私有存档下载
                 if (AppState.A19)
@@ -63,7 +63,7 @@ namespace Tool.Handler
             CommonUtil.Msg(report, Messages2.On);
             urls.ForEach(AddUrl);
 
-            var batchSize = ConfigReader.GetBatchSize(AppSettings2.G3);
+            var batchSize = ConfigReader.GetBatchSize(AppConfig.G3);
 
             //下载流程
             while (true)
@@ -71,7 +71,7 @@ namespace Tool.Handler
                 var goOn = DownloadBatch(batchSize, report);
                 // E1 is checked only after a whole batch is done, so a stop request takes effect
                 // between rounds and never mid-batch.
-                if (AppSettings2.E1 || goOn == false) { break; }
+                if (AppConfig.E1 || goOn == false) { break; }
             }
         }
         /// <summary>
@@ -112,7 +112,7 @@ namespace Tool.Handler
             // the next one starts.
             var ds = allLists.Where(p => p.IsDown == false && (p.FileCustomType == 1 || p.FileCustomType == 4)).OrderBy(p => p.Depth).ThenBy(t => t.CreateDate).Take(batchSize).ToList();
             //不为子层级时，只取深度为1的资源
-            if (AppSettings2.TaskKind == SiteKind.ChildArchiveDownload) { ds = ds.Where(p => p.Depth == 1).ToList(); }
+            if (AppConfig.TaskKind == SiteKind.ChildArchiveDownload) { ds = ds.Where(p => p.Depth == 1).ToList(); }
             if (ds.Count == 0) { CommonUtil.Msg(report, Messages2.Ib); return false; }
             // Counted from the snapshot taken before this batch, so the progress total is previous
             // downloads plus this round's counter.
@@ -132,7 +132,7 @@ namespace Tool.Handler
                 item.TempFileName = item.Guid.ToString();
                 // A status code listed in G6 counts as a failure. The record gets type 0 and empty
                 // type fields, and it is later logged as an error rather than as a saved file.
-                if (!AppSettings2.FailureStatusCodes.Contains((int)res.StatusCode))
+                if (!AppConfig.FailureStatusCodes.Contains((int)res.StatusCode))
                 {
                     switch (res.GetFileType())
                     {
@@ -179,7 +179,7 @@ namespace Tool.Handler
             {
                 // This second callback also re-extracts links, from the HTML saved on disk, so
                 // pages handled this way still feed the link queue.
-                if (flag && !AppSettings2.FailureStatusCodes.Contains(model.HttpStatusCode) && model.IsHtml())
+                if (flag && !AppConfig.FailureStatusCodes.Contains(model.HttpStatusCode) && model.IsHtml())
                 {
                     GetPageHyperLink(ref model, model.ReadHtmlSheet());
                 }
@@ -211,7 +211,7 @@ namespace Tool.Handler
         /// <param name="content"></param>
         internal static void GetPageHyperLink(ref FileRecord item, string content)
         {
-            string tempPath = AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Messages2.Im + item.TempFileName;
+            string tempPath = AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Messages2.Im + item.TempFileName;
 
             // Links are cached per TempFileName. A cached file is returned as stored, depths
             // included, and the page is not parsed again.
@@ -382,7 +382,7 @@ namespace Tool.Handler
             CommonUtil.Msg(report, StepMessages.Ea ?? "");
             // Successful downloads are recorded once per URL. Records already in the store, or
             // failed by status code, are skipped.
-            var alist = lists.Where(p => !AppSettings2.FailureStatusCodes.Contains(p.HttpStatusCode) && !temps.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new TempFileRecord()
+            var alist = lists.Where(p => !AppConfig.FailureStatusCodes.Contains(p.HttpStatusCode) && !temps.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new TempFileRecord()
             {
                 ContentType = m.ContentType,
                 FileExtensionName = m.FileExtensionName,
@@ -402,7 +402,7 @@ namespace Tool.Handler
 
             // Failures are recorded once per URL, checked against the error list read at the start
             // of this step.
-            var alist2 = lists.Where(p => AppSettings2.FailureStatusCodes.Contains(p.HttpStatusCode) && !errors.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new ErrorUrlRecord()
+            var alist2 = lists.Where(p => AppConfig.FailureStatusCodes.Contains(p.HttpStatusCode) && !errors.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new ErrorUrlRecord()
             {
                 ContentType = m.ContentType,
                 CreateDate = DateTime.Now,

@@ -33,7 +33,7 @@ namespace Tool.Handler
             // AppConfig.BaseDirectoryWithSlash.
             var fileList = validList
                 .Where(p => p.FileCustomType == 1
-                    && System.IO.File.Exists($@"{AppSettings2.BaseDirectoryWithSlash}{p.TempFilePath}{p.TempFileName}")).ToList();
+                    && System.IO.File.Exists($@"{AppConfig.BaseDirectoryWithSlash}{p.TempFilePath}{p.TempFileName}")).ToList();
             var batchSize = 200;
             UrlHelper.ForEachTask(fileList, (obj =>
             {
@@ -55,9 +55,9 @@ namespace Tool.Handler
                 });
                 // For SiteKind.J8, A2, A5 and A6 are never stored, and A1 and A3 are stored only
                 // when G17 is set. A4 is always stored.
-                if (AppSettings2.TaskKind == SiteKind.J8)
+                if (AppConfig.TaskKind == SiteKind.J8)
                 {
-                    if (AppSettings2.G17)
+                    if (AppConfig.G17)
                     {
                         DaUrl.InsertBulk(model.A1);
                         DaUrl.InsertBulk(model.A3);
@@ -118,9 +118,9 @@ namespace Tool.Handler
                 // The second group follows the same rules as the first: A9 and A12 take the place
                 // of A1 and A3, A10 takes the place of A2, A11 that of A4, and A13 and A14 those
                 // of A5 and A6.
-                if (AppSettings2.TaskKind == SiteKind.J8)
+                if (AppConfig.TaskKind == SiteKind.J8)
                 {
-                    if (AppSettings2.G17)
+                    if (AppConfig.G17)
                     {
                         DaUrl.InsertBulk(model.A9);
                         DaUrl.InsertBulk(model.A12);
@@ -221,7 +221,7 @@ namespace Tool.Handler
             // Type 2 files are always included; type 3 files only when G8 is set. The records are
             // keyed by ObjectUrl so each address yields one FileModel, and each FileModel gets a
             // new GUID and the current time.
-            var images = Da.GetList<FileRecord>().Where(p => p.FileCustomType == 2 || (AppSettings2.G8 && p.FileCustomType == 3)).ToDict(p => new UrlKey<string>(p.ObjectUrl),
+            var images = Da.GetList<FileRecord>().Where(p => p.FileCustomType == 2 || (AppConfig.G8 && p.FileCustomType == 3)).ToDict(p => new UrlKey<string>(p.ObjectUrl),
                 p => p, true).Select(
                     m => new FileModel
                     {

@@ -22,13 +22,13 @@ namespace Tool.Handler
             // pictures and, when G17 is set, background images are named, because that mode gives
             // images flat MD5-based names.
             var error = GetErrorUrlResult();
-            if (AppSettings2.TaskKind == SiteKind.ZipJpg)
+            if (AppConfig.TaskKind == SiteKind.ZipJpg)
             {
                 // Files are named first in both modes. Page naming reads the stored FileModel rows
                 // to copy temp and target names onto pages.
                 GenerateFilePathName(report, error);
                 GeneratePicturePathName(report, error);
-                if (AppSettings2.G17) GenerateBgImgPathName(report, error);
+                if (AppConfig.G17) GenerateBgImgPathName(report, error);
             }
             else
             {
@@ -63,7 +63,7 @@ namespace Tool.Handler
         internal static void GeneratePagePathName(Action<StatusMessage> report, ErrorUrlResult error)
         {
             var items = DaUrl.GetList<FileRecord>();
-            GeneratePathName(ref items, GeneratePathNameCore.Page, ResourceType.Page, p => p.FileName + AppSettings2.C5, report);
+            GeneratePathName(ref items, GeneratePathNameCore.Page, ResourceType.Page, p => p.FileName + AppConfig.C5, report);
             var pages2 = DaUrl.GetList<FileModel>();
             // Pages are matched to stored file rows by ObjectUrl, and their temp and target path
             // fields are overwritten from those rows. Only pages with a match are changed, and the
@@ -84,7 +84,7 @@ namespace Tool.Handler
 
             CommonUtil.Msg(report, Messages.Pa);
             // 将首页文件名设为默认首页文件名
-            if (AppSettings2.TaskKind == SiteKind.DownloadKeepNameAndReplace || AppSettings2.TaskKind == SiteKind.Download || AppSettings2.TaskKind == SiteKind.Downloadkqi)
+            if (AppConfig.TaskKind == SiteKind.DownloadKeepNameAndReplace || AppConfig.TaskKind == SiteKind.Download || AppConfig.TaskKind == SiteKind.Downloadkqi)
             {
                 // The first page is taken as the home page only when B3 is set and no page in its
                 // folder already has the default index name. Every page with the same MD5 is then
@@ -170,7 +170,7 @@ namespace Tool.Handler
             }, report);
 
             // 生成 FilePath
-            if (AppSettings2.TaskKind == SiteKind.ZipJpg)
+            if (AppConfig.TaskKind == SiteKind.ZipJpg)
             {
                 GenerateImgPath(ref items);
             }
@@ -200,7 +200,7 @@ namespace Tool.Handler
             }, report);
 
             // 生成 FilePath
-            if (AppSettings2.TaskKind == SiteKind.ZipJpg)
+            if (AppConfig.TaskKind == SiteKind.ZipJpg)
             {
                 GenerateImgPath(ref items);
             }
@@ -275,7 +275,7 @@ namespace Tool.Handler
             }, report);
 
             // 生成 FilePath
-            if (AppSettings2.TaskKind == SiteKind.ZipJpg)
+            if (AppConfig.TaskKind == SiteKind.ZipJpg)
             {
                 GenerateImgPath(ref items);
             }
@@ -328,7 +328,7 @@ namespace Tool.Handler
                     // Returning default(T) from the join selector only drops the pair from the
                     // discarded join result; the row stays in urls with no temp path, so the hash
                     // and naming steps below skip it.
-                    if (!File.Exists(AppSettings2.BaseDirectoryWithSlash + q.TempPathName + q.TempFileName)) return default(T);
+                    if (!File.Exists(AppConfig.BaseDirectoryWithSlash + q.TempPathName + q.TempFileName)) return default(T);
                     p.TempFilePath = q.TempPathName;
                     p.TempFileName = q.TempFileName;
                     // FileExtensionName is filled only for rows whose temp file exists. It holds
@@ -350,7 +350,7 @@ namespace Tool.Handler
                     // name. Others keep whatever FilePath and FileName they were loaded with.
                     if (!item.TempFilePath.IsWhiteSpace() && !item.TempFileName.IsWhiteSpace())
                     {
-                        item.Md5Value = (AppSettings2.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName).ComputeFileMd5();
+                        item.Md5Value = (AppConfig.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName).ComputeFileMd5();
                         generatePathName(item);
 
                         item.FileName = DirectoryNamer.StripInvalidChars(item.FileName); // 过滤不规范字符
@@ -458,7 +458,7 @@ namespace Tool.Handler
             }
 
             //【同一格式下 FilePath FileName 相同，MD5也相同 的问题】
-            if (AppSettings2.D3)
+            if (AppConfig.D3)
             {
                 var repeats = urls.Where(p => p.FilePath != null && p.FileName != null && p.Md5Value != null)
                     .GroupBy(p => new { Md5Value = p.Md5Value }, (p, q) => new { Md5Value = p.Md5Value, Total = q.Count() }
@@ -540,42 +540,42 @@ namespace Tool.Handler
         {
             internal static void Page(FileRecord item)
             {
-                CommonUtil.SetPathName(item, AppSettings2.F1, ResourceType.Page);
+                CommonUtil.SetPathName(item, AppConfig.F1, ResourceType.Page);
             }
 
             internal static void Css(LinkUrlRecord item)
             {
-                CommonUtil.SetPathName(item, AppSettings2.F3, ResourceType.Css);
+                CommonUtil.SetPathName(item, AppConfig.F3, ResourceType.Css);
             }
 
             internal static void Script(LinkUrlTagRecord item)
             {
-                CommonUtil.SetPathName(item, AppSettings2.F2, ResourceType.Script);
+                CommonUtil.SetPathName(item, AppConfig.F2, ResourceType.Script);
             }
 
             internal static void Picture(PictureModel item)
             {
-                CommonUtil.SetPathName(item, AppSettings2.F4, ResourceType.Picture);
+                CommonUtil.SetPathName(item, AppConfig.F4, ResourceType.Picture);
             }
 
             internal static void BgImg(BgImgModel item)
             {
-                CommonUtil.SetPathName(item, AppSettings2.F5, ResourceType.BgImg);
+                CommonUtil.SetPathName(item, AppConfig.F5, ResourceType.BgImg);
             }
 
             internal static void Font(FontModel item)
             {
-                CommonUtil.SetPathName(item, AppSettings2.F6, ResourceType.Font);
+                CommonUtil.SetPathName(item, AppConfig.F6, ResourceType.Font);
             }
 
             internal static void Flash(FlashModel item)
             {
-                CommonUtil.SetPathName(item, AppSettings2.F7, ResourceType.Flash);
+                CommonUtil.SetPathName(item, AppConfig.F7, ResourceType.Flash);
             }
 
             internal static void File(FileModel item)
             {
-                CommonUtil.SetPathName(item, AppSettings2.F8, ResourceType.File);
+                CommonUtil.SetPathName(item, AppConfig.F8, ResourceType.File);
             }
         }
     }

@@ -21,12 +21,12 @@ namespace Tool.Handler
         internal static void Download(Action<StatusMessage> report)
         {
             // The batch size is read once and shared by every step.
-            var pageSize = ConfigReader.GetBatchSize(AppSettings2.G3);
+            var pageSize = ConfigReader.GetBatchSize(AppConfig.G3);
             // File sites fetch only background images (when G17 is set), pictures and files. Other
             // sites fetch every kind, scripts first.
-            if (AppSettings2.TaskKind == SiteKind.File)
+            if (AppConfig.TaskKind == SiteKind.File)
             {
-                if (AppSettings2.G17)
+                if (AppConfig.G17)
                 {
                     Generate.BgImg(report, pageSize);
                 }

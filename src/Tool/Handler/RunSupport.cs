@@ -23,7 +23,7 @@ namespace Tool.Handler
 
         internal static void Run(Action<DoWorkEventArgs> work, DoWorkEventArgs e, SiteKind kind)
         {
-            AppSettings2.E1 = false;
+            AppConfig.E1 = false;
             Running = true;
             try
             {
@@ -47,7 +47,7 @@ namespace Tool.Handler
     {
         internal static void AfterRun()
         {
-            AppSettings2.E1 = false;
+            AppConfig.E1 = false;
             LiteStore.CloseAll();
             if (string.IsNullOrWhiteSpace(RuntimeState.TempSaveDir))
             {
@@ -58,7 +58,7 @@ namespace Tool.Handler
             {
                 try
                 {
-                    File.Delete(AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + f);
+                    File.Delete(AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + f);
                 }
                 catch (Exception)
                 {

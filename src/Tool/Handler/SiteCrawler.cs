@@ -32,7 +32,7 @@ namespace Tool.Handler
 
 			SystemSettingsLoader.ConfigFilter();
 
-			if (AppSettings2.TaskKind == SiteKind.F && UrlMatcher.TryGetAfterMatch(url, out string dsUrl))
+			if (AppConfig.TaskKind == SiteKind.F && UrlMatcher.TryGetAfterMatch(url, out string dsUrl))
 			{
 				string host = CommonUtil.ToUri(dsUrl).Host;
 
@@ -51,22 +51,22 @@ namespace Tool.Handler
 
 			ReportProgress(report, i++);
 
-			CommonUtil.CreateDirectory(AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir);
+			CommonUtil.CreateDirectory(AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir);
 
-			CommonUtil.CreateDirectory(AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Iq);
+			CommonUtil.CreateDirectory(AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Iq);
 
 			FileHelper.DeleteFiles(new[]
 			{
-				AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Bg,
-				AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Kh,
+				AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Bg,
+				AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Kh,
 				// LiteDB 5 keeps unmerged writes beside each store; left behind, they bring the last run's records back
-				AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Bg.Replace(".db", "-log.db"),
-				AppSettings2.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Kh.Replace(".db", "-log.db")
+				AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Bg.Replace(".db", "-log.db"),
+				AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Kh.Replace(".db", "-log.db")
 			});
 
 			ReportProgress(report, i++);
 
-			Task<IRestResponse> task = Task.Run(() => HttpService.GetPage(url, AppSettings2.C3, AppSettings2.B2, 0));
+			Task<IRestResponse> task = Task.Run(() => HttpService.GetPage(url, AppConfig.C3, AppConfig.B2, 0));
 
 			task.TaskStatus(1000, () =>
 			{
@@ -84,7 +84,7 @@ namespace Tool.Handler
 
 			var detectEncoding = resp.GetResponseEncodingThenGuess();
 
-			var encodingType = CommonUtil.IsEqual(AppSettings2.B1, Eb.Si) ? detectEncoding : AppSettings2.B1;
+			var encodingType = CommonUtil.IsEqual(AppConfig.B1, Eb.Si) ? detectEncoding : AppConfig.B1;
 
 			RuntimeState.RequestModel = new RequestSettings
 			{
@@ -94,18 +94,18 @@ namespace Tool.Handler
 
 				ByteEncodingString = detectEncoding,
 
-				Cookies = AppSettings2.B2,
+				Cookies = AppConfig.B2,
 
-				UserAgent = AppSettings2.C3
+				UserAgent = AppConfig.C3
 			};
 
 			ReportProgress(report, i++);
 
 			var hosts = new List<string>();
 
-			hosts.AddRange(AppSettings2.A5);
+			hosts.AddRange(AppConfig.A5);
 
-			if (AppSettings2.A5.Count == 0)
+			if (AppConfig.A5.Count == 0)
 			{
 				hosts.Add(ReportUtils.GetSiteDomain(url));
 			}
@@ -221,7 +221,7 @@ namespace Tool.Handler
 
 			list.ForEach(p =>
 			{
-				if (!AppSettings2.FailureStatusCodes.Contains(p.HttpStatusCode))
+				if (!AppConfig.FailureStatusCodes.Contains(p.HttpStatusCode))
 				{
 					ids.Add(p._id);
 				}

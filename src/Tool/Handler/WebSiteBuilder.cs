@@ -28,7 +28,7 @@ namespace Tool.Handler
         {
             // Custom-interface sites only copy images, background images and other files. No
             // pages, stylesheets or scripts are generated for them.
-            if (AppSettings2.TaskKind == SiteKind.CustomInterface)
+            if (AppConfig.TaskKind == SiteKind.CustomInterface)
             {
                 var dataModelInterface = new PageContent()
                 {
@@ -63,9 +63,9 @@ namespace Tool.Handler
                 {
                     // Outside DeviceMode.I, the G14 to G16 settings are overwritten from constant
                     // strings. int.Parse throws if a constant is not numeric.
-                    AppSettings2.Widths = new[] { Constants.Ql, Constants.Aw }.Select(int.Parse).ToArray();
-                    AppSettings2.Heights = new[] { Constants.Ql, Constants.Aw }.Select(int.Parse).ToArray();
-                    AppSettings2.SizeKbRange = new[] { Constants.Ql, Constants.Jc }.Select(int.Parse).ToArray();
+                    AppConfig.Widths = new[] { Constants.Ql, Constants.Aw }.Select(int.Parse).ToArray();
+                    AppConfig.Heights = new[] { Constants.Ql, Constants.Aw }.Select(int.Parse).ToArray();
+                    AppConfig.SizeKbRange = new[] { Constants.Ql, Constants.Jc }.Select(int.Parse).ToArray();
                 }
 
                 if (dataModelInterface.A11.Count > 0)
@@ -73,14 +73,14 @@ namespace Tool.Handler
                     // Images that fail the check are dropped before copying, so invalid downloads
                     // never reach the output folder.
                     dataModelInterface.A11 = dataModelInterface.A11.Where(item =>
-                        ReportUtils.IsImageWithinLimits(AppSettings2.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName))
+                        ReportUtils.IsImageWithinLimits(AppConfig.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName))
                         .ToList();
                 }
 
                 if (dataModelInterface.A12.Count > 0)
                 {
                     dataModelInterface.A12 =
-                        dataModelInterface.A12.Where(item => ReportUtils.IsImageWithinLimits(AppSettings2.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName))
+                        dataModelInterface.A12.Where(item => ReportUtils.IsImageWithinLimits(AppConfig.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName))
                         .ToList();
                 }
 
@@ -89,7 +89,7 @@ namespace Tool.Handler
                     // Other-type files go through the same image check as pictures, so any file
                     // that fails it is skipped.
                     dataModelInterface.A15 = dataModelInterface.A15.Where(item =>
-                        ReportUtils.IsImageWithinLimits(AppSettings2.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName)
+                        ReportUtils.IsImageWithinLimits(AppConfig.BaseDirectoryWithSlash + item.TempFilePath + item.TempFileName)
                     ).ToList();
                 }
 
@@ -381,7 +381,7 @@ namespace Tool.Handler
         {
             try
             {
-                var path = AppSettings2.BaseDirectoryWithSlash + obj.TempFilePath + obj.TempFileName;
+                var path = AppConfig.BaseDirectoryWithSlash + obj.TempFilePath + obj.TempFileName;
                 // A resource whose temporary download is missing is skipped without creating its
                 // output folder.
                 if (!System.IO.File.Exists(path))
@@ -503,7 +503,7 @@ namespace Tool.Handler
                 {
                     // Each matched element must carry the AppConstants.Qj attribute. If it is
                     // missing, the Value access throws and the exception is not caught.
-                    if (AppSettings2.G7.Exists(val => item.Attributes[AppConstants.Qj].Value.IsContain(val)))
+                    if (AppConfig.G7.Exists(val => item.Attributes[AppConstants.Qj].Value.IsContain(val)))
                     {
                         item.Remove();
                     }
@@ -582,7 +582,7 @@ namespace Tool.Handler
                                 var fn = item.HtmlAttribute.Value.GetUrlHashTag();
                                 item.HtmlAttribute.Value = (obj.FilePath + obj.FileName).GetRelativePath(gg.FilePath + gg.FileName) + fn;
                             }
-                            else if (AppSettings2.A1 && obj.ObjectUrl.ToUri().TryParseUri(item.PageHyperLink, out var retUri))
+                            else if (AppConfig.A1 && obj.ObjectUrl.ToUri().TryParseUri(item.PageHyperLink, out var retUri))
                             {
                                 item.HtmlAttribute.Value = $"{FunctionFactory.A1()}('{retUri}');";
                             }

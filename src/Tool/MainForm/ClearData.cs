@@ -62,7 +62,7 @@ namespace Tool.MainForm
             {
                 // 各站临时目录里的库由 LiteStore 开着，先关上
                 LiteStore.CloseAll();
-                return ClearFolder(AppSettings2.BaseDirectoryWithSlash + StringTable.DecodedText24);
+                return ClearFolder(AppConfig.BaseDirectoryWithSlash + StringTable.DecodedText24);
             }, "个文件");
             Add(m.Website, "已下载网站", () => ClearFolder(ReportUtils.GetOutputPath()), "个文件");
             Add(m.Setting, "设置", ClearSettings, "项");

@@ -177,7 +177,7 @@ namespace Tool.MainForm
                 new UpdateChecker().A3(string.Join(";", setting.A1), 2);
                 return;
             }
-            AppSettings2.E1 = true;
+            AppConfig.E1 = true;
             btnDownload.Enabled = false;
         }
 
@@ -424,7 +424,7 @@ namespace Tool.MainForm
         private void btnFoeld_Click(object sender, EventArgs e)
         {
             // An empty path box falls back to D5 as the starting folder.
-            var defaultPath = string.IsNullOrWhiteSpace(this.txtPath.Text.Trim()) ? AppSettings2.BaseDirectoryWithSlash : this.txtPath.Text.Trim();
+            var defaultPath = string.IsNullOrWhiteSpace(this.txtPath.Text.Trim()) ? AppConfig.BaseDirectoryWithSlash : this.txtPath.Text.Trim();
             var folder = new BetterFolderBrowser {Title = FolderNames.Mi, Multiselect = false, RootFolder = defaultPath};
             if (folder.ShowDialog() == DialogResult.OK)
             {

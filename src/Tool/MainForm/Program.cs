@@ -18,7 +18,7 @@ namespace Tool.MainForm
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // 授权状态：读程序目录下的两个授权库，再校验
-            AppSettings2.D6 = AppSettings2.BaseDirectory;
+            AppConfig.D6 = AppConfig.BaseDirectory;
             AppStateInitializer.Initialize();
             KeyLoader.All();
             LicenseGate.Validate();

@@ -249,7 +249,7 @@ namespace Tool.MainForm
             {
                 // Stopping only raises the flag. The button is disabled to block a second click,
                 // and the UI is finished in RunWorkerCompleted.
-                AppSettings2.E1 = true;
+                AppConfig.E1 = true;
                 btnDownload.Enabled = false;
             }
         }
@@ -504,7 +504,7 @@ namespace Tool.MainForm
         private void btnFoeld_Click(object sender, EventArgs e)
         {
             // The folder browser opens at the current path, or at D5 when the path is empty.
-            var path = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppSettings2.BaseDirectoryWithSlash : txtPath.Text.Trim();
+            var path = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppConfig.BaseDirectoryWithSlash : txtPath.Text.Trim();
 
             var fbd = new BetterFolderBrowser
             {

@@ -228,7 +228,7 @@ namespace Tool.MainForm
             }
             else
             {
-                AppSettings2.E1 = true;
+                AppConfig.E1 = true;
                 // This is disabled until RunWorkerCompleted so the stop request cannot be sent
                 // twice.
                 btnDownload.Enabled = false;
@@ -509,8 +509,8 @@ namespace Tool.MainForm
         /// <param name="e"></param>
         private void btnFoeld_Click(object sender, EventArgs e)
         {
-            // A blank path falls back to AppSettings2.BaseDirectoryWithSlash as the starting folder.
-            var oldDirPath = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppSettings2.BaseDirectoryWithSlash : txtPath.Text.Trim();
+            // A blank path falls back to AppConfig.BaseDirectoryWithSlash as the starting folder.
+            var oldDirPath = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppConfig.BaseDirectoryWithSlash : txtPath.Text.Trim();
             var fbd = new BetterFolderBrowser
             {
                 Title = FolderNames.Mi,

@@ -273,7 +273,7 @@ namespace Tool.MainForm
             {
                 // Stop only raises a shared flag that the worker has to notice; the button stays
                 // disabled, and the shown code never enables it again.
-                AppSettings2.E1 = true;
+                AppConfig.E1 = true;
                 btnDownload.Enabled = false;
             }
         }
@@ -520,7 +520,7 @@ namespace Tool.MainForm
         private void btnFoeld_Click(object sender, EventArgs e)
         {
             // Falls back to D5 when no path has been typed.
-            var currentFolder = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppSettings2.BaseDirectoryWithSlash : txtPath.Text.Trim();
+            var currentFolder = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppConfig.BaseDirectoryWithSlash : txtPath.Text.Trim();
             var fbd = new BetterFolderBrowser
             {
                 Title = Alerts.Yq,

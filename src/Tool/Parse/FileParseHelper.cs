@@ -178,9 +178,9 @@ namespace Tool.Parse
                         }
                     }
 
-                    // A regex-extracted value skips the AppSettings2.G4 prefix filter. Raw values that start
+                    // A regex-extracted value skips the AppConfig.G4 prefix filter. Raw values that start
                     // with any listed prefix are dropped.
-                    if (isRegexExtracted || !AppSettings2.G4.Exists(p => hrefValue.IsStartsWith(p)))
+                    if (isRegexExtracted || !AppConfig.G4.Exists(p => hrefValue.IsStartsWith(p)))
                     {
                         //拼接标准化,href默认 /a/b/c/d/  /d/a/b/c/ /d/a/b/c/ ./d/a/b/ ../d/a/b/  a/b/  ./a/b   ../a/b
                         //格式转换为   http(s)://ad.co/
@@ -194,11 +194,11 @@ namespace Tool.Parse
                                 // Exclusion runs before inclusion. A URL that contains any
                                 // excluded fragment is dropped, even if it also contains an
                                 // included one.
-                                if (useExclusion && AppSettings2.E5.Exists(p => toUrl.IsContain(p))) { continue; }
+                                if (useExclusion && AppConfig.E5.Exists(p => toUrl.IsContain(p))) { continue; }
 
                                 // An empty include list does not filter anything. Otherwise the
                                 // URL must contain at least one entry.
-                                if (userInclude && AppSettings2.A2.Count > 0 && !AppSettings2.A2.Exists(p => toUrl.IsContain(p))) { continue; }
+                                if (userInclude && AppConfig.A2.Count > 0 && !AppConfig.A2.Exists(p => toUrl.IsContain(p))) { continue; }
 
                                 haLists.Add(new HyperLinkItem()
                                 {
@@ -225,9 +225,9 @@ namespace Tool.Parse
         {
             SetBaseHref(ref param);
 
-            if (AppSettings2.B4 != null && AppSettings2.B4.Count > 0)
+            if (AppConfig.B4 != null && AppConfig.B4.Count > 0)
             {
-                foreach (TagSelector querySelector in AppSettings2.B4)
+                foreach (TagSelector querySelector in AppConfig.B4)
                 {
                     GetPictureUrlDetail(param, querySelector, ref dataModel);
                 }
@@ -235,7 +235,7 @@ namespace Tool.Parse
         }
         /// <summary>
         /// Adds one PictureItem for each image attribute that passes the regex. Inline base64 images and
-        /// URLs containing any AppSettings2.A3 fragment are not added.
+        /// URLs containing any AppConfig.A3 fragment are not added.
         /// </summary>
         private static void GetPictureUrlDetail(HtmlParseContext param, TagSelector querySelector, ref PageContent dataModel)
         {
@@ -291,9 +291,9 @@ namespace Tool.Parse
 
                         if (!string.IsNullOrWhiteSpace(toUrl))
                         {
-                            // AppSettings2.A3 is an exclusion list. When it is empty, every resolved URL is
+                            // AppConfig.A3 is an exclusion list. When it is empty, every resolved URL is
                             // kept.
-                            if (AppSettings2.A3.Count <= 0 || !AppSettings2.A3.Exists(p => toUrl.IsContain(p)))
+                            if (AppConfig.A3.Count <= 0 || !AppConfig.A3.Exists(p => toUrl.IsContain(p)))
                             {
                                 dataModel.A4.Add(new PictureItem()
                                 {
@@ -318,9 +318,9 @@ namespace Tool.Parse
         {
             SetBaseHref(ref param);
 
-            if (AppSettings2.B5 != null && AppSettings2.B5.Count > 0)
+            if (AppConfig.B5 != null && AppConfig.B5.Count > 0)
             {
-                foreach (TagSelector querySelector in AppSettings2.B5)
+                foreach (TagSelector querySelector in AppConfig.B5)
                 {
                     GetPictureUrlDetailSrcset(param, querySelector, ref dataModel);
                 }
@@ -365,7 +365,7 @@ namespace Tool.Parse
 
                                     if (!string.IsNullOrWhiteSpace(toUrl))
                                     {
-                                        if (AppSettings2.A3.Count <= 0 || !AppSettings2.A3.Exists(p => toUrl.IsContain(p)))
+                                        if (AppConfig.A3.Count <= 0 || !AppConfig.A3.Exists(p => toUrl.IsContain(p)))
                                         {
                                             dataModel.A4.Add(new PictureItem()
                                             {
@@ -578,8 +578,8 @@ namespace Tool.Parse
                         .FirstOrDefault(attr => attr.Name == Cx.En)) != null)
                     {
                         // IsPreFile is set when the Cx.En attribute contains any fragment from
-                        // AppSettings2.G7.
-                        if (AppSettings2.G7.Exists(p => expLinks.Value.IsContain(p)))
+                        // AppConfig.G7.
+                        if (AppConfig.G7.Exists(p => expLinks.Value.IsContain(p)))
                         {
                             isPrePart = true;
                         }

@@ -8,7 +8,7 @@ namespace Tool.Common
     /// <summary>
     /// 一次下载的运行设置
     /// </summary>
-    internal static class AppSettings2
+    internal static class AppConfig
     {
         /// <summary>
         /// 程序目录（不带末尾斜杠）
