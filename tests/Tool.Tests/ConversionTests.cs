@@ -83,7 +83,7 @@ namespace Tool.Tests
             try
             {
                 RuntimeState.AppConfig = new SpecialTagSet { H1 = 1, H2 = 3 };
-                var pv = new PanelSetting { Url = new List<string> { host + "index.html" }, Domain = "127.0.0.1", Depth = 3, Pn = 100, To = 10, Encoding = Eb.Si, DirPath = _root + "out" };
+                var pv = new PanelSetting { Url = new List<string> { host + "index.html" }, Domain = "127.0.0.1", Depth = 3, Pn = 100, To = 10, Encoding = SiteFiles.SameAsSite, DirPath = _root + "out" };
                 var setting = SiteCrawler.GetSetting(pv, SiteKind.Download);
                 ConcurrencyHandler.ApplySetting(setting);
                 Assert.True(Crawler.DownloadSite(setting.A1, null));

@@ -66,7 +66,7 @@ namespace Tool.Tests
 
         bool Crawl(HashSet<int> steps, Action<int> onStep = null)
         {
-            var pv = new PanelSetting { Url = new List<string> { _host + "/index.html" }, Domain = "127.0.0.1", Depth = 3, Pn = 100, To = 10, Encoding = Eb.Si, DirPath = Path.Combine(_root, "out") };
+            var pv = new PanelSetting { Url = new List<string> { _host + "/index.html" }, Domain = "127.0.0.1", Depth = 3, Pn = 100, To = 10, Encoding = SiteFiles.SameAsSite, DirPath = Path.Combine(_root, "out") };
             var setting = SiteCrawler.GetSetting(pv, SiteKind.Download);
             ConcurrencyHandler.ApplySetting(setting);
             try

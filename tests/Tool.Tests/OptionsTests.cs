@@ -77,7 +77,7 @@ namespace Tool.Tests
         {
             new SettingsDataAccess<SpecialTagSet>().Save(options);
             RuntimeState.AppConfig = new SettingsDataAccess<SpecialTagSet>().Get();
-            var pv = new PanelSetting { Url = new List<string> { _host + start }, Domain = "127.0.0.1", Depth = 3, Pn = 100, To = 10, Encoding = Eb.Si, DirPath = Path.Combine(_root, "out") };
+            var pv = new PanelSetting { Url = new List<string> { _host + start }, Domain = "127.0.0.1", Depth = 3, Pn = 100, To = 10, Encoding = SiteFiles.SameAsSite, DirPath = Path.Combine(_root, "out") };
             var setting = SiteCrawler.GetSetting(pv, SiteKind.Download);
             ConcurrencyHandler.ApplySetting(setting);
             try

@@ -47,7 +47,7 @@ namespace Tool.Common
         internal const string Xylem = @"^<!--\s*(\[if\b|<!\[endif\])";
         internal const string Outline = @"[\r\n]+";
         /// <summary>
-        /// 查找插入的关键词占位符：{#32位GUID#}（与 Du.Xd、Du.Se 拼出的一致）
+        /// 查找插入的关键词占位符：{#32位GUID#}（与 PlaceholderMarks.Start、PlaceholderMarks.End 拼出的一致）
         /// </summary>
         internal const string Ledger = @"\{#";
         internal const string Output = "[0-9a-f]{32}";

@@ -135,7 +135,7 @@ namespace Tool.DataAccess
     /// </summary>
     internal class FileDataAccess : LiteStore
     {
-        internal FileDataAccess() : base(SiteFile(Tool.Handler.Eb.Bg)) { }
+        internal FileDataAccess() : base(SiteFile(Tool.Handler.SiteFiles.FileDbName)) { }
     }
 
     /// <summary>
@@ -143,7 +143,7 @@ namespace Tool.DataAccess
     /// </summary>
     internal class DataRepository : LiteStore
     {
-        internal DataRepository() : base(SiteFile(Tool.Handler.Eb.Kh)) { }
+        internal DataRepository() : base(SiteFile(Tool.Handler.SiteFiles.DataDbName)) { }
     }
 
     /// <summary>

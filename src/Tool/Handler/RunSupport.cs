@@ -54,7 +54,7 @@ namespace Tool.Handler
                 return;
             }
 
-            foreach (var f in new[] { Eb.Bg, Eb.Kh })
+            foreach (var f in new[] { SiteFiles.FileDbName, SiteFiles.DataDbName })
             {
                 try
                 {

@@ -20,7 +20,7 @@ namespace Tool.Handler
 
 	internal class SiteCrawler
 	{
-		internal static readonly string Same = Eb.Si;
+		internal static readonly string Same = SiteFiles.SameAsSite;
 
 		private static readonly ErrorUrlRepository DaTemp = new ErrorUrlRepository();
 
@@ -53,15 +53,15 @@ namespace Tool.Handler
 
 			CommonUtil.CreateDirectory(AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir);
 
-			CommonUtil.CreateDirectory(AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Iq);
+			CommonUtil.CreateDirectory(AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + SiteFiles.LinkCacheDir);
 
 			FileHelper.DeleteFiles(new[]
 			{
-				AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Bg,
-				AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Kh,
+				AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + SiteFiles.FileDbName,
+				AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + SiteFiles.DataDbName,
 				// LiteDB 5 keeps unmerged writes beside each store; left behind, they bring the last run's records back
-				AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Bg.Replace(".db", "-log.db"),
-				AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Eb.Kh.Replace(".db", "-log.db")
+				AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + SiteFiles.FileDbName.Replace(".db", "-log.db"),
+				AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + SiteFiles.DataDbName.Replace(".db", "-log.db")
 			});
 
 			ReportProgress(report, i++);
@@ -84,7 +84,7 @@ namespace Tool.Handler
 
 			var detectEncoding = resp.GetResponseEncodingThenGuess();
 
-			var encodingType = CommonUtil.IsEqual(AppConfig.B1, Eb.Si) ? detectEncoding : AppConfig.B1;
+			var encodingType = CommonUtil.IsEqual(AppConfig.B1, SiteFiles.SameAsSite) ? detectEncoding : AppConfig.B1;
 
 			RuntimeState.RequestModel = new RequestSettings
 			{
@@ -151,7 +151,7 @@ namespace Tool.Handler
 				dots.Append(".");
 			}
 
-			CommonUtil.Msg(report, $"{Dg.Og}{dots}");
+			CommonUtil.Msg(report, $"{InitMessages.Initializing}{dots}");
 		}
 
 		private static void ConfigureReplacement(SpecialTagSet md)
@@ -207,7 +207,7 @@ namespace Tool.Handler
 			TextMasker.MaskConfig = new MaskSettings
 			{
 				A = true,
-				B = ha1.Select(p => new KeyValue { Key = p, Value = $"{Du.Xd}{Guid.NewGuid():N}{Du.Se}" }).ToList(),
+				B = ha1.Select(p => new KeyValue { Key = p, Value = $"{PlaceholderMarks.Start}{Guid.NewGuid():N}{PlaceholderMarks.End}" }).ToList(),
 				C = ha2,
 				D = md.D3,
 			};

@@ -99,28 +99,28 @@ namespace Tool.Handler
     /// <summary>
     /// 编码选项与每站临时目录下的文件
     /// </summary>
-    internal static class Eb
+    internal static class SiteFiles
     {
-        internal const string Si = "与原站一致";
+        internal const string SameAsSite = "与原站一致";
         /// <summary>超链接缓存目录（同 Messages2.Im）</summary>
-        internal const string Iq = Messages2.Im;
+        internal const string LinkCacheDir = Messages2.Im;
         /// <summary>每次下载重建的两个库：页面队列（FileDataAccess）与链接（DataRepository）</summary>
-        internal const string Bg = "/file.db";
-        internal const string Kh = "/data.db";
+        internal const string FileDbName = "/file.db";
+        internal const string DataDbName = "/data.db";
     }
 
-    internal static class Dg
+    internal static class InitMessages
     {
-        internal const string Og = "正在初始化";
+        internal const string Initializing = "正在初始化";
     }
 
     /// <summary>
     /// 查找插入的占位符前后缀
     /// </summary>
-    internal static class Du
+    internal static class PlaceholderMarks
     {
-        internal const string Xd = "{#";
-        internal const string Se = "#}";
+        internal const string Start = "{#";
+        internal const string End = "#}";
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ namespace Tool.MainForm
     {
         internal const string Hv = "开始下载";
         internal const string Qv = "停止下载";
-        internal const string Si = Tool.Handler.Eb.Si;
+        internal const string Si = Tool.Handler.SiteFiles.SameAsSite;
         /// <summary>未注册时固定的 深度|最多页面</summary>
         internal const string Nk = "3|500";
         internal const string Wp = "下载完成|保存位置：";
@@ -100,12 +100,12 @@ namespace Tool.MainForm
     /// <summary>
     /// 运行程序页与选项窗的文字
     /// </summary>
-    internal static class Tg
+    internal static class RunProgramTexts
     {
-        internal const string Ah = "运行程序不存在";
-        internal const string Ik = "选择运行程序";
-        internal const string Lo = "程序(*.exe;*.bat)|*.exe;*.bat";
-        internal const string Jc = "已恢复默认设置";
+        internal const string ProgramMissing = "运行程序不存在";
+        internal const string SelectProgram = "选择运行程序";
+        internal const string ProgramFilter = "程序(*.exe;*.bat)|*.exe;*.bat";
+        internal const string DefaultsRestored = "已恢复默认设置";
     }
 
     /// <summary>
@@ -148,7 +148,7 @@ namespace Tool.MainForm
     /// <summary>
     /// 网页批量下载的分批方案（与 PathConstants 同值）
     /// </summary>
-    internal static class Bt
+    internal static class BatchPlans
     {
         internal static readonly string Bat0 = PathConstants.FirstPath;
         internal static readonly string Bat1 = PathConstants.SecondPath;

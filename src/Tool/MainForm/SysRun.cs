@@ -29,7 +29,7 @@ namespace Tool.MainForm
             if (!i1.IsWhiteSpace() && !File.Exists(i1))
             {
                 // I1 stays unchanged on failure, and the box is returned for focusing.
-                return new ValidationResult(Tg.Ah) { InputTextBox = @this.tbxProg };
+                return new ValidationResult(RunProgramTexts.ProgramMissing) { InputTextBox = @this.tbxProg };
             }
             m.I1 = i1;
             return new ValidationResult();
@@ -50,7 +50,7 @@ namespace Tool.MainForm
         #region 按钮单击
         private void btnProg_Click(object sender, EventArgs e)
         {
-            tbxProg.Sel(Tg.Ik, Tg.Lo);
+            tbxProg.Sel(RunProgramTexts.SelectProgram, RunProgramTexts.ProgramFilter);
         }
         #endregion
 

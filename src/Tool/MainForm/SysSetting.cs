@@ -289,7 +289,7 @@ namespace Tool.MainForm
             // reports success.
             if (SettingsStore.Save(new SpecialTagSet()))
             {
-                Toast.MakeText(this, Tg.Jc, 500).ShowDialog();
+                Toast.MakeText(this, RunProgramTexts.DefaultsRestored, 500).ShowDialog();
                 Reload(false);
             }
         }

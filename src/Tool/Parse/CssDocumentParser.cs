@@ -109,7 +109,7 @@ namespace Tool.Parse
             {
                 // With nothing left to fetch, clearing Next ends the loop in GetCssLinkByDocument.
                 Next = false;
-                CommonUtil.Msg(report, Bk.Fa);
+                CommonUtil.Msg(report, CssProgressMessages.ParseDone);
                 return;
             }
 
@@ -175,7 +175,7 @@ namespace Tool.Parse
                     return restResponse;
                 }, isParseType, report, (model, isParse) =>
                 {
-                    CommonUtil.Msg(report, string.Format("{0}{1}/{2}：{3}", Bk.Im, number, linkUrls.Count, model.ObjectUrl.ToPathQuery()));
+                    CommonUtil.Msg(report, string.Format("{0}{1}/{2}：{3}", CssProgressMessages.Downloading, number, linkUrls.Count, model.ObjectUrl.ToPathQuery()));
                     number++;
                 }, isContent);
             });
@@ -203,7 +203,7 @@ namespace Tool.Parse
                         }
                     }
                 },
-                msg => { CommonUtil.Msg(report, Bk.Sf + msg); }, interval);
+                msg => { CommonUtil.Msg(report, CssProgressMessages.Parsing + msg); }, interval);
         }
 
         /// <summary>

@@ -398,17 +398,17 @@ namespace Tool.Parse
             SetBaseHref(ref param);
 
             //获取自定义
-            List<string> cssStyles = param.Doc.QuerySelectorAll(Cx.Ey).Select(p => p.InnerText).Where(p => !p.IsWhiteSpace()).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
+            List<string> cssStyles = param.Doc.QuerySelectorAll(HtmlNames.Style).Select(p => p.InnerText).Where(p => !p.IsWhiteSpace()).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
 
             cssDocUris.AddRange(cssStyles);
 
             //获取style连接
-            List<string> links = param.Doc.QuerySelectorAll("[" + Cx.Ey + "]").Select(p => p.Attributes.FirstOrDefault(g => g.Name == Cx.Ey)?.Value).Where(p => !p.IsWhiteSpace()).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
+            List<string> links = param.Doc.QuerySelectorAll("[" + HtmlNames.Style + "]").Select(p => p.Attributes.FirstOrDefault(g => g.Name == HtmlNames.Style)?.Value).Where(p => !p.IsWhiteSpace()).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
 
             cssDocUris.AddRange(links);
 
             //组合style文本块
-            string cssStyle = "." + Cx.Sb + "{" + string.Join(";", links) + "}";
+            string cssStyle = "." + HtmlNames.InlineStyleClass + "{" + string.Join(";", links) + "}";
 
             List<string> mixStyle = new();
             mixStyle.AddRange(cssStyles);
@@ -561,7 +561,7 @@ namespace Tool.Parse
         {
             SetBaseHref(ref param);
 
-            var nodes = param.Doc.QuerySelectorAll(Cx.Mv);
+            var nodes = param.Doc.QuerySelectorAll(HtmlNames.LinkTag);
 
             foreach (HtmlNode node in nodes)
             {
@@ -575,9 +575,9 @@ namespace Tool.Parse
                     Boolean isPrePart = false;
                     if ((expLinks = node
                         .Attributes
-                        .FirstOrDefault(attr => attr.Name == Cx.En)) != null)
+                        .FirstOrDefault(attr => attr.Name == HtmlNames.RelAttribute)) != null)
                     {
-                        // IsPreFile is set when the Cx.En attribute contains any fragment from
+                        // IsPreFile is set when the HtmlNames.RelAttribute attribute contains any fragment from
                         // AppConfig.G7.
                         if (AppConfig.G7.Exists(p => expLinks.Value.IsContain(p)))
                         {
@@ -657,7 +657,7 @@ namespace Tool.Parse
         {
             SetBaseHref(ref param);
 
-            var nodes = param.Doc.QuerySelectorAll(Cx.Md);
+            var nodes = param.Doc.QuerySelectorAll(HtmlNames.EmbedTag);
 
             foreach (HtmlNode node in nodes)
             {

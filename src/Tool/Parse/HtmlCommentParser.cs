@@ -42,7 +42,7 @@ namespace Tool.Parse
         }
 
         //注释中的script
-        private static readonly Regex RegexScript = new(Cx.Ip, ComparerOptions.IgnoreCaseSinglelineOptions);
+        private static readonly Regex RegexScript = new(HtmlNames.CommentScriptTag, ComparerOptions.IgnoreCaseSinglelineOptions);
 
         //注释中的script
         internal static List<string> GetCommentScriptSrc(string text)
@@ -78,7 +78,7 @@ namespace Tool.Parse
         }
 
         //注释中的link
-        private static readonly Regex RegexLink = new(Cx.Bm, ComparerOptions.IgnoreCaseSinglelineOptions);
+        private static readonly Regex RegexLink = new(HtmlNames.CommentLinkTag, ComparerOptions.IgnoreCaseSinglelineOptions);
 
         //注释中的link
         internal static List<string> GetCommentLinkHref(string text)

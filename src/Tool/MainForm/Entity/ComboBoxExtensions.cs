@@ -178,7 +178,7 @@ namespace Tool.MainForm.Entity
         }
 
         /// <summary>
-        /// Display text and value are the same Bt strings, so callers compare the selected value
+        /// Display text and value are the same BatchPlans strings, so callers compare the selected value
         /// against those constants.
         /// </summary>
         internal static void SetBat(this ComboBox cb)
@@ -186,9 +186,9 @@ namespace Tool.MainForm.Entity
 
             var dict = new Dictionary<string, string>
             {
-                {Bt.Bat0,Bt.Bat0 },
-                {Bt.Bat1,Bt.Bat1 },
-                {Bt.Bat2,Bt.Bat2 }
+                {BatchPlans.Bat0,BatchPlans.Bat0 },
+                {BatchPlans.Bat1,BatchPlans.Bat1 },
+                {BatchPlans.Bat2,BatchPlans.Bat2 }
             };
             Set(cb, dict, 0);
         }
@@ -229,7 +229,7 @@ namespace Tool.MainForm.Entity
         }
 
         /// <summary>
-        /// The first entry is Eu.Cx; the delays that follow cover 0 to 7 seconds.
+        /// The first entry is ComboBoxStrings.Cx; the delays that follow cover 0 to 7 seconds.
         /// </summary>
         internal static void SetPc(this ComboBox cb)
         {
