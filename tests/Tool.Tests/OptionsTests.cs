@@ -120,7 +120,7 @@ namespace Tool.Tests
                 var rep = d.UserControls.OfType<SysQryRep>().Single();
                 rep.InitData(rep, new SpecialTagSet { E1 = Path.Combine(_root, "none.txt") }, false);
                 var r = rep.SetValue(rep, new SpecialTagSet());
-                Assert.Equal(Hints.Pj, r.Msg);
+                Assert.Equal(Hints.FileMissing, r.Msg);
                 Assert.EndsWith("none.txt", r.InputTextBox.Text);
                 Click(d, "btnOk_Click");
                 Assert.Equal(txt, new SettingsDataAccess<SpecialTagSet>().Get().E1);

@@ -119,7 +119,7 @@ namespace Tool.Tests
             Field<TextBox>(panel, "txtPath").Text = dir;
             var start = Field<Button>(panel, "btnDownload");
             start.PerformClick();
-            Assert.Equal(StringLiterals.Qv, start.Text);
+            Assert.Equal(StringLiterals.StopDownload, start.Text);
             for (var until = DateTime.Now.AddSeconds(30); stop && Field<TextBox>(panel, "txtMsg").Text == "" && DateTime.Now < until;)
             {
                 Application.DoEvents();
@@ -193,7 +193,7 @@ namespace Tool.Tests
             timer.Start();
             typeof(Setting).GetMethod("btnCu_Click", flags).Invoke(panel, new object[] { null, EventArgs.Empty });
 
-            Assert.Equal(Alerts.Ao, Field<ComboBox>(panel, "cbSimulation").Text);
+            Assert.Equal(Alerts.CustomUserAgent, Field<ComboBox>(panel, "cbSimulation").Text);
             var setting = (DownloadSetting)typeof(Setting).GetMethod("GetSetting", flags).Invoke(panel, null);
             Assert.Equal(new[] { "sid=1", "UA/1" }, new[] { setting.A5, setting.A6 });
         }
@@ -217,7 +217,7 @@ namespace Tool.Tests
             Field<TextBox>(panel, "txtPath").Text = " ";
             var start = Field<Button>(panel, "btnDownload");
             start.PerformClick();
-            Assert.Equal(StringLiterals.Hv, start.Text);
+            Assert.Equal(StringLiterals.StartDownload, start.Text);
 
             // 下载开始后点“停止下载”：第一轮之后不再抓取，第二页不会写出
             panel = Forward<Setting>(0, Site + "slow.html");

@@ -60,7 +60,7 @@ namespace Tool.Handler
             }
             #endregion
 
-            CommonUtil.Msg(report, Messages2.On);
+            CommonUtil.Msg(report, Messages2.DownloadingPages);
             urls.ForEach(AddUrl);
 
             var batchSize = ConfigReader.GetBatchSize(AppConfig.G3);
@@ -113,7 +113,7 @@ namespace Tool.Handler
             var ds = allLists.Where(p => p.IsDown == false && (p.FileCustomType == 1 || p.FileCustomType == 4)).OrderBy(p => p.Depth).ThenBy(t => t.CreateDate).Take(batchSize).ToList();
             //不为子层级时，只取深度为1的资源
             if (AppConfig.TaskKind == SiteKind.ChildArchiveDownload) { ds = ds.Where(p => p.Depth == 1).ToList(); }
-            if (ds.Count == 0) { CommonUtil.Msg(report, Messages2.Ib); return false; }
+            if (ds.Count == 0) { CommonUtil.Msg(report, Messages2.PagesDownloaded); return false; }
             // Counted from the snapshot taken before this batch, so the progress total is previous
             // downloads plus this round's counter.
             var downTotal = allLists.Count(p => p.IsDown);//之前已下载总数
@@ -141,7 +141,7 @@ namespace Tool.Handler
                                 // 页面按自身编码解码，缓存为UTF-8（与样式表下载相同）
                                 try { res.Content = Encoding.GetEncoding(res.GetResponseEncodingThenGuess()).GetString(res.RawBytes); } catch (Exception e) { ErrorLog.Log(item.ObjectUrl, e); }
                                 res.RawBytes = Encoding.UTF8.GetBytes(res.Content);
-                                item.ContentType = AppConstants.Jg;
+                                item.ContentType = AppConstants.HtmlContentType;
                                 item.FileCustomType = 1;
                                 item.ResUrl = res.ResponseUri.ToString();
                                 //获取超链接
@@ -150,14 +150,14 @@ namespace Tool.Handler
                             break;
                         case FileTypeEnum.Image:
                             {
-                                item.ContentType = Constants.Rb;
+                                item.ContentType = Constants.ImageType;
                                 item.FileCustomType = 2;
                             }
                             break;
                         default:
                             {
-                                if (res.ContentType.IsContains(Constants.Ty) || res.ContentType.IsContains(Constants.Pq))
-                                { item.ContentType = Messages2.Kl; }
+                                if (res.ContentType.IsContains(Constants.OctetStream) || res.ContentType.IsContains(Constants.ForceDownload))
+                                { item.ContentType = Messages2.OctetStreamType; }
                                 else
                                 { item.ContentType = res.ContentType; }
 
@@ -185,7 +185,7 @@ namespace Tool.Handler
                 }
 
                 number++;
-                CommonUtil.Msg(report, $"{Messages2.Os}{downTotal + number}/{allLists.Count}：{model.ObjectUrl.ToPathQuery()}");
+                CommonUtil.Msg(report, $"{Messages2.Downloaded}{downTotal + number}/{allLists.Count}：{model.ObjectUrl.ToPathQuery()}");
 
             }, isContent);
 
@@ -200,7 +200,7 @@ namespace Tool.Handler
             //深度判断及筛选
             ProcessBatch(ds, allLists, report, taskMaxDepth, taskMaxNumber);
 
-            CommonUtil.Msg(report, Messages2.Nm + "\r\n");
+            CommonUtil.Msg(report, Messages2.RoundDone + "\r\n");
 
             return true;
         }
@@ -211,7 +211,7 @@ namespace Tool.Handler
         /// <param name="content"></param>
         internal static void GetPageHyperLink(ref FileRecord item, string content)
         {
-            string tempPath = AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Messages2.Im + item.TempFileName;
+            string tempPath = AppConfig.BaseDirectoryWithSlash + RuntimeState.TempSaveDir + Messages2.LinksDir + item.TempFileName;
 
             // Links are cached per TempFileName. A cached file is returned as stored, depths
             // included, and the page is not parsed again.
@@ -275,19 +275,19 @@ namespace Tool.Handler
                 return DaTemp.GetList<TempFileRecord>();
             });
 
-            CommonUtil.Msg(report, Messages2.Pk ?? "");
+            CommonUtil.Msg(report, Messages2.CollectingLinks ?? "");
             var allPageHyperLinks = new List<HyperLinkItem>();
             lists.ForEach(item =>
             {
                 allPageHyperLinks.AddRange(item.PageHyperLinks);
             });
 
-            CommonUtil.Msg(report, Messages2.Xf ?? "");
+            CommonUtil.Msg(report, Messages2.FilteringSiteLinks ?? "");
 
             //获取本域的超链接
             var domainLinks = allPageHyperLinks.GroupBy(p => new { PageHyperLinkToUrl = p.PageHyperLinkToUrl.ToLowerIfCaseInsensitive() }).Select(m => new { m.Key.PageHyperLinkToUrl, MinDepth = m.Min(p => p.Depth) }).Where(m => m.PageHyperLinkToUrl.IsDomainUrl()).ToList();
 
-            CommonUtil.Msg(report, Messages2.Ys ?? "");
+            CommonUtil.Msg(report, Messages2.FilteringNewLinks ?? "");
 
             //获取本域未入队的url
             var unqueuedLinks = domainLinks.GroupJoin(allLists, a => a.PageHyperLinkToUrl.ToLowerIfCaseInsensitive(), b => b.ObjectUrl.ToLowerIfCaseInsensitive(), (a, ts) => new { a, ts }).Where(a => !a.ts.Any()).Select(a => a.a).ToList();
@@ -297,7 +297,7 @@ namespace Tool.Handler
             //获取下载失败的url
             var errors = tasks.Result;
 
-            CommonUtil.Msg(report, Messages2.Gc ?? "");
+            CommonUtil.Msg(report, Messages2.DroppingFailedLinks ?? "");
 
             //组合未入队的url
             var s = unqueuedLinks.GroupJoin(errors, depth => depth.PageHyperLinkToUrl.ToLowerIfCaseInsensitive(), error => error.Url.ToLowerIfCaseInsensitive(), (depth, ts) => new { depth, ts }).Where(a => !a.ts.Any()).Select(a => a.depth).Select(p => new FileRecord()
@@ -331,19 +331,19 @@ namespace Tool.Handler
                     var ex = item.ObjectUrl.GetUrlExtension();
                     if (ex.IsHtml())
                     {
-                        item.ContentType = Messages2.Li;
+                        item.ContentType = Messages2.HtmlType;
                         item.FileCustomType = 1;
                         item.FileExtensionName = FileExtensions.Uk;
                     }
                     else if (ex.IsPicture())
                     {
-                        item.ContentType = Constants.Rb;
+                        item.ContentType = Constants.ImageType;
                         item.FileCustomType = 2;
                         item.FileExtensionName = ImageExtensions.Ey;
                     }
                     else if (item.ObjectUrl.IsFileByExtensionName())
                     {
-                        item.ContentType = Messages2.Kl;
+                        item.ContentType = Messages2.OctetStreamType;
                         item.FileCustomType = 3;
                         item.FileExtensionName = "";
                     }
@@ -357,14 +357,14 @@ namespace Tool.Handler
             }
 
 
-            CommonUtil.Msg(report, StepMessages.Hw ?? "");
+            CommonUtil.Msg(report, StepMessages.CountingQueue ?? "");
             //查询出入库数量
             var add = SelectBatchToSave(allLists, maxDepth, maxPages, s);
 
             Da.InsertBulk(ExcludeFilter.RemoveExcluded(add));
 
             //清除超链
-            CommonUtil.Msg(report, StepMessages.Lh ?? "");
+            CommonUtil.Msg(report, StepMessages.ClearingLinks ?? "");
             lists.ForEach(item =>
             {
                 item.PageHyperLinks = null;
@@ -375,11 +375,11 @@ namespace Tool.Handler
 
 
             #region 记录已下载数据
-            CommonUtil.Msg(report, StepMessages.Pc ?? "");
+            CommonUtil.Msg(report, StepMessages.RecordingDownloads ?? "");
             tasks2.Wait();
 
             var temps = tasks2.Result;
-            CommonUtil.Msg(report, StepMessages.Ea ?? "");
+            CommonUtil.Msg(report, StepMessages.SavingRecords ?? "");
             // Successful downloads are recorded once per URL. Records already in the store, or
             // failed by status code, are skipped.
             var alist = lists.Where(p => !AppConfig.FailureStatusCodes.Contains(p.HttpStatusCode) && !temps.Exists(g => g.Url.IsEqual(p.ObjectUrl))).Select(m => new TempFileRecord()
@@ -398,7 +398,7 @@ namespace Tool.Handler
             //已下载文件入库
             DaTemp.InsertBulk(alist.ToList());
 
-            CommonUtil.Msg(report, StepMessages.Oj ?? "");
+            CommonUtil.Msg(report, StepMessages.SavingFailures ?? "");
 
             // Failures are recorded once per URL, checked against the error list read at the start
             // of this step.

@@ -16,7 +16,7 @@ namespace Tool.Handler
 
         internal static void GetAllLinks(Action<StatusMessage> report)
         {
-            CommonUtil.Msg(report, Messages.Ia);
+            CommonUtil.Msg(report, Messages.AnalysingLinks);
             // Pages already recorded in PageRecord were handled by an earlier run, so their GUIDs
             // are collected to exclude their files below.
             var validGuidList = DaUrl.GetList<PageRecord>().Select(p => p.PageGuid).Distinct()
@@ -177,7 +177,7 @@ namespace Tool.Handler
                 // The page is marked done only after all its inserts. A page that throws earlier
                 // gets no PageRecord and is picked up again on the next run.
                 DaUrl.Add(new PageRecord { _id = obj._id, PageGuid = obj.PageGuid });
-            }), msg => { CommonUtil.Msg(report, Messages.Sm + " " + msg); }, batchSize);
+            }), msg => { CommonUtil.Msg(report, Messages.AnalysingPage + " " + msg); }, batchSize);
             // The stored GUIDs are snapshotted before stylesheet parsing, so links the parser adds
             // can be filtered against the items already stored.
             var allLinks = DaUrl.GetList<LinkItem>();

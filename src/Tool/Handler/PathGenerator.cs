@@ -82,7 +82,7 @@ namespace Tool.Handler
                 }
                 ).ToList();
 
-            CommonUtil.Msg(report, Messages.Pa);
+            CommonUtil.Msg(report, Messages.PagePathsDone);
             // 将首页文件名设为默认首页文件名
             if (AppConfig.TaskKind == SiteKind.DownloadKeepNameAndReplace || AppConfig.TaskKind == SiteKind.Download || AppConfig.TaskKind == SiteKind.Downloadkqi)
             {
@@ -122,7 +122,7 @@ namespace Tool.Handler
             var items_css = items.Where(p => p.ContentType.IsContains("text/css")).ToList();
             GeneratePathName(ref items_css, GeneratePathNameCore.Css, ResourceType.Css, p => p.FileName + Tool.Common.ImageExtensions.Uy, report);
 
-            CommonUtil.Msg(report, Messages.Gf);
+            CommonUtil.Msg(report, Messages.CssPathsDone);
             DaUrl.Upserts(items_css);
         }
 
@@ -143,7 +143,7 @@ namespace Tool.Handler
 
             GeneratePathName(ref items, GeneratePathNameCore.Script, ResourceType.Script, p => p.FileName + Tool.Common.ImageExtensions.Nq, report);
 
-            CommonUtil.Msg(report, Messages.Wv);
+            CommonUtil.Msg(report, Messages.ScriptPathsDone);
             DaUrl.Truncate<LinkUrlTagRecord>();
             DaUrl.InsertBulk(items);
         }
@@ -175,7 +175,7 @@ namespace Tool.Handler
                 GenerateImgPath(ref items);
             }
 
-            CommonUtil.Msg(report, Messages.Ww);
+            CommonUtil.Msg(report, Messages.PicturePathsDone);
             DaUrl.Truncate<PictureModel>();
             DaUrl.InsertBulk(items);
         }
@@ -205,7 +205,7 @@ namespace Tool.Handler
                 GenerateImgPath(ref items);
             }
 
-            CommonUtil.Msg(report, Messages.Jb);
+            CommonUtil.Msg(report, Messages.BgImgPathsDone);
             DaUrl.Truncate<BgImgModel>();
             DaUrl.InsertBulk(items);
         }
@@ -231,7 +231,7 @@ namespace Tool.Handler
                 else return p.FileName ?? "";
             }, report);
 
-            CommonUtil.Msg(report, Messages.Ry);
+            CommonUtil.Msg(report, Messages.FontPathsDone);
             DaUrl.Truncate<FontModel>();
             DaUrl.InsertBulk(items);
         }
@@ -255,7 +255,7 @@ namespace Tool.Handler
                 else return p.FileName + Tool.Common.ImageExtensions.Ce;
             }, report);
 
-            CommonUtil.Msg(report, Messages.Qj);
+            CommonUtil.Msg(report, Messages.FlashPathsDone);
             DaUrl.Truncate<FlashModel>();
             DaUrl.InsertBulk(items);
         }
@@ -280,7 +280,7 @@ namespace Tool.Handler
                 GenerateImgPath(ref items);
             }
 
-            CommonUtil.Msg(report, Messages.Dk);
+            CommonUtil.Msg(report, Messages.FilePathsDone);
             DaUrl.Upserts(items);
         }
 
@@ -316,7 +316,7 @@ namespace Tool.Handler
             // Batches of 2000 rows only pace the progress messages; the work inside a batch is the
             // same as without batching.
             var batchSize = 2000;
-            CommonUtil.Msg(report, Constants.Xw + typeEnumName + Constants.Ec);
+            CommonUtil.Msg(report, Constants.StartGenerating + typeEnumName + Constants.PathWord);
 
             // 对相同文件，写入临时路径与文件名
             urls.Join(
@@ -341,7 +341,7 @@ namespace Tool.Handler
 
             urls.ForBatch(batchSize, (rs, start, end) =>
             {
-                CommonUtil.Msg(report, Messages.Ja + typeEnumName + ImageExtensions.Rd + ": " + start + "-" + end + "/" + total);
+                CommonUtil.Msg(report, Messages.ComputingMd5 + typeEnumName + ImageExtensions.Rd + ": " + start + "-" + end + "/" + total);
 
                 // 重组 Md5、文件与文件路径
                 foreach (var item in rs)

@@ -52,7 +52,7 @@ namespace Tool.Handler
         {
             internal static void Script(Action<StatusMessage> report, int pageSize)
             {
-                CommonUtil.Msg(report, Constants.Vx + AppConstants.Fl);
+                CommonUtil.Msg(report, Constants.StartFetching + AppConstants.ScriptName);
                 var dbList = _da.GetList<ScriptItem>();
                 // ToDict keys on the URL, so each URL appears only once and keeps the PageUrl of
                 // the entry that wins. Each run gets fresh Guids and CreateDate values, so these
@@ -64,14 +64,14 @@ namespace Tool.Handler
                     PageUrl = p.Value.PageUrl,
                     CreateDate = DateTime.Now
                 }).ToList();
-                CommonUtil.Msg(report, Constants.Aa + AppConstants.Fl);
+                CommonUtil.Msg(report, Constants.StartDownloading + AppConstants.ScriptName);
                 Down.Start(repeat, ResourceType.Script, report, pageSize);
             }
 
             internal static void Picture(Action<StatusMessage> report, int pageSize)
             {
 
-                CommonUtil.Msg(report, Constants.Vx + AppConstants.Pa);
+                CommonUtil.Msg(report, Constants.StartFetching + AppConstants.PictureName);
                 var dbList = _da.GetList<PictureItem>();
                 var repeat = dbList.ToDict(p => p.PictureUrl, p => p, true, UrlComparers.ScPic).Select(p => new PictureModel()
                 {
@@ -80,13 +80,13 @@ namespace Tool.Handler
                     PageUrl = p.Value.PageUrl,
                     CreateDate = DateTime.Now
                 }).ToList();
-                CommonUtil.Msg(report, Constants.Aa + AppConstants.Pa);
+                CommonUtil.Msg(report, Constants.StartDownloading + AppConstants.PictureName);
                 Down.Start(repeat, ResourceType.Picture, report, pageSize);
             }
 
             internal static void BgImg(Action<StatusMessage> report, int pageSize)
             {
-                CommonUtil.Msg(report, Constants.Vx + AppConstants.Rx);
+                CommonUtil.Msg(report, Constants.StartFetching + AppConstants.BgImgName);
                 var dbList = _da.GetList<BgImgItem>();
                 var repeat = dbList.ToDict(p => p.BgImgUrl, p => p, true, UrlComparers.ScBgImg).Select(p => new BgImgModel()
                 {
@@ -95,13 +95,13 @@ namespace Tool.Handler
                     PageUrl = p.Value.PageUrl,
                     CreateDate = DateTime.Now
                 }).ToList();
-                CommonUtil.Msg(report, Constants.Aa + AppConstants.Rx);
+                CommonUtil.Msg(report, Constants.StartDownloading + AppConstants.BgImgName);
                 Down.Start(repeat, ResourceType.BgImg, report, pageSize);
             }
 
             internal static void Font(Action<StatusMessage> report, int pageSize)
             {
-                CommonUtil.Msg(report, Constants.Vx + AppConstants.Yh);
+                CommonUtil.Msg(report, Constants.StartFetching + AppConstants.FontName);
                 var dbList = _da.GetList<FontItem>();
                 var repeat = dbList.ToDict(p => p.FontUrl, p => p, true, UrlComparers.ScFont).Select(p => new FontModel()
                 {
@@ -110,13 +110,13 @@ namespace Tool.Handler
                     PageUrl = p.Value.PageUrl,
                     CreateDate = DateTime.Now
                 }).ToList();
-                CommonUtil.Msg(report, Constants.Aa + AppConstants.Yh);
+                CommonUtil.Msg(report, Constants.StartDownloading + AppConstants.FontName);
                 Down.Start(repeat, ResourceType.Font, report, pageSize);
             }
 
             internal static void Flash(Action<StatusMessage> report, int pageSize)
             {
-                CommonUtil.Msg(report, Constants.Vx + AppConstants.Ed);
+                CommonUtil.Msg(report, Constants.StartFetching + AppConstants.FlashName);
                 var dbList = _da.GetList<FlashItem>();
                 var repeat = dbList.ToDict(p => p.FlashUrl, p => p, true, UrlComparers.ScFlash).Select(p => new FlashModel()
                 {
@@ -125,17 +125,17 @@ namespace Tool.Handler
                     PageUrl = p.Value.PageUrl,
                     CreateDate = DateTime.Now
                 }).ToList();
-                CommonUtil.Msg(report, Constants.Aa + AppConstants.Ed);
+                CommonUtil.Msg(report, Constants.StartDownloading + AppConstants.FlashName);
                 Down.Start(repeat, ResourceType.Flash, report, pageSize);
             }
 
             internal static void File(Action<StatusMessage> report, int pageSize)
             {
-                CommonUtil.Msg(report, Constants.Vx + AppConstants.Ar);
+                CommonUtil.Msg(report, Constants.StartFetching + AppConstants.FileName);
                 // Files are passed as stored, with no merging of duplicates, so any IsDown flags
                 // already stored decide what gets skipped.
                 var dbList = _da.GetList<FileModel>();
-                CommonUtil.Msg(report, Constants.Aa + AppConstants.Ar);
+                CommonUtil.Msg(report, Constants.StartDownloading + AppConstants.FileName);
                 Down.Start(dbList, ResourceType.File, report, pageSize);
             }
         }
@@ -195,7 +195,7 @@ namespace Tool.Handler
                     number++;
                     // Example: with 40 of 100 done and the third report of this batch, this shows
                     // 43/100 and the URL's path and query.
-                    CommonUtil.Msg(report, $"{Messages.Xn}{downTotal + number}/{total}：{CommonUtil.ToPathQuery(model.ObjectUrl)}");
+                    CommonUtil.Msg(report, $"{Messages.Downloading}{downTotal + number}/{total}：{CommonUtil.ToPathQuery(model.ObjectUrl)}");
                 }, isContent);
             }
         }

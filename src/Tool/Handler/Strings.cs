@@ -5,18 +5,18 @@ namespace Tool.Handler
     /// </summary>
     internal static class Messages
     {
-        internal const string Ia = "开始分析页面链接";
-        internal const string Sm = "分析页面";
-        internal const string Pa = "页面路径已生成";
-        internal const string Gf = "样式路径已生成";
-        internal const string Wv = "脚本路径已生成";
-        internal const string Ww = "图片路径已生成";
-        internal const string Jb = "背景图片路径已生成";
-        internal const string Ry = "字体路径已生成";
-        internal const string Qj = "Flash路径已生成";
-        internal const string Dk = "文件路径已生成";
-        internal const string Ja = "计算MD5 ";
-        internal const string Xn = "下载中：";
+        internal const string AnalysingLinks = "开始分析页面链接";
+        internal const string AnalysingPage = "分析页面";
+        internal const string PagePathsDone = "页面路径已生成";
+        internal const string CssPathsDone = "样式路径已生成";
+        internal const string ScriptPathsDone = "脚本路径已生成";
+        internal const string PicturePathsDone = "图片路径已生成";
+        internal const string BgImgPathsDone = "背景图片路径已生成";
+        internal const string FontPathsDone = "字体路径已生成";
+        internal const string FlashPathsDone = "Flash路径已生成";
+        internal const string FilePathsDone = "文件路径已生成";
+        internal const string ComputingMd5 = "计算MD5 ";
+        internal const string Downloading = "下载中：";
     }
 
     /// <summary>
@@ -24,20 +24,20 @@ namespace Tool.Handler
     /// </summary>
     internal static class Messages2
     {
-        internal const string On = "开始下载页面";
-        internal const string Ib = "页面下载完成";
-        internal const string Os = "已下载：";
-        internal const string Nm = "本轮下载完成";
+        internal const string DownloadingPages = "开始下载页面";
+        internal const string PagesDownloaded = "页面下载完成";
+        internal const string Downloaded = "已下载：";
+        internal const string RoundDone = "本轮下载完成";
         /// <summary>页面超链接缓存的子目录</summary>
-        internal const string Im = "/links/";
+        internal const string LinksDir = "/links/";
         /// <summary>附件的 ContentType</summary>
-        internal const string Kl = "application/octet-stream";
+        internal const string OctetStreamType = "application/octet-stream";
         /// <summary>按扩展名判断为页面的 ContentType</summary>
-        internal const string Li = "text/html";
-        internal const string Pk = "汇总超链接";
-        internal const string Xf = "筛选本域链接";
-        internal const string Ys = "筛选未入队链接";
-        internal const string Gc = "排除下载失败的链接";
+        internal const string HtmlType = "text/html";
+        internal const string CollectingLinks = "汇总超链接";
+        internal const string FilteringSiteLinks = "筛选本域链接";
+        internal const string FilteringNewLinks = "筛选未入队链接";
+        internal const string DroppingFailedLinks = "排除下载失败的链接";
     }
 
     /// <summary>
@@ -45,11 +45,11 @@ namespace Tool.Handler
     /// </summary>
     internal static class StepMessages
     {
-        internal const string Hw = "计算入队数量";
-        internal const string Lh = "清除超链接";
-        internal const string Pc = "记录已下载数据";
-        internal const string Ea = "保存下载记录";
-        internal const string Oj = "保存失败记录";
+        internal const string CountingQueue = "计算入队数量";
+        internal const string ClearingLinks = "清除超链接";
+        internal const string RecordingDownloads = "记录已下载数据";
+        internal const string SavingRecords = "保存下载记录";
+        internal const string SavingFailures = "保存失败记录";
     }
 
     /// <summary>
@@ -57,10 +57,10 @@ namespace Tool.Handler
     /// </summary>
     internal static class Constants
     {
-        internal const string Vx = "开始获取";
-        internal const string Aa = "开始下载";
-        internal const string Xw = "开始生成";
-        internal const string Ec = "路径";
+        internal const string StartFetching = "开始获取";
+        internal const string StartDownloading = "开始下载";
+        internal const string StartGenerating = "开始生成";
+        internal const string PathWord = "路径";
         /// <summary>图片宽高、大小的下限</summary>
         internal const string Ql = "0";
         /// <summary>图片宽高的上限（px）</summary>
@@ -71,10 +71,10 @@ namespace Tool.Handler
         internal const string Xr = "300";
         internal const string Yc = "250";
         /// <summary>图片的 ContentType</summary>
-        internal const string Rb = "image";
+        internal const string ImageType = "image";
         /// <summary>按附件处理的 ContentType 片段</summary>
-        internal const string Ty = "octet-stream";
-        internal const string Pq = "force-download";
+        internal const string OctetStream = "octet-stream";
+        internal const string ForceDownload = "force-download";
     }
 
     /// <summary>
@@ -83,17 +83,17 @@ namespace Tool.Handler
     internal static class AppConstants
     {
         /// <summary>页面的 ContentType（须含 text/html）</summary>
-        internal const string Jg = "text/html";
+        internal const string HtmlContentType = "text/html";
         /// <summary>预加载链接的选择器与属性</summary>
-        internal const string Lp = "link[rel]";
-        internal const string Qj = "rel";
-        internal const string Ug = "生成";
-        internal const string Fl = "脚本";
-        internal const string Pa = "图片";
-        internal const string Rx = "背景图片";
-        internal const string Yh = "字体";
-        internal const string Ed = "Flash";
-        internal const string Ar = "文件";
+        internal const string PreloadLinkSelector = "link[rel]";
+        internal const string RelAttribute = "rel";
+        internal const string Generating = "生成";
+        internal const string ScriptName = "脚本";
+        internal const string PictureName = "图片";
+        internal const string BgImgName = "背景图片";
+        internal const string FontName = "字体";
+        internal const string FlashName = "Flash";
+        internal const string FileName = "文件";
     }
 
     /// <summary>
@@ -102,8 +102,8 @@ namespace Tool.Handler
     internal static class SiteFiles
     {
         internal const string SameAsSite = "与原站一致";
-        /// <summary>超链接缓存目录（同 Messages2.Im）</summary>
-        internal const string LinkCacheDir = Messages2.Im;
+        /// <summary>超链接缓存目录（同 Messages2.LinksDir）</summary>
+        internal const string LinkCacheDir = Messages2.LinksDir;
         /// <summary>每次下载重建的两个库：页面队列（FileDataAccess）与链接（DataRepository）</summary>
         internal const string FileDbName = "/file.db";
         internal const string DataDbName = "/data.db";

@@ -196,7 +196,7 @@ namespace Tool.Handler
             {
                 // Progress messages are prefixed with the resource type name so the report shows
                 // which batch produced them.
-                report.Msg($"{AppConstants.Ug}{name}: {msg}");
+                report.Msg($"{AppConstants.Generating}{name}: {msg}");
             }, batchSize);
         }
 
@@ -498,12 +498,12 @@ namespace Tool.Handler
 
             private static void DeletePreLink(ref HtmlDocument doc)
             {
-                foreach (var item in doc.QuerySelectorAll(AppConstants.Lp)
+                foreach (var item in doc.QuerySelectorAll(AppConstants.PreloadLinkSelector)
                     .ToList())
                 {
-                    // Each matched element must carry the AppConstants.Qj attribute. If it is
+                    // Each matched element must carry the AppConstants.RelAttribute attribute. If it is
                     // missing, the Value access throws and the exception is not caught.
-                    if (AppConfig.G7.Exists(val => item.Attributes[AppConstants.Qj].Value.IsContain(val)))
+                    if (AppConfig.G7.Exists(val => item.Attributes[AppConstants.RelAttribute].Value.IsContain(val)))
                     {
                         item.Remove();
                     }

@@ -41,7 +41,7 @@ namespace Tool.MainForm
             ComboBoxExtensions.SetPc(this.cbPc);
             ComboBoxExtensions.SetBat(this.cbxBatch);
             ControlBinder.AllowDigitsOnly(new BoundControls { C = this.cbCds, D = this.cbSt, E = this.cbEncoding, F = this.cbTo, G = this.cbToOutSite, H = this.cbIsDownFile });
-            LoadSetting(SharedConfig.Va);
+            LoadSetting(SharedConfig.PageBatchKey);
             // With a license, the decoded token must name this machine and must end after the
             // stored ticks. Otherwise the constructor logs and returns.
             if (AppState.A19)
@@ -112,11 +112,11 @@ namespace Tool.MainForm
             var path = this.txtPath.Text.Trim();
             if (path.IsWhiteSpace())
             {
-                Toast.MakeText(this.ParentForm, Alerts.Is, 1000).ShowDialog();
+                Toast.MakeText(this.ParentForm, Alerts.ChooseSaveDir, 1000).ShowDialog();
                 this.txtPath.Focus();
                 return;
             }
-            // A missing folder is created here; if that fails, Ph is shown and nothing starts.
+            // A missing folder is created here; if that fails, Alerts.SaveDirNotCreated is shown and nothing starts.
             if (!Directory.Exists(path))
             {
                 try
@@ -125,7 +125,7 @@ namespace Tool.MainForm
                 }
                 catch (Exception)
                 {
-                    Toast.MakeText(this.ParentForm, Alerts.Ph, 1000).ShowDialog();
+                    Toast.MakeText(this.ParentForm, Alerts.SaveDirNotCreated, 1000).ShowDialog();
                     this.txtPath.Focus();
                     return;
                 }
@@ -133,13 +133,13 @@ namespace Tool.MainForm
             }
             // The button text holds the run state: Hv means idle, so a click starts a run. Any
             // other text means a run is active, so the click sets E1 and disables the button.
-            if (this.btnDownload.Text == StringLiterals.Hv)
+            if (this.btnDownload.Text == StringLiterals.StartDownload)
             {
                 try
                 {
                     // GetEncoding throws for a name it doesn't know, which rejects the run. Si is
                     // the one value exempt from this check.
-                    if (cbEncoding.Text != StringLiterals.Si) Encoding.GetEncoding(cbEncoding.Text);
+                    if (cbEncoding.Text != StringLiterals.SameAsSite) Encoding.GetEncoding(cbEncoding.Text);
                 }
                 catch (Exception)
                 {
@@ -148,14 +148,14 @@ namespace Tool.MainForm
                 }
                 try
                 {
-                    // The timeout must parse as an int. Otherwise it is reset to Xr and the run is
+                    // The timeout must parse as an int. Otherwise it is reset to SharedConfig.DefaultTimeout and the run is
                     // not started.
                     int.Parse(cbTo.Text);
                 }
 
                 catch (Exception)
                 {
-                    cbTo.Text = SharedConfig.Xr;
+                    cbTo.Text = SharedConfig.DefaultTimeout;
                     cbTo.Focus();
                     return;
                 }
@@ -166,7 +166,7 @@ namespace Tool.MainForm
                 GlobalValues.A13 = setting.A9;
                 GlobalValues.A14 = setting.A11;
                 Bgw.RunWorkerAsync(setting);
-                btnDownload.Text = StringLiterals.Qv;
+                btnDownload.Text = StringLiterals.StopDownload;
                 btnDownload.Font = new Font(FontFamily.GenericSansSerif, 10.5f);
                 // Going back is blocked while the worker runs and allowed again on completion.
                 bntBack.Enabled = false;
@@ -196,7 +196,7 @@ namespace Tool.MainForm
                     ConcurrencyHandler.ApplySetting(setting);
 
                     // Each batch adds exactly one Res record, whether it succeeds, fails or
-                    // throws. An exception is recorded with Bd and swallowed, so later batches
+                    // throws. An exception is recorded with Hints.DownloadError and swallowed, so later batches
                     // still run.
                     try
                     {
@@ -207,12 +207,12 @@ namespace Tool.MainForm
                         }
                         else
                         {
-                            DaRes.Add(new Res{SiteUrls = split[i].Bu, Dir = null, IsSuccess = false, Reason = Hints.Vg, CreateDate = DateTime.Now});
+                            DaRes.Add(new Res{SiteUrls = split[i].Bu, Dir = null, IsSuccess = false, Reason = Hints.DownloadFailed, CreateDate = DateTime.Now});
                         }
                     }
                     catch (Exception)
                     {
-                        DaRes.Add(new Res{SiteUrls = split[i].Bu, Dir = null, IsSuccess = false, Reason = Hints.Bd, CreateDate = DateTime.Now});
+                        DaRes.Add(new Res{SiteUrls = split[i].Bu, Dir = null, IsSuccess = false, Reason = Hints.DownloadError, CreateDate = DateTime.Now});
                     }
                 
                     // Overall progress is computed from batches done and batch count, then
@@ -268,7 +268,7 @@ namespace Tool.MainForm
             // Results are read and removed in one call, so each run summarises only its own
             // records, oldest first.
             var resList = DaRes.GetListAndDelete().OrderBy(p => p.CreateDate).ToList();
-            this.txtMsg.Text = ReportUtils.ShowResultMessage(Hints.Dr, resList);
+            this.txtMsg.Text = ReportUtils.ShowResultMessage(Hints.PageBatchResult, resList);
             Cleanup.AfterRun();
 
         }
@@ -287,15 +287,15 @@ namespace Tool.MainForm
             var pc = this.cbPc.Text.Trim();
             var fpc = false;
             var fpcSec = 0;
-            // Any choice other than Cx turns the strategy on and takes its seconds from the text.
-            if (pc != ComboBoxStrings.Cx)
+            // Any choice other than ComboBoxStrings.Concurrent turns the strategy on and takes its seconds from the text.
+            if (pc != ComboBoxStrings.Concurrent)
             {
                 fpc = true;
                 try
                 {
-                    // The digits found by Qb are seconds; FpcSec stores milliseconds, so 3 becomes
+                    // The digits found by ComboBoxStrings.SecondsPattern are seconds; FpcSec stores milliseconds, so 3 becomes
                     // 3000. A parse error is logged and rethrown, which aborts the click.
-                    fpcSec = new Regex(ComboBoxStrings.Qb).Match(pc).Value.ToInt();
+                    fpcSec = new Regex(ComboBoxStrings.SecondsPattern).Match(pc).Value.ToInt();
                 }
                 catch (Exception ex)
                 {
@@ -321,7 +321,7 @@ namespace Tool.MainForm
                 DirPath = this.txtPath.Text
             };
             // Saving happens on every start, so the next page load restores these values.
-            SettingStore.Save(set, SharedConfig.Va);
+            SettingStore.Save(set, SharedConfig.PageBatchKey);
             return SiteCrawler.GetSetting(set, SiteKind.Batch);
         }
         private void cbSimulation_SelectedIndexChanged_1(object sender, EventArgs e)
@@ -337,21 +337,21 @@ namespace Tool.MainForm
 
         private void tbCookie_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Gl);
+            ToolTips.Object.Show(sender, SharedConfig.CookieTip);
         }
 
         private void cbSimulation_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Jm);
+            ToolTips.Object.Show(sender, SharedConfig.BrowserTip);
         }
         private void tbUserAgent_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.En);
+            ToolTips.Object.Show(sender, SharedConfig.UserAgentTip);
         }
 
         private void cbEncoding_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Ik);
+            ToolTips.Object.Show(sender, SharedConfig.EncodingTip);
         }
 
         private void tbUrl_MouseHover(object sender, EventArgs e)
@@ -365,42 +365,42 @@ namespace Tool.MainForm
 
         private void cbTo_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Bm);
+            ToolTips.Object.Show(sender, ComboBoxStrings.TimeoutTip);
         }
 
         private void cbIsDownFile_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Ha);
+            ToolTips.Object.Show(sender, ComboBoxStrings.AttachmentsTip);
         }
 
         private void cbToOutSite_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Up + "\r\n"+ ComboBoxStrings.Lx);
+            ToolTips.Object.Show(sender, ComboBoxStrings.KeepOutsideLinksTip + "\r\n"+ ComboBoxStrings.DropOutsideLinksTip);
         }
 
         private void cbCds_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Lw);
+            ToolTips.Object.Show(sender, ComboBoxStrings.PageStructureTip);
         }
 
         private void cbxBatch_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, string.Join("\r\n", FolderNames.Eh.Split('|')));
+            ToolTips.Object.Show(sender, string.Join("\r\n", FolderNames.BatchPlanTip.Split('|')));
         }
 
         private void cbxIndex_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, FolderNames.Uf);
+            ToolTips.Object.Show(sender, FolderNames.HomePageNameTip);
         }
 
         private void cbSt_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, string.Join("\r\n", ComboBoxStrings.Or.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)));
+            ToolTips.Object.Show(sender, string.Join("\r\n", ComboBoxStrings.FileStructureTip.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)));
         }
 
         private void cbPc_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Je);
+            ToolTips.Object.Show(sender, ComboBoxStrings.StrategyTip);
         }
 
         private void btnCu_Click(object sender, EventArgs e)
@@ -415,7 +415,7 @@ namespace Tool.MainForm
             {
                 // After browsing, the mode switches to Uc and the captured cookie and user agent
                 // fill the boxes.
-                this.cbSimulation.Text = FolderNames.Uc;
+                this.cbSimulation.Text = FolderNames.CustomUserAgent;
                 tbCookie.Text = cookie;
                 this.tbUserAgent.Text = ua;
             }
@@ -425,7 +425,7 @@ namespace Tool.MainForm
         {
             // An empty path box falls back to D5 as the starting folder.
             var defaultPath = string.IsNullOrWhiteSpace(this.txtPath.Text.Trim()) ? AppConfig.BaseDirectoryWithSlash : this.txtPath.Text.Trim();
-            var folder = new BetterFolderBrowser {Title = FolderNames.Mi, Multiselect = false, RootFolder = defaultPath};
+            var folder = new BetterFolderBrowser {Title = FolderNames.SelectSaveDir, Multiselect = false, RootFolder = defaultPath};
             if (folder.ShowDialog() == DialogResult.OK)
             {
                 var folders = folder.SelectedFolders;

@@ -140,7 +140,7 @@ namespace Tool.MainForm
             var s = txtPath.Text.Trim();
             if (s.IsWhiteSpace())
             {
-                Toast.MakeText(ParentForm, Alerts.Is, 1000).ShowDialog();
+                Toast.MakeText(ParentForm, Alerts.ChooseSaveDir, 1000).ShowDialog();
                 txtPath.Focus();
                 return;
             }
@@ -153,15 +153,15 @@ namespace Tool.MainForm
                 }
                 catch (Exception)
                 {
-                    Toast.MakeText(ParentForm, Alerts.Ph, 1000).ShowDialog();
+                    Toast.MakeText(ParentForm, Alerts.SaveDirNotCreated, 1000).ShowDialog();
                     txtPath.Focus();
                     return;
                 }
             }
 
-            if (btnDownload.Text == StringLiterals.Hv)
+            if (btnDownload.Text == StringLiterals.StartDownload)
             {
-                if (cbEncoding.Text != StringLiterals.Si)
+                if (cbEncoding.Text != StringLiterals.SameAsSite)
                 {
                     try
                     {
@@ -220,7 +220,7 @@ namespace Tool.MainForm
                 {
                     // A timeout that does not parse is reset to the default and the start is
                     // cancelled.
-                    cbTo.Text = SharedConfig.Xr;
+                    cbTo.Text = SharedConfig.DefaultTimeout;
                     cbTo.Focus();
                     return;
                 }
@@ -232,7 +232,7 @@ namespace Tool.MainForm
                 GlobalValues.A14 = setting.A11;
 
                 Bgw.RunWorkerAsync(setting);
-                btnDownload.Text = StringLiterals.Qv;
+                btnDownload.Text = StringLiterals.StopDownload;
                 btnDownload.Font = new Font(FontFamily.GenericSansSerif, 10.5f);
                 bntBack.Enabled = false;
 
@@ -316,7 +316,7 @@ namespace Tool.MainForm
             // failure text is shown.
             if (Flag)
             {
-                var msg = StringLiterals.Wp.Split('|');
+                var msg = StringLiterals.DoneAndSavedAt.Split('|');
                 var dir = UrlHelper.GetSaveDirPath();
                 txtMsg.Text = msg[0] + Environment.NewLine + msg[1] + dir;
                 if (Directory.Exists(dir))
@@ -326,7 +326,7 @@ namespace Tool.MainForm
             }
             else
             {
-                txtMsg.Text = Alerts.Ep;
+                txtMsg.Text = Alerts.DownloadFailedSeeLog;
             }
             // Cleanup runs on both outcomes.
             Cleanup.AfterRun();
@@ -349,14 +349,14 @@ namespace Tool.MainForm
             var pc = cbPc.Text.Trim();
             var fpc = false;
             var fpcSec = 0;
-            // Any choice other than Cx turns the pause on. The seconds come from the first regex
+            // Any choice other than ComboBoxStrings.Concurrent turns the pause on. The seconds come from the first regex
             // match and are multiplied by 1000 below, so 3 becomes 3000 ms.
-            if (pc != ComboBoxStrings.Cx)
+            if (pc != ComboBoxStrings.Concurrent)
             {
                 fpc = true;
                 try
                 {
-                    fpcSec = (new Regex(ComboBoxStrings.Qb).Match(pc).Value).ToInt();
+                    fpcSec = (new Regex(ComboBoxStrings.SecondsPattern).Match(pc).Value).ToInt();
                 }
                 catch (Exception e)
                 {
@@ -413,32 +413,32 @@ namespace Tool.MainForm
 
         private void tbDomain_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Ib);
+            ToolTips.Object.Show(sender, SharedConfig.IncludeUrlTip);
         }
 
         private void tbInclude_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Ib);
+            ToolTips.Object.Show(sender, SharedConfig.IncludeUrlTip);
         }
 
         private void tbExpUrl_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Ib);
+            ToolTips.Object.Show(sender, SharedConfig.IncludeUrlTip);
         }
 
         private void tbCookie_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Gl);
+            ToolTips.Object.Show(sender, SharedConfig.CookieTip);
         }
 
         private void cbSimulation_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Jm);
+            ToolTips.Object.Show(sender, SharedConfig.BrowserTip);
         }
 
         private void tbUserAgent_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.En);
+            ToolTips.Object.Show(sender, SharedConfig.UserAgentTip);
         }
 
         private void tbDepth_MouseHover(object sender, EventArgs e)
@@ -454,45 +454,45 @@ namespace Tool.MainForm
 
         private void cbEncoding_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Ik);
+            ToolTips.Object.Show(sender, SharedConfig.EncodingTip);
         }
 
         private void cbTo_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Bm);
+            ToolTips.Object.Show(sender, ComboBoxStrings.TimeoutTip);
         }
 
         private void cbIsDownFile_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Ha);
+            ToolTips.Object.Show(sender, ComboBoxStrings.AttachmentsTip);
         }
 
         private void cbToOutSite_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Up + "\r\n" + ComboBoxStrings.Lx);
+            ToolTips.Object.Show(sender, ComboBoxStrings.KeepOutsideLinksTip + "\r\n" + ComboBoxStrings.DropOutsideLinksTip);
         }
 
         private void cbCds_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Lw);
+            ToolTips.Object.Show(sender, ComboBoxStrings.PageStructureTip);
         }
 
         private void cbSt_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, string.Join("\r\n", ComboBoxStrings.Or.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)));
+            ToolTips.Object.Show(sender, string.Join("\r\n", ComboBoxStrings.FileStructureTip.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)));
         }
 
         private void cbPc_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Je);
+            ToolTips.Object.Show(sender, ComboBoxStrings.StrategyTip);
         }
 
         private void btnCu_Click(object sender, EventArgs e)
         {
             var browser = new CustomBrowser(tbUrl.Text.Trim(), (cookie, ua) =>
             {
-                // Cookie and user agent taken from the browser mark the selection as Alerts.Ao.
-                cbSimulation.Text = Alerts.Ao;
+                // Cookie and user agent taken from the browser mark the selection as Alerts.CustomUserAgent.
+                cbSimulation.Text = Alerts.CustomUserAgent;
                 tbCookie.Text = cookie;
                 tbUserAgent.Text = ua;
             });
@@ -508,7 +508,7 @@ namespace Tool.MainForm
 
             var fbd = new BetterFolderBrowser
             {
-                Title = Alerts.Yq,
+                Title = Alerts.SelectSaveDir,
                 RootFolder = path,
                 Multiselect = false
             };

@@ -55,7 +55,7 @@ namespace Tool.MainForm
             });
             // This must run after the defaults above so that saved values replace them. The else
             // branch below then overwrites the restored depth and page count again.
-            RestoreSettings(FolderNames.Rs);
+            RestoreSettings(FolderNames.SiteBatchKey);
 
             if (AppState.A19)
             {
@@ -161,7 +161,7 @@ namespace Tool.MainForm
             var p = txtPath.Text.Trim();
             if (p.IsWhiteSpace())
             {
-                Toast.MakeText(ParentForm, Alerts.Is, 1000).ShowDialog();
+                Toast.MakeText(ParentForm, Alerts.ChooseSaveDir, 1000).ShowDialog();
                 txtPath.Focus();
                 return;
             }
@@ -173,7 +173,7 @@ namespace Tool.MainForm
                 }
                 catch (Exception)
                 {
-                    Toast.MakeText(ParentForm, Alerts.Ph, 1000).ShowDialog();
+                    Toast.MakeText(ParentForm, Alerts.SaveDirNotCreated, 1000).ShowDialog();
                     txtPath.Focus();
                     return;
                 }
@@ -181,14 +181,14 @@ namespace Tool.MainForm
 
             // The button text doubles as the run state. Hv means idle, so a click starts a run.
             // Any other text means a run is active, so a click asks it to stop.
-            if (btnDownload.Text == StringLiterals.Hv)
+            if (btnDownload.Text == StringLiterals.StartDownload)
             {
                 try
                 {
-                    if (cbEncoding.Text != StringLiterals.Si)
+                    if (cbEncoding.Text != StringLiterals.SameAsSite)
                     {
                         // The call is made only to validate the name, since an unknown encoding
-                        // throws. StringLiterals.Si is exempt from the check.
+                        // throws. StringLiterals.SameAsSite is exempt from the check.
                         Encoding.GetEncoding(cbEncoding.Text);
                     }
                 }
@@ -200,12 +200,12 @@ namespace Tool.MainForm
                 try
                 {
                     // Parsing is done only as a check. On failure the box is reset to
-                    // SharedConfig.Xr and nothing starts.
+                    // SharedConfig.DefaultTimeout and nothing starts.
                     int.Parse(cbTo.Text);
                 }
                 catch (Exception)
                 {
-                    cbTo.Text = SharedConfig.Xr;
+                    cbTo.Text = SharedConfig.DefaultTimeout;
                     cbTo.Focus();
                     return;
                 }
@@ -214,7 +214,7 @@ namespace Tool.MainForm
                 GlobalValues.A13 = s.A9;
                 GlobalValues.A14 = s.A11;
                 Bgw.RunWorkerAsync(s);
-                btnDownload.Text = StringLiterals.Qv;
+                btnDownload.Text = StringLiterals.StopDownload;
                 btnDownload.Font = new Font(FontFamily.GenericSansSerif, 10.5f);
                 bntBack.Enabled = false;
                 _timer = new System.Windows.Forms.Timer();
@@ -300,12 +300,12 @@ namespace Tool.MainForm
                         }
                         else
                         {
-                            DaRes.Add(new Res { SiteUrls = new List<string> { list[i] }, Dir = path, IsSuccess = false, Reason = Hints.Vg, CreateDate = DateTime.Now });
+                            DaRes.Add(new Res { SiteUrls = new List<string> { list[i] }, Dir = path, IsSuccess = false, Reason = Hints.DownloadFailed, CreateDate = DateTime.Now });
                         }
                     }
                     catch (Exception)
                     {
-                        DaRes.Add(new Res { SiteUrls = new List<string> { list[i] }, Dir = path, IsSuccess = false, Reason = Hints.Bd, CreateDate = DateTime.Now });
+                        DaRes.Add(new Res { SiteUrls = new List<string> { list[i] }, Dir = path, IsSuccess = false, Reason = Hints.DownloadError, CreateDate = DateTime.Now });
                     }
                     var percent = ReportUtils.GetPercent(i + 1, list.Count);
                     Bgw.ReportProgress(percent, new ProgressReport { Type = 2 });
@@ -355,7 +355,7 @@ namespace Tool.MainForm
             // Draining clears the store for the next run. Sorting by CreateDate keeps the summary
             // in processing order.
             var resList = DaRes.GetListAndDelete().OrderBy(p => p.CreateDate).ToList();
-            txtMsg.Text = ReportUtils.ShowResultMessage(Hints.Cr, resList);
+            txtMsg.Text = ReportUtils.ShowResultMessage(Hints.SiteBatchResult, resList);
             Cleanup.AfterRun();
         }
 
@@ -372,12 +372,12 @@ namespace Tool.MainForm
             var pc = cbPc.Text.Trim();
             bool fpc;
             int fpcSec;
-            if (pc != ComboBoxStrings.Cx)
+            if (pc != ComboBoxStrings.Concurrent)
             {
                 fpc = true;
                 try
                 {
-                    fpcSec = new Regex(ComboBoxStrings.Qb).Match(pc).Value.ToInt();
+                    fpcSec = new Regex(ComboBoxStrings.SecondsPattern).Match(pc).Value.ToInt();
                 }
                 catch (Exception e)
                 {
@@ -411,7 +411,7 @@ namespace Tool.MainForm
             };
             // The settings are saved under the same key that RestoreSettings reads at
             // construction.
-            SettingStore.Save(setting, FolderNames.Rs);
+            SettingStore.Save(setting, FolderNames.SiteBatchKey);
             return SiteCrawler.GetSetting(setting, SiteKind.SiteBatch);
         }
 
@@ -429,22 +429,22 @@ namespace Tool.MainForm
 
         private void tbCookie_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Gl);
+            ToolTips.Object.Show(sender, SharedConfig.CookieTip);
         }
 
         private void cbSimulation_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Jm);
+            ToolTips.Object.Show(sender, SharedConfig.BrowserTip);
         }
 
         private void tbUserAgent_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.En);
+            ToolTips.Object.Show(sender, SharedConfig.UserAgentTip);
         }
 
         private void cbEncoding_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Ik);
+            ToolTips.Object.Show(sender, SharedConfig.EncodingTip);
         }
 
         private void tbUrl_MouseHover(object sender, EventArgs e)
@@ -459,32 +459,32 @@ namespace Tool.MainForm
 
         private void cbTo_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Bm);
+            ToolTips.Object.Show(sender, ComboBoxStrings.TimeoutTip);
         }
 
         private void cbIsDownFile_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Ha);
+            ToolTips.Object.Show(sender, ComboBoxStrings.AttachmentsTip);
         }
 
         private void cbToOutSite_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Up + "\r\n" + ComboBoxStrings.Lx);
+            ToolTips.Object.Show(sender, ComboBoxStrings.KeepOutsideLinksTip + "\r\n" + ComboBoxStrings.DropOutsideLinksTip);
         }
 
         private void cbCds_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Lw);
+            ToolTips.Object.Show(sender, ComboBoxStrings.PageStructureTip);
         }
 
         private void cbSt_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, string.Join("\r\n", ComboBoxStrings.Or.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)));
+            ToolTips.Object.Show(sender, string.Join("\r\n", ComboBoxStrings.FileStructureTip.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)));
         }
 
         private void cbPc_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Je);
+            ToolTips.Object.Show(sender, ComboBoxStrings.StrategyTip);
         }
 
         private void btnCu_Click(object sender, EventArgs e)
@@ -493,7 +493,7 @@ namespace Tool.MainForm
             var customBrowser = new CustomBrowser(tbUrl.Lines.FirstOrDefault()?.Trim() ?? "",
                 (cookie, ua) =>
                 {
-                    cbSimulation.Text = FolderNames.Uc;
+                    cbSimulation.Text = FolderNames.CustomUserAgent;
                     tbCookie.Text = cookie;
                     tbUserAgent.Text = ua;
                 });
@@ -513,7 +513,7 @@ namespace Tool.MainForm
             var oldDirPath = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppConfig.BaseDirectoryWithSlash : txtPath.Text.Trim();
             var fbd = new BetterFolderBrowser
             {
-                Title = FolderNames.Mi,
+                Title = FolderNames.SelectSaveDir,
                 RootFolder = oldDirPath,
                 Multiselect = false,
             };

@@ -174,7 +174,7 @@ namespace Tool.MainForm
             var dir = txtPath.Text.Trim();
             if (dir.IsWhiteSpace())
             {
-                DwrUi.Forms.Toast.MakeText(this.ParentForm, Alerts.Is, 1000).ShowDialog();
+                DwrUi.Forms.Toast.MakeText(this.ParentForm, Alerts.ChooseSaveDir, 1000).ShowDialog();
                 txtPath.Focus();
                 return;
             }
@@ -188,7 +188,7 @@ namespace Tool.MainForm
                 }
                 catch (Exception)
                 {
-                    DwrUi.Forms.Toast.MakeText(ParentForm, Alerts.Ph, 1000).ShowDialog();
+                    DwrUi.Forms.Toast.MakeText(ParentForm, Alerts.SaveDirNotCreated, 1000).ShowDialog();
                     txtPath.Focus();
                     return;
                 }
@@ -196,7 +196,7 @@ namespace Tool.MainForm
 
             // The button caption doubles as the run state: Hv means idle, and it changes to Qv
             // once the worker starts.
-            if (btnDownload.Text == StringLiterals.Hv)
+            if (btnDownload.Text == StringLiterals.StartDownload)
             {
 
                 if (string.IsNullOrWhiteSpace(tbDomain.Text))
@@ -240,12 +240,12 @@ namespace Tool.MainForm
 
                 try
                 {
-                    // Only parseability is checked, not a range; bad text is reset to Xr.
+                    // Only parseability is checked, not a range; bad text is reset to SharedConfig.DefaultTimeout.
                     int.Parse(cbTo.Text);
                 }
                 catch (Exception)
                 {
-                    cbTo.Text = SharedConfig.Xr;
+                    cbTo.Text = SharedConfig.DefaultTimeout;
                     cbTo.Focus();
                     return;
                 }
@@ -257,7 +257,7 @@ namespace Tool.MainForm
                 GlobalValues.A14 = setting.A11;
                 // RunWorkerAsync throws if the worker is still busy.
                 Bgw.RunWorkerAsync(setting);
-                btnDownload.Text = StringLiterals.Qv;
+                btnDownload.Text = StringLiterals.StopDownload;
                 btnDownload.Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericSansSerif, 10.5f);
                 bntBack.Enabled = false;
 
@@ -289,14 +289,14 @@ namespace Tool.MainForm
             var fpc = false;
             var sec = 0;
 
-            // Cx means no pacing; any other option takes its seconds from the first Qb match, e.g.
+            // ComboBoxStrings.Concurrent means no pacing; any other option takes its seconds from the first ComboBoxStrings.SecondsPattern match, e.g.
             // 3 gives FpcSec 3000 ms.
-            if (pc != ComboBoxStrings.Cx)
+            if (pc != ComboBoxStrings.Concurrent)
             {
                 fpc = true;
                 try
                 {
-                    sec = new Regex(ComboBoxStrings.Qb).Match(pc).Value.ToInt();
+                    sec = new Regex(ComboBoxStrings.SecondsPattern).Match(pc).Value.ToInt();
                 }
                 catch (Exception e)
                 {
@@ -358,32 +358,32 @@ namespace Tool.MainForm
 
         private void tbDomain_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Ib);
+            ToolTips.Object.Show(sender, SharedConfig.IncludeUrlTip);
         }
 
         private void tbInclude_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Ib);
+            ToolTips.Object.Show(sender, SharedConfig.IncludeUrlTip);
         }
 
         private void tbExpUrl_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Ib);
+            ToolTips.Object.Show(sender, SharedConfig.IncludeUrlTip);
         }
 
         private void tbCookie_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Gl);
+            ToolTips.Object.Show(sender, SharedConfig.CookieTip);
         }
 
         private void cbSimulation_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.Jm);
+            ToolTips.Object.Show(sender, SharedConfig.BrowserTip);
         }
 
         private void tbUserAgent_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, SharedConfig.En);
+            ToolTips.Object.Show(sender, SharedConfig.UserAgentTip);
         }
 
         private void tbDepth_MouseHover(object sender, EventArgs e)
@@ -398,12 +398,12 @@ namespace Tool.MainForm
 
         private void cbTo_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Bm);
+            ToolTips.Object.Show(sender, ComboBoxStrings.TimeoutTip);
         }
 
         private void cbPc_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, ComboBoxStrings.Je);
+            ToolTips.Object.Show(sender, ComboBoxStrings.StrategyTip);
         }
         #endregion
 
@@ -459,7 +459,7 @@ namespace Tool.MainForm
             if (Flag)
             {
                 // Wp needs at least two '|'-separated parts.
-                var msgs = StringLiterals.Wp.Split('|');
+                var msgs = StringLiterals.DoneAndSavedAt.Split('|');
                 // The folder shown and opened comes from D4 and SaveDir, not from txtPath.
                 var dir = UrlHelper.GetSaveDirPath();
                 txtMsg.Text = msgs[0] + Environment.NewLine + msgs[1] + dir;
@@ -470,7 +470,7 @@ namespace Tool.MainForm
             }
             else
             {
-                txtMsg.Text = Alerts.Ep;
+                txtMsg.Text = Alerts.DownloadFailedSeeLog;
             }
 
             Cleanup.AfterRun();
@@ -502,7 +502,7 @@ namespace Tool.MainForm
             // browser has to be assigned after it.
             var browser = new CustomBrowser(tbUrl.Text.Trim(), (cookie, ua) =>
             {
-                cbSimulation.Text = Alerts.Ao;
+                cbSimulation.Text = Alerts.CustomUserAgent;
                 tbCookie.Text = cookie;
                 tbUserAgent.Text = ua;
             });
@@ -523,7 +523,7 @@ namespace Tool.MainForm
             var currentFolder = string.IsNullOrWhiteSpace(txtPath.Text.Trim()) ? AppConfig.BaseDirectoryWithSlash : txtPath.Text.Trim();
             var fbd = new BetterFolderBrowser
             {
-                Title = Alerts.Yq,
+                Title = Alerts.SelectSaveDir,
                 RootFolder = currentFolder,
                 Multiselect = false
             };

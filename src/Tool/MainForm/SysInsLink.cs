@@ -28,7 +28,7 @@ namespace Tool.MainForm
             var f1 = @this.tbxLinks.Text.Trim();
             if (!f1.IsWhiteSpace() && !File.Exists(f1))
             {
-                return new ValidationResult(Hints.Pj) { InputTextBox = @this.tbxLinks };
+                return new ValidationResult(Hints.FileMissing) { InputTextBox = @this.tbxLinks };
             }
             m.F1 = f1;
             m.F2 = (int)@this.nudCount.Value;
@@ -50,7 +50,7 @@ namespace Tool.MainForm
         #region 按钮单击
         private void btnLinks_Click(object sender, EventArgs e)
         {
-            tbxLinks.Sel(Hints.Re, Hints.Dx);
+            tbxLinks.Sel(Hints.SelectTxtFile, Hints.TxtFileFilter);
         }
         #endregion
     }

@@ -31,11 +31,11 @@ namespace Tool.MainForm
             // failure.
             if (!d1.IsWhiteSpace() && !File.Exists(d1))
             {
-                return new ValidationResult(Hints.Pj) { InputTextBox = @this.tbxKeywords };
+                return new ValidationResult(Hints.FileMissing) { InputTextBox = @this.tbxKeywords };
             }
             if (!d2.IsWhiteSpace() && !File.Exists(d2))
             {
-                return new ValidationResult(Hints.Pj) { InputTextBox = @this.tbxTexts };
+                return new ValidationResult(Hints.FileMissing) { InputTextBox = @this.tbxTexts };
             }
             m.D1 = d1;
             m.D2 = d2;
@@ -58,12 +58,12 @@ namespace Tool.MainForm
         #region 按钮单击
         private void btnKeywords_Click(object sender, EventArgs e)
         {
-            tbxKeywords.Sel(Hints.Re, Hints.Dx);
+            tbxKeywords.Sel(Hints.SelectTxtFile, Hints.TxtFileFilter);
         }
 
         private void btnTexts_Click(object sender, EventArgs e)
         {
-            tbxTexts.Sel(Hints.Re, Hints.Dx);
+            tbxTexts.Sel(Hints.SelectTxtFile, Hints.TxtFileFilter);
         }
         #endregion
     }

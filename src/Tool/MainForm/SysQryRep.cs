@@ -30,7 +30,7 @@ namespace Tool.MainForm
             {
                 // On failure E1 keeps its old value, and the box is returned so the dialog can
                 // focus it.
-                return new ValidationResult(Hints.Pj) { InputTextBox = @this.tbxKeywords };
+                return new ValidationResult(Hints.FileMissing) { InputTextBox = @this.tbxKeywords };
             }
             m.E1 = e1;
             return new ValidationResult();
@@ -51,7 +51,7 @@ namespace Tool.MainForm
         #region 按钮单击
         private void btnKeywordsSelect_Click(object sender, EventArgs e)
         {
-            tbxKeywords.Sel(Hints.Re, Hints.Dx);
+            tbxKeywords.Sel(Hints.SelectTxtFile, Hints.TxtFileFilter);
         }
 
         #endregion

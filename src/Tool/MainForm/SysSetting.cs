@@ -255,7 +255,7 @@ namespace Tool.MainForm
             // As with the reset, a failed store keeps the edited values and shows no success.
             if (SettingsStore.Save(con))
             {
-                Toast.MakeText(this, Alerts.Tx, 500).ShowDialog();
+                Toast.MakeText(this, Alerts.Saved, 500).ShowDialog();
                 // Reload so every section and RuntimeState.AppConfig reflect the stored settings.
                 Reload(false);
             }

@@ -70,7 +70,7 @@ namespace Tool.MainForm
                 return new()
                 {
                     IsEnabled = false,
-                    Result = new(Hints.Zt) { InputTextBox = tbx },
+                    Result = new(Hints.BadTagLines) { InputTextBox = tbx },
                 };
             }
             return new()
@@ -80,8 +80,8 @@ namespace Tool.MainForm
             };
         }
 
-        private static readonly string NameStr = TagPatterns.Dq;
-        private static readonly string AttrStr = TagPatterns.Cb;
+        private static readonly string NameStr = TagPatterns.TagNamePattern;
+        private static readonly string AttrStr = TagPatterns.AttributePattern;
         internal static readonly Regex RegName = new(NameStr, ComparerOptions.IgnoreCaseSinglelineOptions);
         internal static readonly Regex RegAttr = new(AttrStr, ComparerOptions.IgnoreCaseSinglelineOptions);
         /// <summary>
@@ -98,26 +98,26 @@ namespace Tool.MainForm
             var tagName = txtTagName.Text.Trim();
             if (tagName.IsWhiteSpace())
             {
-                Toast.MakeText(this.ParentForm, Alerts.Oc, 500).ShowDialog();
+                Toast.MakeText(this.ParentForm, Alerts.EnterTagName, 500).ShowDialog();
                 txtTagName.Focus();
                 return;
             }
             if (!RegName.IsMatch(tagName))
             {
-                Toast.MakeText(this.ParentForm, Alerts.Lq + tagName, 500).ShowDialog();
+                Toast.MakeText(this.ParentForm, Alerts.BadTagName + tagName, 500).ShowDialog();
                 txtTagName.Select();
                 return;
             }
             var tagAttr = txtTagAttr.Text.Trim();
             if (tagAttr.IsWhiteSpace())
             {
-                Toast.MakeText(this.ParentForm, Alerts.Bs, 500).ShowDialog();
+                Toast.MakeText(this.ParentForm, Alerts.EnterTagAttribute, 500).ShowDialog();
                 txtTagAttr.Focus();
                 return;
             }
             if (!RegAttr.IsMatch(tagAttr))
             {
-                Toast.MakeText(this.ParentForm, Alerts.Fm + tagAttr, 500).ShowDialog();
+                Toast.MakeText(this.ParentForm, Alerts.BadTagAttribute + tagAttr, 500).ShowDialog();
                 txtTagAttr.Select();
                 return;
             }
@@ -181,17 +181,17 @@ namespace Tool.MainForm
 
         private void txtA_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, Hints.Mz);
+            ToolTips.Object.Show(sender, Hints.HyperlinkTagsHint);
         }
 
         private void txtImg_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, Hints.Qi);
+            ToolTips.Object.Show(sender, Hints.ImageTagsHint);
         }
 
         private void txtScript_MouseHover(object sender, EventArgs e)
         {
-            ToolTips.Object.Show(sender, Hints.Tc);
+            ToolTips.Object.Show(sender, Hints.ScriptTagsHint);
         }
 
         protected override void Dispose(bool disposing) { if (disposing && (components != null)) { components.Dispose(); }; base.Dispose(disposing); }

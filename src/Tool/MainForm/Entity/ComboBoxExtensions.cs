@@ -208,7 +208,7 @@ namespace Tool.MainForm.Entity
 
         /// <summary>
         /// Seconds are stored as text, so callers parse the value. The start index comes from
-        /// SharedConfig.Xr and must lie within 0 to 9.
+        /// SharedConfig.DefaultTimeout and must lie within 0 to 9.
         /// </summary>
         internal static void SetTo(this ComboBox cb)
         {
@@ -225,17 +225,17 @@ namespace Tool.MainForm.Entity
                 { "300", "300" },
                 { "600", "600" },
             };
-            Set(cb, dict, SharedConfig.Xr);
+            Set(cb, dict, SharedConfig.DefaultTimeout);
         }
 
         /// <summary>
-        /// The first entry is ComboBoxStrings.Cx; the delays that follow cover 0 to 7 seconds.
+        /// The first entry is ComboBoxStrings.Concurrent; the delays that follow cover 0 to 7 seconds.
         /// </summary>
         internal static void SetPc(this ComboBox cb)
         {
             var dict = new Dictionary<string, string>
             {
-                { ComboBoxStrings.Cx, ComboBoxStrings.Cx },
+                { ComboBoxStrings.Concurrent, ComboBoxStrings.Concurrent },
                 { "延迟0秒","延迟0秒" },
                 { "延迟1秒","延迟1秒" },
                 { "延迟2秒","延迟2秒" },
