@@ -193,9 +193,9 @@ namespace Tool.DataAccess
     /// <summary>
     /// 批量下载的结果，读出后删除
     /// </summary>
-    internal class ResDa<T> : LiteStore
+    internal class ResultDataAccess<T> : LiteStore
     {
-        internal ResDa() : base(DataFile("result.db")) { }
+        internal ResultDataAccess() : base(DataFile("result.db")) { }
 
         internal List<T> GetListAndDelete()
         {

@@ -23,7 +23,7 @@ namespace Tool.MainForm
 {
     internal class PageBatchSetting : UserControl
     {
-        private static readonly ResDa<Res> DaRes = new ResDa<Res>();
+        private static readonly ResultDataAccess<Res> DaRes = new ResultDataAccess<Res>();
         private List<string> Url { get; set; }
         // ReSharper disable once SuggestBaseTypeForParameter
         internal PageBatchSetting(List<string> urls)

@@ -239,7 +239,7 @@ namespace Tool.MainForm
         /// This is static, so every instance writes to the same store. The completion handler
         /// drains it.
         /// </summary>
-        private static readonly ResDa<Res> DaRes = new ResDa<Res>();
+        private static readonly ResultDataAccess<Res> DaRes = new ResultDataAccess<Res>();
 
         private void Bgw_DoWork(object sender, DoWorkEventArgs e1)
         {
